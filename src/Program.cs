@@ -1,0 +1,77 @@
+using System;
+using System.Management;
+using System.Security.Principal;
+using System.Threading;
+using System.Windows.Forms;
+using velvolio.utils;
+
+namespace velvolio
+{
+    internal static class Program
+    {
+        [STAThread]
+        private static void Main(string[] Args)
+        {
+            bool flag_shunli;
+            // Holding the named mutex for the life of Main makes a second launch see created=false
+            // and only show the already-running message.
+            Mutex mutex = new Mutex(true, "velvolio", out flag_shunli);
+            if (flag_shunli)
+            {
+                WindowsIdentity windowsIdentity = WindowsIdentity.GetCurrent();
+                Application.EnableVisualStyles();
+                WindowsPrincipal windowsPrincipal = new WindowsPrincipal(windowsIdentity);
+                // The update step writes the local ini and starts the updater from the program
+                // folder, so it only runs elevated; otherwise the process relaunches itself
+                // through runas.
+                if (windowsPrincipal.IsInRole(WindowsBuiltInRole.Administrator))
+                {
+                    string application = Application.ProductName;
+                    int mustUpdate = 1;
+                    string ftpHost = "https://updates.example";
+                    string username = "admin";
+                    string password = "YOUR_PASSWORD";
+                    // mustUpdate is 1, so a newer server version starts the updater without
+                    // asking, and an error during the check returns false and blocks login.
+                    bool flag_1 = Autoupdate.AutoUpdateMainProcess(application, mustUpdate, ftpHost, username, password);
+                    if (flag_1)
+                    {
+                        Application.EnableVisualStyles();
+                        Application.SetCompatibleTextRenderingDefault(false);
+                        Application.Run(login.GetLog());
+                    }
+                    else
+                    {
+                        MessageBox.Show("自动更新有问题");
+                    }
+                }
+                else
+                {
+                    Logger.WriteLog("==>启动runas");
+                    var startInfo = new System.Diagnostics.ProcessStartInfo();
+                    startInfo.FileName = Application.ExecutablePath;
+                    startInfo.Arguments = String.Join(" ", Args);
+                    // The runas verb asks Windows for elevation; a refused prompt throws, and this
+                    // copy exits either way.
+                    startInfo.Verb = "runas";
+                    try
+                    {
+                        System.Diagnostics.Process.Start(startInfo);
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine(ex.Message);
+                    }
+                    // Exiting here also ends ownership of the mutex, so the elevated copy can
+                    // acquire it.
+                    Application.Exit();
+                }
+            }
+            else
+            {
+                MessageBox.Show("当前程序已经运行");
+            }
+        }
+
+    }
+}

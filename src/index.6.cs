@@ -1,0 +1,106 @@
+using FastReport.Data;
+using FastReport.Export.Html;
+using LitJson;
+using System;
+using System.CodeDom.Compiler;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using velvolio.comm;
+using velvolio.conn;
+using velvolio.entity;
+using velvolio.properties;
+
+namespace velvolio
+{
+	public partial class index : Form
+	{
+		/// <summary>
+		/// Asks the server for permission before printing; "00" allows it, "18" asks for a new
+		/// login, "701" offers a purchase, and any other reply ends the handler without action.
+		/// </summary>
+		private void Button17_Click(object sender, EventArgs e)
+		{
+            RestClient rsRestClient = new RestClient();
+            
+            string ret = rsRestClient.beforePrint();
+
+            // An empty reply ends the handler without a message.
+            if (ret == "")
+            {
+               
+                return;
+            }
+            if (ret == "00")
+            {
+                FastReport.Report observeTemplate = new FastReport.Report();
+                // This path is built from the process's current working directory, which may
+                // differ from the executable's folder.
+                string filename = Environment.CurrentDirectory + "\\report\\seek.frx";
+                observeTemplate.Load(filename);
+                observeTemplate.SetParameterValue("companyTitle", CompanyStatic.companyTitle);
+                observeTemplate.SetParameterValue("patientName", this.txtPatientName.Text);
+                observeTemplate.SetParameterValue("patientSex", this.patientSex.Text);
+                observeTemplate.SetParameterValue("patientAge", this.patientAge.Text);
+                observeTemplate.SetParameterValue("divisions", this.department.Text);
+                observeTemplate.SetParameterValue("patientIDCode", this.patientIDCode.Text);
+                // This passes the picker's DateTime rather than its text, so the template sets the
+                // date format.
+                observeTemplate.SetParameterValue("visitTime", this.visitTimePicker.Value);
+                observeTemplate.SetParameterValue("patientAddressPhone", this.patientAddressPhonetextBox.Text);
+                observeTemplate.SetParameterValue("recordComplain", this.recordComplain.Text);
+                observeTemplate.SetParameterValue("recordMedicalHistory", this.recordMedicalHistory.Text);
+                observeTemplate.SetParameterValue("recordOldMedicalHistory", this.recordOldMedicalHistory.Text);
+                observeTemplate.SetParameterValue("recordPersonalHistory", this.recordPersonalHistory.Text);
+                observeTemplate.SetParameterValue("recordAllergicHistory", this.recordAllergicHistory.Text);
+                observeTemplate.SetParameterValue("recordHealthCheck", this.recordHealthCheck.Text);
+                observeTemplate.SetParameterValue("recordAccessoryHealthCheck", this.recordAccessoryHealthCheck.Text);
+                observeTemplate.SetParameterValue("recordRecordDiagnosis", this.recordRecordDiagnosis.Text);
+                observeTemplate.SetParameterValue("recordTreat", this.recordTreat.Text);
+                observeTemplate.SetParameterValue("doctor", this.doctor.Text);
+
+                // With the dialog off, the printer comes only from the configuration set below.
+                observeTemplate.PrintSettings.ShowDialog = false;
+                observeTemplate.PrintPrepared();
+                observeTemplate.Prepare();
+                PrintConfigDB printConfigDB = new PrintConfigDB();
+                // The lookup key matches the template file name "seek.frx".
+                string printer = printConfigDB.findByTemplateName("seek");
+                observeTemplate.PrintSettings.Printer = printer;
+
+                // Only the print call is guarded; errors from loading or preparing are not caught
+                // here.
+                try
+                {
+                    observeTemplate.Print();
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("无法连接打印机，请检查打印机驱动或更换默认打印机。");
+                }
+            }
+            else if (ret=="18")
+            {
+                MessageBox.Show("请重新登录！");
+                return;
+            }
+            else if (ret == "701")
+            {
+                page.payConfirm payConfirm = new page.payConfirm();
+                payConfirm.title = "您当前不是VIP1会员，无法进行打印操作，请您购买服务后再进行打印！";
+                payConfirm.ShowDialog();
+                return;
+            }
+            
+        }
+
+    protected override void Dispose(bool disposing)
+    {
+        // components stays null when the designer added no components.
+        if (disposing && this.components != null)
+        {
+          this.components.Dispose();
+        }
+        base.Dispose(disposing);
+      }
+    }
+}
