@@ -12,11 +12,7 @@ using System.Drawing.Drawing2D;
 using System.Data.SQLite;
 using Newtonsoft.Json;
 using velvolio.page;
-using PresentationControls;
-using velvolio.control;
-using velvolio.net.http;
 using FastReport;
-using velvolio.Natop.Web;
 
 namespace velvolio
 {

@@ -28,7 +28,7 @@ namespace velvolio
                 {
                     string application = Application.ProductName;
                     int mustUpdate = 1;
-                    string ftpHost = "https://updates.example";
+                    string ftpHost = System.Configuration.ConfigurationManager.AppSettings["ftpHost"];
                     string username = "admin";
                     string password = "YOUR_PASSWORD";
                     // mustUpdate is 1, so a newer server version starts the updater without

@@ -1,14 +1,10 @@
-using FastReport.Data;
-using FastReport.Export.Html;
 using LitJson;
 using System;
 using System.CodeDom.Compiler;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using velvolio.comm;
 using velvolio.conn;
 using velvolio.entity;
-using velvolio.properties;
 
 namespace velvolio
 {

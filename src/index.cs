@@ -7,8 +7,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using velvolio.entity;
-using velvolio.loadingDandu;
-using velvolio.load;
 
 using velvolio.utils;
 using velvolio.conn;

@@ -261,7 +261,7 @@ namespace velvolio.conn
                 String userMediceHouseGUID = "";
 
                
-                String id = reader.GetString(reader.GetOrdinal("id"));
+                String recordId = reader.GetString(reader.GetOrdinal("id"));
                 // visitTime is read as a typed DateTime here. The list queries below parse the
                 // same column from a string instead.
                 DateTime visitTime = reader.GetDateTime(reader.GetOrdinal("visitTime"));
@@ -364,7 +364,7 @@ namespace velvolio.conn
              
 
                
-                prescriptionRecords.id = id;
+                prescriptionRecords.id = recordId;
                 prescriptionRecords.department = department;
                 prescriptionRecords.visitTime = visitTime;
                 prescriptionRecords.diagnosis = diagnosis;

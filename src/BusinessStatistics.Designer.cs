@@ -1,0 +1,25 @@
+namespace velvolio
+{
+    partial class BusinessStatistics
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.ClientSize = new System.Drawing.Size(400, 300);
+            this.Name = "BusinessStatistics";
+            this.Text = "BusinessStatistics";
+            this.ResumeLayout(false);
+        }
+    }
+}
