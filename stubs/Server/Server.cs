@@ -47,7 +47,7 @@ namespace StandInServer
             Directory.CreateDirectory(dataDir);
             if (Directory.GetFiles(dataDir).Length == 0)
             {
-                string seed = Path.Combine(Path.GetDirectoryName(typeof(Server).Assembly.Location), "data");
+                string seed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
                 foreach (string file in Directory.GetFiles(seed))
                 {
                     File.Copy(file, Path.Combine(dataDir, Path.GetFileName(file)));
