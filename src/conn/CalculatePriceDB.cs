@@ -33,22 +33,22 @@ namespace velvolio.conn
                 string guid = Guid.NewGuid().ToString("N");
                 DateTime time = DateTime.Now;
                 string sql = "insert into calculatePrice(id,name,quantity,unit,unitPrice,price,bucket,prescriptionRecords,createDate,companyID,userDataID,drugTypeID,userMedicineHouseID,isDel) values (?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
-                cmd.Parameters.AddWithValue("0", guid);
-                cmd.Parameters.AddWithValue("1", calculatePrice.name);
-                cmd.Parameters.AddWithValue("2", calculatePrice.quantity);
-                cmd.Parameters.AddWithValue("3", calculatePrice.unit);
-                cmd.Parameters.AddWithValue("4", calculatePrice.unitPrice);
-                cmd.Parameters.AddWithValue("5", calculatePrice.price);
-                cmd.Parameters.AddWithValue("6", calculatePrice.bucket);
-                cmd.Parameters.AddWithValue("7", calculatePrice.prescriptionRecords);
-                cmd.Parameters.AddWithValue("8", time);
-                cmd.Parameters.AddWithValue("9", calculatePrice.companyID);
-                cmd.Parameters.AddWithValue("10", calculatePrice.userDataID);
-                cmd.Parameters.AddWithValue("11", calculatePrice.drugTypeID);
-                cmd.Parameters.AddWithValue("12", calculatePrice.userMedicineHouseID);
+                cmd.Parameters.AddWithValue("1", guid);
+                cmd.Parameters.AddWithValue("2", calculatePrice.name);
+                cmd.Parameters.AddWithValue("3", calculatePrice.quantity);
+                cmd.Parameters.AddWithValue("4", calculatePrice.unit);
+                cmd.Parameters.AddWithValue("5", calculatePrice.unitPrice);
+                cmd.Parameters.AddWithValue("6", calculatePrice.price);
+                cmd.Parameters.AddWithValue("7", calculatePrice.bucket);
+                cmd.Parameters.AddWithValue("8", calculatePrice.prescriptionRecords);
+                cmd.Parameters.AddWithValue("9", time);
+                cmd.Parameters.AddWithValue("10", calculatePrice.companyID);
+                cmd.Parameters.AddWithValue("11", calculatePrice.userDataID);
+                cmd.Parameters.AddWithValue("12", calculatePrice.drugTypeID);
+                cmd.Parameters.AddWithValue("13", calculatePrice.userMedicineHouseID);
                 // New lines are stored with isDel = 1; the reads below filter on isDel = 1 as the
                 // live value, so 1 here does not mean deleted.
-                cmd.Parameters.AddWithValue("13", 1);
+                cmd.Parameters.AddWithValue("14", 1);
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
                 // The sync record is written only after this commit, so a failed insert never
@@ -95,7 +95,7 @@ namespace velvolio.conn
             {
 
                 string sql = "delete from calculatePrice where prescriptionRecords=?";
-                cmd.Parameters.AddWithValue("0", prescriptionRecords);
+                cmd.Parameters.AddWithValue("1", prescriptionRecords);
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
                 transaction.Commit();
@@ -139,8 +139,8 @@ namespace velvolio.conn
             try
             {
                 string sql = "update calculatePrice  set isDel=?   where prescriptionRecords=?";
-                cmd.Parameters.AddWithValue("0", isDel);
-                cmd.Parameters.AddWithValue("1", prescriptionRecords);
+                cmd.Parameters.AddWithValue("1", isDel);
+                cmd.Parameters.AddWithValue("2", prescriptionRecords);
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
                 transaction.Commit();
@@ -173,8 +173,8 @@ namespace velvolio.conn
             {
                 sql = "select * from calculatePrice where prescriptionRecords=? and  isDel=? order by bucket";
             }
-            cmd.Parameters.AddWithValue("0", prescriptionRecords2);
-            cmd.Parameters.AddWithValue("1", isDel2);
+            cmd.Parameters.AddWithValue("1", prescriptionRecords2);
+            cmd.Parameters.AddWithValue("2", isDel2);
             cmd.CommandText = sql;
             SQLiteDataReader reader = cmd.ExecuteReader();
             List<CalculatePrice> calculatePriceList = new List<CalculatePrice>();
@@ -240,10 +240,10 @@ namespace velvolio.conn
             SQLiteConnection conn = sh.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             string sql = "select * from calculatePrice where prescriptionRecords=?";
-            cmd.Parameters.AddWithValue("0", calculatePrice2.prescriptionRecords);
+            cmd.Parameters.AddWithValue("1", calculatePrice2.prescriptionRecords);
             // The query has a single placeholder, so this second parameter does not filter on
             // isDel.
-            cmd.Parameters.AddWithValue("1", calculatePrice2.isDel);
+            cmd.Parameters.AddWithValue("2", calculatePrice2.isDel);
             cmd.CommandText = sql;
             SQLiteDataReader reader = cmd.ExecuteReader();
             List<CalculatePrice> calculatePriceList = new List<CalculatePrice>();
@@ -330,12 +330,12 @@ namespace velvolio.conn
           
             cmd.CommandText = sql;
             cmd.CommandTimeout = 3000;
-            cmd.Parameters.AddWithValue("0", startTime);
-            cmd.Parameters.AddWithValue("1", endTime);
+            cmd.Parameters.AddWithValue("1", startTime);
+            cmd.Parameters.AddWithValue("2", endTime);
             // The third parameter is bound only when the query has a third placeholder.
             if (drugTypeID != 0)
             {
-                cmd.Parameters.AddWithValue("2", drugTypeID);
+                cmd.Parameters.AddWithValue("3", drugTypeID);
             }
             SQLiteDataReader reader = cmd.ExecuteReader();
             List<CalculatePrice> calculatePriceList = new List<CalculatePrice>();

@@ -31,17 +31,16 @@ namespace velvolio.conn
             cmd.CommandTimeout = 3000;
             try
             {
-                // The ? placeholders are positional, so values must be added in the same order as
-                // the columns in the SQL. The "0".."7" names only label them, and id goes last to
+                // The names "1".."8" are the positions of the ? placeholders, and id goes last to
                 // match the where clause.
-                cmd.Parameters.AddWithValue("0", c.companyTitle);
-                cmd.Parameters.AddWithValue("1", c.doctors);
-                cmd.Parameters.AddWithValue("2", c.pharmacist);
-                cmd.Parameters.AddWithValue("3", c.reviewPerson);
-                cmd.Parameters.AddWithValue("4", c.paymentMethods);
-                cmd.Parameters.AddWithValue("5", c.divisions);
-                cmd.Parameters.AddWithValue("6", c.numbers);
-                cmd.Parameters.AddWithValue("7", c.id);
+                cmd.Parameters.AddWithValue("1", c.companyTitle);
+                cmd.Parameters.AddWithValue("2", c.doctors);
+                cmd.Parameters.AddWithValue("3", c.pharmacist);
+                cmd.Parameters.AddWithValue("4", c.reviewPerson);
+                cmd.Parameters.AddWithValue("5", c.paymentMethods);
+                cmd.Parameters.AddWithValue("6", c.divisions);
+                cmd.Parameters.AddWithValue("7", c.numbers);
+                cmd.Parameters.AddWithValue("8", c.id);
                 cmd.ExecuteNonQuery();
                 tr.Commit();
             }
@@ -81,8 +80,8 @@ namespace velvolio.conn
             cmd.CommandTimeout = 3000;
             try
             {
-                cmd.Parameters.AddWithValue("0", c.password);
-                cmd.Parameters.AddWithValue("1", c.id);
+                cmd.Parameters.AddWithValue("1", c.password);
+                cmd.Parameters.AddWithValue("2", c.id);
                 cmd.ExecuteNonQuery();
                 tr.Commit();
             }
@@ -116,7 +115,7 @@ namespace velvolio.conn
               SQLiteConnection conn = sqliteHer.dbConnection;
               SQLiteCommand cmd = conn.CreateCommand();
               cmd.CommandText = sql;
-              cmd.Parameters.AddWithValue("0", selectID);
+              cmd.Parameters.AddWithValue("1", selectID);
               SQLiteDataReader sqReader = cmd.ExecuteReader();
               Company c = new Company();
               while (sqReader.Read())

@@ -57,7 +57,7 @@ namespace velvolio.conn
             cmd.CommandText = strSql.ToString();
             cmd.CommandTimeout = 3000;
 
-            cmd.Parameters.AddWithValue("0", categoryID);
+            cmd.Parameters.AddWithValue("1", categoryID);
             SQLiteDataReader sdr = cmd.ExecuteReader();
 
             while (sdr.Read())
@@ -158,19 +158,19 @@ namespace velvolio.conn
                 {
                     // The first two slots are bound to null. The twelve placeholders follow the
                     // table's column order, so a schema change needs this list changed too.
-                    cmd.Parameters.AddWithValue("0", null);
                     cmd.Parameters.AddWithValue("1", null);
-                    cmd.Parameters.AddWithValue("2", p.categoryID);
-                    cmd.Parameters.AddWithValue("3", sortIndex);
-                    cmd.Parameters.AddWithValue("4", p.templateName);
-                    cmd.Parameters.AddWithValue("5", p.pinYin);
-                    cmd.Parameters.AddWithValue("6", p.content);
-                    cmd.Parameters.AddWithValue("7", p.companyID);
-                    cmd.Parameters.AddWithValue("8", p.userDataID);
-                    cmd.Parameters.AddWithValue("9", p.parentID);
+                    cmd.Parameters.AddWithValue("2", null);
+                    cmd.Parameters.AddWithValue("3", p.categoryID);
+                    cmd.Parameters.AddWithValue("4", sortIndex);
+                    cmd.Parameters.AddWithValue("5", p.templateName);
+                    cmd.Parameters.AddWithValue("6", p.pinYin);
+                    cmd.Parameters.AddWithValue("7", p.content);
+                    cmd.Parameters.AddWithValue("8", p.companyID);
+                    cmd.Parameters.AddWithValue("9", p.userDataID);
+                    cmd.Parameters.AddWithValue("10", p.parentID);
                     // Column 10 is always written as 0 for new rows.
-                    cmd.Parameters.AddWithValue("10", 0);
-                    cmd.Parameters.AddWithValue("11", p.userMedicineHouseID);
+                    cmd.Parameters.AddWithValue("11", 0);
+                    cmd.Parameters.AddWithValue("12", p.userMedicineHouseID);
                     
                     cmd.ExecuteNonQuery();
                     // The sync record is queued only after the commit succeeds. If it fails
@@ -240,18 +240,18 @@ namespace velvolio.conn
                 // chosen above. In the shorter form, id moves from slot 4 to slot 3.
                 if (string.IsNullOrWhiteSpace(p.userMedicineHouseID))
                 {
-                    cmd.Parameters.AddWithValue("0", p.templateName);
-                    cmd.Parameters.AddWithValue("1", p.pinYin);
-                    cmd.Parameters.AddWithValue("2", p.content);
-                    cmd.Parameters.AddWithValue("3", p.id);
+                    cmd.Parameters.AddWithValue("1", p.templateName);
+                    cmd.Parameters.AddWithValue("2", p.pinYin);
+                    cmd.Parameters.AddWithValue("3", p.content);
+                    cmd.Parameters.AddWithValue("4", p.id);
                 }
                 else
                 {
-                    cmd.Parameters.AddWithValue("0", p.templateName);
-                    cmd.Parameters.AddWithValue("1", p.pinYin);
-                    cmd.Parameters.AddWithValue("2", p.content);
-                    cmd.Parameters.AddWithValue("3", p.userMedicineHouseID);
-                    cmd.Parameters.AddWithValue("4", p.id);
+                    cmd.Parameters.AddWithValue("1", p.templateName);
+                    cmd.Parameters.AddWithValue("2", p.pinYin);
+                    cmd.Parameters.AddWithValue("3", p.content);
+                    cmd.Parameters.AddWithValue("4", p.userMedicineHouseID);
+                    cmd.Parameters.AddWithValue("5", p.id);
                 }
                 cmd.ExecuteNonQuery();
                 tran.Commit();
@@ -326,7 +326,7 @@ namespace velvolio.conn
                 cmd.CommandText = strSql.ToString();
                 cmd.CommandTimeout = 3000;
 
-                cmd.Parameters.AddWithValue("0", categoryID);
+                cmd.Parameters.AddWithValue("1", categoryID);
 
                 cmd.ExecuteNonQuery();
                 tran.Commit();
@@ -378,7 +378,7 @@ namespace velvolio.conn
                 cmd.CommandText = strSql;
                 cmd.CommandTimeout = 3000;
 
-                cmd.Parameters.AddWithValue("0", id);
+                cmd.Parameters.AddWithValue("1", id);
 
                 cmd.ExecuteNonQuery();
                 tran.Commit();
@@ -472,7 +472,7 @@ namespace velvolio.conn
             SQLiteConnection cn = sh.dbConnection;
             SQLiteCommand cmd = cn.CreateCommand();
             cmd.CommandText = strSql;
-            cmd.Parameters.AddWithValue("0", sortIndex1);
+            cmd.Parameters.AddWithValue("1", sortIndex1);
             SQLiteDataReader sdr = cmd.ExecuteReader();
             // When no row qualifies, the returned object keeps its default id and sortIndex, which
             // callers then use as if they were a neighbour.
@@ -525,8 +525,8 @@ namespace velvolio.conn
             try
             {
                 cmd.CommandText = strSql;
-                cmd.Parameters.AddWithValue("0", sortIndex2);
-                cmd.Parameters.AddWithValue("1", id);
+                cmd.Parameters.AddWithValue("1", sortIndex2);
+                cmd.Parameters.AddWithValue("2", id);
 
                 cmd.ExecuteNonQuery();
                 tran.Commit();
@@ -560,7 +560,7 @@ namespace velvolio.conn
             SQLiteCommand cmd = cn.CreateCommand();
 
             cmd.CommandText = strSql;
-            cmd.Parameters.AddWithValue("0", sortIndex);
+            cmd.Parameters.AddWithValue("1", sortIndex);
 
             SQLiteDataReader sdr = cmd.ExecuteReader();
             Prescriptions p = new Prescriptions();
@@ -592,7 +592,7 @@ namespace velvolio.conn
 
             cmd.CommandText = strSql;
 
-            cmd.Parameters.AddWithValue("0", selectID);
+            cmd.Parameters.AddWithValue("1", selectID);
             SQLiteDataReader sdr = cmd.ExecuteReader();
             Prescriptions p = new Prescriptions();
             // If no row matches, every field keeps its default, so id 0 means not found.

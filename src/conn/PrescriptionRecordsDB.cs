@@ -33,39 +33,39 @@ namespace velvolio.conn
                 // labels, so the AddWithValue calls must stay in exactly the column order listed
                 // here.
                 string sqlString = "insert into prescriptionRecords(id,sickPersonID,department,visitTime,diagnosis,allergicHistory,prescription,doctor,pharmacist,reviewPerson,numbers,medicineFee,otherFee,totalFee,companyID,prescriptionNumber,MedicalCertificateNum,recordComplain,recordMedicalHistory,recordOldMedicalHistory,recordPersonalHistory,recordAllergicHistory,recordHealthCheck,recordAccessoryHealthCheck,recordRecordDiagnosis,recordTreat,injection,prescriptionType,isDel,isPay,userMedicineHouseIDList) values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
-                cmd.Parameters.AddWithValue("0", id);
-                cmd.Parameters.AddWithValue("1", prescriptionRecords.sickPersonID);
-                cmd.Parameters.AddWithValue("2", prescriptionRecords.department);
-                cmd.Parameters.AddWithValue("3", prescriptionRecords.visitTime);
-                cmd.Parameters.AddWithValue("4", prescriptionRecords.diagnosis);
-                cmd.Parameters.AddWithValue("5", prescriptionRecords.allergicHistory);
-                cmd.Parameters.AddWithValue("6", prescriptionRecords.prescription);
-                cmd.Parameters.AddWithValue("7", prescriptionRecords.doctor);
-                cmd.Parameters.AddWithValue("8", prescriptionRecords.pharmacist);
-                cmd.Parameters.AddWithValue("9", prescriptionRecords.reviewPerson);
-                cmd.Parameters.AddWithValue("10", prescriptionRecords.numbers);
-                cmd.Parameters.AddWithValue("11", prescriptionRecords.medicineFee);
-                cmd.Parameters.AddWithValue("12", prescriptionRecords.otherFee);
-                cmd.Parameters.AddWithValue("13", prescriptionRecords.totalFee);
-                cmd.Parameters.AddWithValue("14", prescriptionRecords.companyID);
-                cmd.Parameters.AddWithValue("15", prescriptionRecords.prescriptionNumber);
-                cmd.Parameters.AddWithValue("16", prescriptionRecords.MedicalCertificateNum);
-                cmd.Parameters.AddWithValue("17", prescriptionRecords.recordComplain);
-                cmd.Parameters.AddWithValue("18", prescriptionRecords.recordMedicalHistory);
-                cmd.Parameters.AddWithValue("19", prescriptionRecords.recordOldMedicalHistory);
-                cmd.Parameters.AddWithValue("20", prescriptionRecords.recordPersonalHistory);
-                cmd.Parameters.AddWithValue("21", prescriptionRecords.recordAllergicHistory);
-                cmd.Parameters.AddWithValue("22", prescriptionRecords.recordHealthCheck);
-                cmd.Parameters.AddWithValue("23", prescriptionRecords.recordAccessoryHealthCheck);
-                cmd.Parameters.AddWithValue("24", prescriptionRecords.recordRecordDiagnosis);
-                cmd.Parameters.AddWithValue("25", prescriptionRecords.recordTreat);
-                cmd.Parameters.AddWithValue("26", prescriptionRecords.injection);
-                cmd.Parameters.AddWithValue("27", prescriptionRecords.prescriptionType);
+                cmd.Parameters.AddWithValue("1", id);
+                cmd.Parameters.AddWithValue("2", prescriptionRecords.sickPersonID);
+                cmd.Parameters.AddWithValue("3", prescriptionRecords.department);
+                cmd.Parameters.AddWithValue("4", prescriptionRecords.visitTime);
+                cmd.Parameters.AddWithValue("5", prescriptionRecords.diagnosis);
+                cmd.Parameters.AddWithValue("6", prescriptionRecords.allergicHistory);
+                cmd.Parameters.AddWithValue("7", prescriptionRecords.prescription);
+                cmd.Parameters.AddWithValue("8", prescriptionRecords.doctor);
+                cmd.Parameters.AddWithValue("9", prescriptionRecords.pharmacist);
+                cmd.Parameters.AddWithValue("10", prescriptionRecords.reviewPerson);
+                cmd.Parameters.AddWithValue("11", prescriptionRecords.numbers);
+                cmd.Parameters.AddWithValue("12", prescriptionRecords.medicineFee);
+                cmd.Parameters.AddWithValue("13", prescriptionRecords.otherFee);
+                cmd.Parameters.AddWithValue("14", prescriptionRecords.totalFee);
+                cmd.Parameters.AddWithValue("15", prescriptionRecords.companyID);
+                cmd.Parameters.AddWithValue("16", prescriptionRecords.prescriptionNumber);
+                cmd.Parameters.AddWithValue("17", prescriptionRecords.MedicalCertificateNum);
+                cmd.Parameters.AddWithValue("18", prescriptionRecords.recordComplain);
+                cmd.Parameters.AddWithValue("19", prescriptionRecords.recordMedicalHistory);
+                cmd.Parameters.AddWithValue("20", prescriptionRecords.recordOldMedicalHistory);
+                cmd.Parameters.AddWithValue("21", prescriptionRecords.recordPersonalHistory);
+                cmd.Parameters.AddWithValue("22", prescriptionRecords.recordAllergicHistory);
+                cmd.Parameters.AddWithValue("23", prescriptionRecords.recordHealthCheck);
+                cmd.Parameters.AddWithValue("24", prescriptionRecords.recordAccessoryHealthCheck);
+                cmd.Parameters.AddWithValue("25", prescriptionRecords.recordRecordDiagnosis);
+                cmd.Parameters.AddWithValue("26", prescriptionRecords.recordTreat);
+                cmd.Parameters.AddWithValue("27", prescriptionRecords.injection);
+                cmd.Parameters.AddWithValue("28", prescriptionRecords.prescriptionType);
                 // isDel is always written as 1 on insert, whatever the caller set. listDiagnosis
                 // only matches rows with isDel=1, so a new record is searchable at once.
-                cmd.Parameters.AddWithValue("28", 1);
-                cmd.Parameters.AddWithValue("29", prescriptionRecords.isPay);
-                cmd.Parameters.AddWithValue("30", prescriptionRecords.userMedicineHouseIDList);
+                cmd.Parameters.AddWithValue("29", 1);
+                cmd.Parameters.AddWithValue("30", prescriptionRecords.isPay);
+                cmd.Parameters.AddWithValue("31", prescriptionRecords.userMedicineHouseIDList);
 
                 cmd.CommandText = sqlString;
                 cmd.ExecuteNonQuery();
@@ -122,32 +122,32 @@ namespace velvolio.conn
                     // here and "26" in the other branch, so adding a column means shifting it.
                     sqlString = "UPDATE prescriptionRecords SET department = ?,visitTime = ?,diagnosis = ?,allergicHistory = ?,prescription = ?,doctor = ?,pharmacist = ?,reviewPerson = ?,numbers = ?,medicineFee = ?,otherFee = ?,totalFee = ?,recordComplain = ?,recordMedicalHistory = ?,recordOldMedicalHistory = ?,recordPersonalHistory = ?,recordAllergicHistory = ?,recordHealthCheck = ?,recordAccessoryHealthCheck = ?,recordRecordDiagnosis = ?,recordTreat = ?,injection = ? ,prescriptionType=?,isPay=?,sickPersonID=? where id =?";
 
-                    cmd.Parameters.AddWithValue("0", prescriptionRecords.department);
-                    cmd.Parameters.AddWithValue("1", prescriptionRecords.visitTime);
-                    cmd.Parameters.AddWithValue("2", prescriptionRecords.diagnosis);
-                    cmd.Parameters.AddWithValue("3", prescriptionRecords.allergicHistory);
-                    cmd.Parameters.AddWithValue("4", prescriptionRecords.prescription);
-                    cmd.Parameters.AddWithValue("5", prescriptionRecords.doctor);
-                    cmd.Parameters.AddWithValue("6", prescriptionRecords.pharmacist);
-                    cmd.Parameters.AddWithValue("7", prescriptionRecords.reviewPerson);
-                    cmd.Parameters.AddWithValue("8", prescriptionRecords.numbers);
-                    cmd.Parameters.AddWithValue("9", prescriptionRecords.medicineFee);
-                    cmd.Parameters.AddWithValue("10", prescriptionRecords.otherFee);
-                    cmd.Parameters.AddWithValue("11", prescriptionRecords.totalFee);
-                    cmd.Parameters.AddWithValue("12", prescriptionRecords.recordComplain);
-                    cmd.Parameters.AddWithValue("13", prescriptionRecords.recordMedicalHistory);
-                    cmd.Parameters.AddWithValue("14", prescriptionRecords.recordOldMedicalHistory);
-                    cmd.Parameters.AddWithValue("15", prescriptionRecords.recordPersonalHistory);
-                    cmd.Parameters.AddWithValue("16", prescriptionRecords.recordAllergicHistory);
-                    cmd.Parameters.AddWithValue("17", prescriptionRecords.recordHealthCheck);
-                    cmd.Parameters.AddWithValue("18", prescriptionRecords.recordAccessoryHealthCheck);
-                    cmd.Parameters.AddWithValue("19", prescriptionRecords.recordRecordDiagnosis);
-                    cmd.Parameters.AddWithValue("20", prescriptionRecords.recordTreat);
-                    cmd.Parameters.AddWithValue("21", prescriptionRecords.injection);
-                    cmd.Parameters.AddWithValue("22", prescriptionRecords.prescriptionType);
-                    cmd.Parameters.AddWithValue("23", prescriptionRecords.isPay);
-                    cmd.Parameters.AddWithValue("24", prescriptionRecords.sickPersonID);
-                    cmd.Parameters.AddWithValue("25", prescriptionRecords.id);
+                    cmd.Parameters.AddWithValue("1", prescriptionRecords.department);
+                    cmd.Parameters.AddWithValue("2", prescriptionRecords.visitTime);
+                    cmd.Parameters.AddWithValue("3", prescriptionRecords.diagnosis);
+                    cmd.Parameters.AddWithValue("4", prescriptionRecords.allergicHistory);
+                    cmd.Parameters.AddWithValue("5", prescriptionRecords.prescription);
+                    cmd.Parameters.AddWithValue("6", prescriptionRecords.doctor);
+                    cmd.Parameters.AddWithValue("7", prescriptionRecords.pharmacist);
+                    cmd.Parameters.AddWithValue("8", prescriptionRecords.reviewPerson);
+                    cmd.Parameters.AddWithValue("9", prescriptionRecords.numbers);
+                    cmd.Parameters.AddWithValue("10", prescriptionRecords.medicineFee);
+                    cmd.Parameters.AddWithValue("11", prescriptionRecords.otherFee);
+                    cmd.Parameters.AddWithValue("12", prescriptionRecords.totalFee);
+                    cmd.Parameters.AddWithValue("13", prescriptionRecords.recordComplain);
+                    cmd.Parameters.AddWithValue("14", prescriptionRecords.recordMedicalHistory);
+                    cmd.Parameters.AddWithValue("15", prescriptionRecords.recordOldMedicalHistory);
+                    cmd.Parameters.AddWithValue("16", prescriptionRecords.recordPersonalHistory);
+                    cmd.Parameters.AddWithValue("17", prescriptionRecords.recordAllergicHistory);
+                    cmd.Parameters.AddWithValue("18", prescriptionRecords.recordHealthCheck);
+                    cmd.Parameters.AddWithValue("19", prescriptionRecords.recordAccessoryHealthCheck);
+                    cmd.Parameters.AddWithValue("20", prescriptionRecords.recordRecordDiagnosis);
+                    cmd.Parameters.AddWithValue("21", prescriptionRecords.recordTreat);
+                    cmd.Parameters.AddWithValue("22", prescriptionRecords.injection);
+                    cmd.Parameters.AddWithValue("23", prescriptionRecords.prescriptionType);
+                    cmd.Parameters.AddWithValue("24", prescriptionRecords.isPay);
+                    cmd.Parameters.AddWithValue("25", prescriptionRecords.sickPersonID);
+                    cmd.Parameters.AddWithValue("26", prescriptionRecords.id);
                 }
                 else
                 {
@@ -156,33 +156,33 @@ namespace velvolio.conn
                     sqlString = "UPDATE prescriptionRecords SET department = ?,visitTime = ?,diagnosis = ?,allergicHistory = ?,prescription = ?,doctor = ?,pharmacist = ?,reviewPerson = ?,numbers = ?,medicineFee = ?,otherFee = ?,totalFee = ?,recordComplain = ?,recordMedicalHistory = ?,recordOldMedicalHistory = ?,recordPersonalHistory = ?,recordAllergicHistory = ?,recordHealthCheck = ?,recordAccessoryHealthCheck = ?,recordRecordDiagnosis = ?,recordTreat = ?,injection = ? ,prescriptionType=?,isPay=?,sickPersonID=?,userMedicineHouseIDList=? where id =?";
 
 
-                    cmd.Parameters.AddWithValue("0", prescriptionRecords.department);
-                    cmd.Parameters.AddWithValue("1", prescriptionRecords.visitTime);
-                    cmd.Parameters.AddWithValue("2", prescriptionRecords.diagnosis);
-                    cmd.Parameters.AddWithValue("3", prescriptionRecords.allergicHistory);
-                    cmd.Parameters.AddWithValue("4", prescriptionRecords.prescription);
-                    cmd.Parameters.AddWithValue("5", prescriptionRecords.doctor);
-                    cmd.Parameters.AddWithValue("6", prescriptionRecords.pharmacist);
-                    cmd.Parameters.AddWithValue("7", prescriptionRecords.reviewPerson);
-                    cmd.Parameters.AddWithValue("8", prescriptionRecords.numbers);
-                    cmd.Parameters.AddWithValue("9", prescriptionRecords.medicineFee);
-                    cmd.Parameters.AddWithValue("10", prescriptionRecords.otherFee);
-                    cmd.Parameters.AddWithValue("11", prescriptionRecords.totalFee);
-                    cmd.Parameters.AddWithValue("12", prescriptionRecords.recordComplain);
-                    cmd.Parameters.AddWithValue("13", prescriptionRecords.recordMedicalHistory);
-                    cmd.Parameters.AddWithValue("14", prescriptionRecords.recordOldMedicalHistory);
-                    cmd.Parameters.AddWithValue("15", prescriptionRecords.recordPersonalHistory);
-                    cmd.Parameters.AddWithValue("16", prescriptionRecords.recordAllergicHistory);
-                    cmd.Parameters.AddWithValue("17", prescriptionRecords.recordHealthCheck);
-                    cmd.Parameters.AddWithValue("18", prescriptionRecords.recordAccessoryHealthCheck);
-                    cmd.Parameters.AddWithValue("19", prescriptionRecords.recordRecordDiagnosis);
-                    cmd.Parameters.AddWithValue("20", prescriptionRecords.recordTreat);
-                    cmd.Parameters.AddWithValue("21", prescriptionRecords.injection);
-                    cmd.Parameters.AddWithValue("22", prescriptionRecords.prescriptionType);
-                    cmd.Parameters.AddWithValue("23", prescriptionRecords.isPay);
-                    cmd.Parameters.AddWithValue("24", prescriptionRecords.sickPersonID);
-                    cmd.Parameters.AddWithValue("25", prescriptionRecords.userMedicineHouseIDList);
-                    cmd.Parameters.AddWithValue("26", prescriptionRecords.id);
+                    cmd.Parameters.AddWithValue("1", prescriptionRecords.department);
+                    cmd.Parameters.AddWithValue("2", prescriptionRecords.visitTime);
+                    cmd.Parameters.AddWithValue("3", prescriptionRecords.diagnosis);
+                    cmd.Parameters.AddWithValue("4", prescriptionRecords.allergicHistory);
+                    cmd.Parameters.AddWithValue("5", prescriptionRecords.prescription);
+                    cmd.Parameters.AddWithValue("6", prescriptionRecords.doctor);
+                    cmd.Parameters.AddWithValue("7", prescriptionRecords.pharmacist);
+                    cmd.Parameters.AddWithValue("8", prescriptionRecords.reviewPerson);
+                    cmd.Parameters.AddWithValue("9", prescriptionRecords.numbers);
+                    cmd.Parameters.AddWithValue("10", prescriptionRecords.medicineFee);
+                    cmd.Parameters.AddWithValue("11", prescriptionRecords.otherFee);
+                    cmd.Parameters.AddWithValue("12", prescriptionRecords.totalFee);
+                    cmd.Parameters.AddWithValue("13", prescriptionRecords.recordComplain);
+                    cmd.Parameters.AddWithValue("14", prescriptionRecords.recordMedicalHistory);
+                    cmd.Parameters.AddWithValue("15", prescriptionRecords.recordOldMedicalHistory);
+                    cmd.Parameters.AddWithValue("16", prescriptionRecords.recordPersonalHistory);
+                    cmd.Parameters.AddWithValue("17", prescriptionRecords.recordAllergicHistory);
+                    cmd.Parameters.AddWithValue("18", prescriptionRecords.recordHealthCheck);
+                    cmd.Parameters.AddWithValue("19", prescriptionRecords.recordAccessoryHealthCheck);
+                    cmd.Parameters.AddWithValue("20", prescriptionRecords.recordRecordDiagnosis);
+                    cmd.Parameters.AddWithValue("21", prescriptionRecords.recordTreat);
+                    cmd.Parameters.AddWithValue("22", prescriptionRecords.injection);
+                    cmd.Parameters.AddWithValue("23", prescriptionRecords.prescriptionType);
+                    cmd.Parameters.AddWithValue("24", prescriptionRecords.isPay);
+                    cmd.Parameters.AddWithValue("25", prescriptionRecords.sickPersonID);
+                    cmd.Parameters.AddWithValue("26", prescriptionRecords.userMedicineHouseIDList);
+                    cmd.Parameters.AddWithValue("27", prescriptionRecords.id);
                 }
 
 
@@ -229,9 +229,9 @@ namespace velvolio.conn
             try
             {
                 string sqlString = "UPDATE prescriptionRecords SET medicineFee = ?, totalFee = ? where id =?";
-                cmd.Parameters.AddWithValue("0", prescriptionRecords.medicineFee);
-                cmd.Parameters.AddWithValue("1", prescriptionRecords.totalFee);
-                cmd.Parameters.AddWithValue("2", prescriptionRecords.id);
+                cmd.Parameters.AddWithValue("1", prescriptionRecords.medicineFee);
+                cmd.Parameters.AddWithValue("2", prescriptionRecords.totalFee);
+                cmd.Parameters.AddWithValue("3", prescriptionRecords.id);
 
                 cmd.CommandText = sqlString;
                 cmd.ExecuteNonQuery();
@@ -315,7 +315,7 @@ namespace velvolio.conn
             // one placeholder in either branch.
             if (keyword != null)
             {
-                readcmd.Parameters.AddWithValue("0", keyword);
+                readcmd.Parameters.AddWithValue("1", keyword);
             }
 
             readcmd.CommandText = readsql;
@@ -363,8 +363,8 @@ namespace velvolio.conn
                 // isDel takes the caller's value unchecked. Rows set to anything but 1 drop out of
                 // listDiagnosis results.
                 string sqlString = "update prescriptionRecords  set isDel=?   where id=?";
-                cmd.Parameters.AddWithValue("0", isDel);
-                cmd.Parameters.AddWithValue("1", id);
+                cmd.Parameters.AddWithValue("1", isDel);
+                cmd.Parameters.AddWithValue("2", id);
                 cmd.CommandText = sqlString;
                 cmd.ExecuteNonQuery();
                 transaction.Commit();//事务提交
@@ -391,7 +391,7 @@ namespace velvolio.conn
             try
             {
                 string sqlString = "delete from prescriptionRecords where id=?";
-                cmd.Parameters.AddWithValue("0", id);
+                cmd.Parameters.AddWithValue("1", id);
                 cmd.CommandText = sqlString;
                 cmd.ExecuteNonQuery();
                 transaction.Commit();//事务提交
@@ -431,7 +431,7 @@ namespace velvolio.conn
             SQLiteConnection dbConnection = sqliteHelper.dbConnection;
             SQLiteCommand readcmd = dbConnection.CreateCommand();
             string readsql = "select * from prescriptionRecords where id=?";
-            readcmd.Parameters.AddWithValue("0", id2);
+            readcmd.Parameters.AddWithValue("1", id2);
             readcmd.CommandText = readsql;
             SQLiteDataReader reader = readcmd.ExecuteReader();
 

@@ -32,15 +32,15 @@ namespace velvolio.conn
                 // The insert has no column list, so the nine values must follow the table's column
                 // order exactly.
                 comm.CommandText = "insert into prescriptionTree values(?,?,?,?,?,?,?,?,?)";
-                comm.Parameters.AddWithValue("0", null);
                 comm.Parameters.AddWithValue("1", null);
-                comm.Parameters.AddWithValue("2", p.name);
-                comm.Parameters.AddWithValue("3", p.categoryID);
-                comm.Parameters.AddWithValue("4", sortIndex);
-                comm.Parameters.AddWithValue("5", p.parentID);
-                comm.Parameters.AddWithValue("6", p.companyID);
-                comm.Parameters.AddWithValue("7", p.userDataID);
-                comm.Parameters.AddWithValue("8", 0);
+                comm.Parameters.AddWithValue("2", null);
+                comm.Parameters.AddWithValue("3", p.name);
+                comm.Parameters.AddWithValue("4", p.categoryID);
+                comm.Parameters.AddWithValue("5", sortIndex);
+                comm.Parameters.AddWithValue("6", p.parentID);
+                comm.Parameters.AddWithValue("7", p.companyID);
+                comm.Parameters.AddWithValue("8", p.userDataID);
+                comm.Parameters.AddWithValue("9", 0);
                 comm.ExecuteNonQuery();
                 tran.Commit();
 
@@ -147,8 +147,8 @@ namespace velvolio.conn
             SQLiteCommand comm = conn.CreateCommand();
             comm.CommandText = strSql;
             comm.CommandTimeout = 3000;
-            comm.Parameters.AddWithValue("0",categoryID);
-            comm.Parameters.AddWithValue("1",parentID);
+            comm.Parameters.AddWithValue("1",categoryID);
+            comm.Parameters.AddWithValue("2",parentID);
             SQLiteDataReader reader = comm.ExecuteReader();
             while (reader.Read())
             {
@@ -191,7 +191,7 @@ namespace velvolio.conn
                 comm.CommandTimeout = 3000;
                 // The only placeholder left in the text is categoryID, because the ids are already
                 // in the statement.
-                comm.Parameters.AddWithValue("0", categoryID);
+                comm.Parameters.AddWithValue("1", categoryID);
                 comm.ExecuteNonQuery();
                 tran.Commit();
 

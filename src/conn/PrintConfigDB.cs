@@ -40,9 +40,9 @@ namespace velvolio.conn
                     // The command is reused, so the previous template's parameters must be cleared
                     // first.
                     cmd.Parameters.Clear();
-                    cmd.Parameters.AddWithValue("0", printNameList[i]);
-                    cmd.Parameters.AddWithValue("1", time);
-                    cmd.Parameters.AddWithValue("2", templateNameLists[i]);
+                    cmd.Parameters.AddWithValue("1", printNameList[i]);
+                    cmd.Parameters.AddWithValue("2", time);
+                    cmd.Parameters.AddWithValue("3", templateNameLists[i]);
                     cmd.ExecuteNonQuery();
                 }
                 transaction.Commit();
@@ -66,7 +66,7 @@ namespace velvolio.conn
             SQLiteConnection conn = sh.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
-            cmd.Parameters.AddWithValue("0", templateName);
+            cmd.Parameters.AddWithValue("1", templateName);
             SQLiteDataReader reader = cmd.ExecuteReader();
             //返回默认的打印机名称
             string printName = (new PrintDocument()).PrinterSettings.PrinterName;

@@ -45,15 +45,15 @@ namespace velvolio.conn
                 // The ? placeholders are positional, so parameters bind in the order they are
                 // added, not by these names. Adding them in any other order than the column list
                 // shifts every value into the wrong column.
-                sqlite_cmd.Parameters.AddWithValue("0", uuid);
-                sqlite_cmd.Parameters.AddWithValue("1", sickPerson.patientName);
-                sqlite_cmd.Parameters.AddWithValue("2", sickPerson.patientSex);
-                sqlite_cmd.Parameters.AddWithValue("3", sickPerson.patientIDCode);
-                sqlite_cmd.Parameters.AddWithValue("4", sickPerson.patientAddressPhone);
-                sqlite_cmd.Parameters.AddWithValue("5", sickPerson.patientAge);
-                sqlite_cmd.Parameters.AddWithValue("6", recordDate);
-                sqlite_cmd.Parameters.AddWithValue("7", sickPerson.ageUnit);
-                sqlite_cmd.Parameters.AddWithValue("8", sickPerson.sortIndex);
+                sqlite_cmd.Parameters.AddWithValue("1", uuid);
+                sqlite_cmd.Parameters.AddWithValue("2", sickPerson.patientName);
+                sqlite_cmd.Parameters.AddWithValue("3", sickPerson.patientSex);
+                sqlite_cmd.Parameters.AddWithValue("4", sickPerson.patientIDCode);
+                sqlite_cmd.Parameters.AddWithValue("5", sickPerson.patientAddressPhone);
+                sqlite_cmd.Parameters.AddWithValue("6", sickPerson.patientAge);
+                sqlite_cmd.Parameters.AddWithValue("7", recordDate);
+                sqlite_cmd.Parameters.AddWithValue("8", sickPerson.ageUnit);
+                sqlite_cmd.Parameters.AddWithValue("9", sickPerson.sortIndex);
                 sqlite_cmd.CommandText = CommandText;
                 //执行
                 sqlite_cmd.ExecuteNonQuery();
@@ -110,17 +110,17 @@ namespace velvolio.conn
                
                 string CommandText = "update  sickPerson   set patientName=?,patientSex=?,patientIDCode=?,patientAddressPhone=?,patientAge=?,ageUnit=?,sortIndex=?  where id=?";
 
-                sqlite_cmd.Parameters.AddWithValue("0", sickPerson.patientName);
-                sqlite_cmd.Parameters.AddWithValue("1", sickPerson.patientSex);
-                sqlite_cmd.Parameters.AddWithValue("2", sickPerson.patientIDCode);
-                sqlite_cmd.Parameters.AddWithValue("3", sickPerson.patientAddressPhone);
-                sqlite_cmd.Parameters.AddWithValue("4", sickPerson.patientAge);
-                sqlite_cmd.Parameters.AddWithValue("5", sickPerson.ageUnit);
-                sqlite_cmd.Parameters.AddWithValue("6", sickPerson.sortIndex);
+                sqlite_cmd.Parameters.AddWithValue("1", sickPerson.patientName);
+                sqlite_cmd.Parameters.AddWithValue("2", sickPerson.patientSex);
+                sqlite_cmd.Parameters.AddWithValue("3", sickPerson.patientIDCode);
+                sqlite_cmd.Parameters.AddWithValue("4", sickPerson.patientAddressPhone);
+                sqlite_cmd.Parameters.AddWithValue("5", sickPerson.patientAge);
+                sqlite_cmd.Parameters.AddWithValue("6", sickPerson.ageUnit);
+                sqlite_cmd.Parameters.AddWithValue("7", sickPerson.sortIndex);
                 // id is the last parameter because the WHERE clause is the last placeholder. If no
                 // row has this id, the UPDATE changes nothing and findByID below returns an object
                 // with a null id.
-                sqlite_cmd.Parameters.AddWithValue("7", sickPerson.id);
+                sqlite_cmd.Parameters.AddWithValue("8", sickPerson.id);
 
                 sqlite_cmd.CommandText = CommandText;
                 //执行
@@ -174,7 +174,7 @@ namespace velvolio.conn
           
             sqlite_cmd = sqliteHelper.dbConnection.CreateCommand();
             sqlite_cmd.CommandText = CommandText;
-            sqlite_cmd.Parameters.AddWithValue("0", id);
+            sqlite_cmd.Parameters.AddWithValue("1", id);
             
             SQLiteDataReader reader = sqlite_cmd.ExecuteReader();
 
@@ -513,15 +513,15 @@ namespace velvolio.conn
         
             sqlite_cmd = sqliteHelper.dbConnection.CreateCommand();
             sqlite_cmd.CommandText = CommandText;
-            sqlite_cmd.Parameters.AddWithValue("0", startDate);
-            sqlite_cmd.Parameters.AddWithValue("1", endDate);
+            sqlite_cmd.Parameters.AddWithValue("1", startDate);
+            sqlite_cmd.Parameters.AddWithValue("2", endDate);
             if (!String.IsNullOrEmpty(name))
             {
                 // The input is wrapped for a substring match. For example, "13" becomes "%13%",
                 // which matches any value containing "13". A % or _ typed by the user acts as a
                 // wildcard.
-                sqlite_cmd.Parameters.AddWithValue("2", "%" + name + "%");
                 sqlite_cmd.Parameters.AddWithValue("3", "%" + name + "%");
+                sqlite_cmd.Parameters.AddWithValue("4", "%" + name + "%");
             }
             SQLiteDataReader reader = sqlite_cmd.ExecuteReader();
 
@@ -640,7 +640,7 @@ namespace velvolio.conn
             // passed in is used.
             String CommandText = "select id as id from sickPerson where patientIDCode=?";
             sqlite_cmd = sqliteHelper.dbConnection.CreateCommand();
-            sqlite_cmd.Parameters.AddWithValue("0", sickPerson.patientIDCode);
+            sqlite_cmd.Parameters.AddWithValue("1", sickPerson.patientIDCode);
             sqlite_cmd.CommandText = CommandText;
             SQLiteDataReader reader = sqlite_cmd.ExecuteReader();
             int max_id = 0;
@@ -673,7 +673,7 @@ namespace velvolio.conn
             sqlite_cmd.CommandText = CommandText;
             // SQLite LIKE ignores case only for ASCII letters. The % and _ characters inside the
             // input are treated as wildcards.
-            sqlite_cmd.Parameters.AddWithValue("0", "%" + patientAddressPhone2 + "%");
+            sqlite_cmd.Parameters.AddWithValue("1", "%" + patientAddressPhone2 + "%");
             SQLiteDataReader reader = sqlite_cmd.ExecuteReader();
 
             List<SickPerson> sickPersonList = new List<SickPerson>();
@@ -741,9 +741,9 @@ namespace velvolio.conn
             String CommandText = "select * from sickPerson where sortIndex   like ? or patientName like ?";
             sqlite_cmd = sqliteHelper.dbConnection.CreateCommand();
             sqlite_cmd.CommandText = CommandText;
-            sqlite_cmd.Parameters.AddWithValue("0", "%" + patientName2 + "%");
-            // The same pattern is bound twice because each ? takes its own parameter.
             sqlite_cmd.Parameters.AddWithValue("1", "%" + patientName2 + "%");
+            // The same pattern is bound twice because each ? takes its own parameter.
+            sqlite_cmd.Parameters.AddWithValue("2", "%" + patientName2 + "%");
             SQLiteDataReader reader = sqlite_cmd.ExecuteReader();
 
             List<SickPerson> sickPersonList = new List<SickPerson>();
@@ -809,8 +809,8 @@ namespace velvolio.conn
             SQLiteCommand sqlite_cmd;
             String CommandText = "select id as id from sickPerson where patientIDCode=? and patientName=?";
             sqlite_cmd = sqliteHelper.dbConnection.CreateCommand();
-            sqlite_cmd.Parameters.AddWithValue("0", sickPerson.patientIDCode);
-            sqlite_cmd.Parameters.AddWithValue("1", sickPerson.patientName);
+            sqlite_cmd.Parameters.AddWithValue("1", sickPerson.patientIDCode);
+            sqlite_cmd.Parameters.AddWithValue("2", sickPerson.patientName);
             sqlite_cmd.CommandText = CommandText;
             SQLiteDataReader reader = sqlite_cmd.ExecuteReader();
             // The empty string is the "not found" value that callers must test for. The id is
@@ -842,7 +842,7 @@ namespace velvolio.conn
             String CommandText = "select * from sickPerson where id=?";
          
             sqlite_cmd = sqliteHelper.dbConnection.CreateCommand();
-            sqlite_cmd.Parameters.AddWithValue("0", id2);
+            sqlite_cmd.Parameters.AddWithValue("1", id2);
             sqlite_cmd.CommandText = CommandText;
             SQLiteDataReader reader = sqlite_cmd.ExecuteReader();
             SickPerson sickPerson = new SickPerson();

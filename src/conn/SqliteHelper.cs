@@ -9,9 +9,7 @@ namespace velvolio.conn
     public class SqliteHelper
     {
         /// <summary>
-        /// Set after the first successful open in this process. The first open uses ChangePassword
-        /// to apply the key; later opens pass it as Password instead, so the order of the two
-        /// branches matters.
+        /// Set after the first successful open in this process.
         /// </summary>
         private static bool flg = false;
         public System.Data.SQLite.SQLiteConnection dbConnection;
@@ -54,11 +52,10 @@ namespace velvolio.conn
 
 
                     dbConnectionstr.DataSource = path;
+                    // SQLCipher cannot rekey a plain file, so a new file is keyed as it is opened.
+                    dbConnectionstr.Password = sqliteDatabasePwd;
                     dbConnection.ConnectionString = dbConnectionstr.ToString();
                     dbConnection.Open();
-                    // ChangePassword runs on the connection opened without a password, so the file
-                    // is keyed with sqliteDatabasePwd from here on.
-                    dbConnection.ChangePassword(sqliteDatabasePwd);
                     flg = true;
                 }
                 else if
@@ -130,8 +127,8 @@ namespace velvolio.conn
         }
 
         /// <summary>
-        /// Parameters are named "0", "1", ... in list order, so the values must line up with the
-        /// "?" placeholders from left to right.
+        /// Parameters are named "1", "2", ... in list order, the positions of the "?" placeholders
+        /// from left to right.
         /// </summary>
         private System.Data.SQLite.SQLiteDataReader ExecuteQuery(string queryString, List<string> values)
         {
@@ -142,7 +139,7 @@ namespace velvolio.conn
                 for (int i = 0; i < values.Count; ++i)
                 {
                     // Every value is bound as a string, whatever the column type.
-                    dbCommand.Parameters.AddWithValue(i.ToString(), values[i]);
+                    dbCommand.Parameters.AddWithValue((i + 1).ToString(), values[i]);
                 }
                 dataReader = dbCommand.ExecuteReader();
             }

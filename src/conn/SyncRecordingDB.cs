@@ -25,11 +25,11 @@ namespace velvolio.conn
             try
             {
                 string sql = "insert into syncRecording(syncjson,operation,tableName,createDate,companyID) values (?,?,?,?,?)";
-                cmd.Parameters.AddWithValue("0", syncRecording.syncjson);
-                cmd.Parameters.AddWithValue("1", syncRecording.operation);
-                cmd.Parameters.AddWithValue("2", syncRecording.tableName);
-                cmd.Parameters.AddWithValue("3", DateTime.Now);
-                cmd.Parameters.AddWithValue("4", CompanyStatic.id);
+                cmd.Parameters.AddWithValue("1", syncRecording.syncjson);
+                cmd.Parameters.AddWithValue("2", syncRecording.operation);
+                cmd.Parameters.AddWithValue("3", syncRecording.tableName);
+                cmd.Parameters.AddWithValue("4", DateTime.Now);
+                cmd.Parameters.AddWithValue("5", CompanyStatic.id);
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
                 tra.Commit();

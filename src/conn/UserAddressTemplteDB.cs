@@ -72,7 +72,7 @@ namespace velvolio.conn
             else
             {
                 cmd.CommandText = "select * from userAddressTemplte where sortIndex like ?  order by sortNum asc";
-                cmd.Parameters.AddWithValue("0", "%" + sortIndex2 + "%");
+                cmd.Parameters.AddWithValue("1", "%" + sortIndex2 + "%");
             }
             System.Data.SQLite.SQLiteDataReader reader = cmd.ExecuteReader();
             List<UserAddressTemplte> li = new List<UserAddressTemplte>();
@@ -162,16 +162,16 @@ namespace velvolio.conn
                 try
                 {
                     id = Guid.NewGuid().ToString("N");
-                    cmd.Parameters.AddWithValue("0", id);
-                    cmd.Parameters.AddWithValue("1", ud.address);
-                    cmd.Parameters.AddWithValue("2", ud.PinYin);
-                    cmd.Parameters.AddWithValue("3", ud.sortIndex);
-                    cmd.Parameters.AddWithValue("4", sortNum);
+                    cmd.Parameters.AddWithValue("1", id);
+                    cmd.Parameters.AddWithValue("2", ud.address);
+                    cmd.Parameters.AddWithValue("3", ud.PinYin);
+                    cmd.Parameters.AddWithValue("4", ud.sortIndex);
+                    cmd.Parameters.AddWithValue("5", sortNum);
                     // The isDel value written for a new template is always 1.
-                    cmd.Parameters.AddWithValue("5", 1);
-                    cmd.Parameters.AddWithValue("6", ud.companyID);
-                    cmd.Parameters.AddWithValue("7", ud.userDataID);
-                    cmd.Parameters.AddWithValue("8", nowTime);
+                    cmd.Parameters.AddWithValue("6", 1);
+                    cmd.Parameters.AddWithValue("7", ud.companyID);
+                    cmd.Parameters.AddWithValue("8", ud.userDataID);
+                    cmd.Parameters.AddWithValue("9", nowTime);
                     cmd.ExecuteNonQuery();
                     tran.Commit();
 
@@ -211,10 +211,10 @@ namespace velvolio.conn
             cmd.CommandText = sql; cmd.CommandTimeout = 3000;
             try
             {
-                cmd.Parameters.AddWithValue("0", ud.address);
-                cmd.Parameters.AddWithValue("1", ud.PinYin);
-                cmd.Parameters.AddWithValue("2", ud.sortIndex);
-                cmd.Parameters.AddWithValue("3", ud.id);
+                cmd.Parameters.AddWithValue("1", ud.address);
+                cmd.Parameters.AddWithValue("2", ud.PinYin);
+                cmd.Parameters.AddWithValue("3", ud.sortIndex);
+                cmd.Parameters.AddWithValue("4", ud.id);
                 cmd.ExecuteNonQuery();
                 tran.Commit();
             }
@@ -253,7 +253,7 @@ namespace velvolio.conn
             try
             {
                 cmd.CommandText = sql; cmd.CommandTimeout = 3000;
-                cmd.Parameters.AddWithValue("0", id);
+                cmd.Parameters.AddWithValue("1", id);
                 cmd.ExecuteNonQuery();
                 tran.Commit();
             }
@@ -290,7 +290,7 @@ namespace velvolio.conn
             System.Data.SQLite.SQLiteConnection conn = sh.dbConnection;
             System.Data.SQLite.SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
-            cmd.Parameters.AddWithValue("0", selectID);
+            cmd.Parameters.AddWithValue("1", selectID);
             System.Data.SQLite.SQLiteDataReader reader = cmd.ExecuteReader();
             UserAddressTemplte model = new UserAddressTemplte();
             while (reader.Read())

@@ -98,7 +98,7 @@ namespace velvolio.conn
             // This filters on userCategoryID, not on the id column that the parameter name
             // suggests.
             cmd.CommandText = "select * from userCategory where userCategoryID=?";
-            cmd.Parameters.AddWithValue("0", id);
+            cmd.Parameters.AddWithValue("1", id);
 
             SQLiteDataReader dr = cmd.ExecuteReader();
             // Returns 0 when no row matches. When several rows match, the loop leaves the
@@ -150,7 +150,7 @@ namespace velvolio.conn
             SQLiteConnection conn = sh.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = "select * from userCategory where labelName=?";
-            cmd.Parameters.AddWithValue("0", labelName2);
+            cmd.Parameters.AddWithValue("1", labelName2);
 
             SQLiteDataReader dr = cmd.ExecuteReader();
             // When no row matches, this returns an empty UserCategory rather than null, so callers

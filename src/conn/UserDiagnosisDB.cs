@@ -101,7 +101,7 @@ namespace velvolio.conn
                 cmd.CommandText = "select * from userDiagnosis where sortIndex like ?  order by sortNum asc";
                 // The wildcards are added around the bound value, so it matches sortIndex anywhere
                 // in the column. A % or _ typed by the user still acts as a wildcard.
-                cmd.Parameters.AddWithValue("0", "%" + sortIndex2 + "%");
+                cmd.Parameters.AddWithValue("1", "%" + sortIndex2 + "%");
             }
         
 
@@ -211,16 +211,16 @@ namespace velvolio.conn
                     try
                     {
                         id = Guid.NewGuid().ToString("N");  //生成唯一标示
-                        cmd.Parameters.AddWithValue("0", id);
-                        cmd.Parameters.AddWithValue("1", ud.diagnosisName);
-                        cmd.Parameters.AddWithValue("2", ud.PinYin);
-                        cmd.Parameters.AddWithValue("3", ud.sortIndex);
-                        cmd.Parameters.AddWithValue("4",  maxSortNum);
+                        cmd.Parameters.AddWithValue("1", id);
+                        cmd.Parameters.AddWithValue("2", ud.diagnosisName);
+                        cmd.Parameters.AddWithValue("3", ud.PinYin);
+                        cmd.Parameters.AddWithValue("4", ud.sortIndex);
+                        cmd.Parameters.AddWithValue("5",  maxSortNum);
                         // isDel is stored as 1 for every new row.
-                        cmd.Parameters.AddWithValue("5", 1);
-                        cmd.Parameters.AddWithValue("6", ud.companyID);
-                        cmd.Parameters.AddWithValue("7", ud.userDataID);
-                        cmd.Parameters.AddWithValue("8", crateDate);
+                        cmd.Parameters.AddWithValue("6", 1);
+                        cmd.Parameters.AddWithValue("7", ud.companyID);
+                        cmd.Parameters.AddWithValue("8", ud.userDataID);
+                        cmd.Parameters.AddWithValue("9", crateDate);
 
                         cmd.ExecuteNonQuery();// 返回受影响的行数
                         tran.Commit();
@@ -273,10 +273,10 @@ namespace velvolio.conn
 
             try
             {
-                cmd.Parameters.AddWithValue("0", ud.diagnosisName);
-                cmd.Parameters.AddWithValue("1", ud.PinYin);
-                cmd.Parameters.AddWithValue("2", ud.sortIndex);
-                cmd.Parameters.AddWithValue("3", ud.id);
+                cmd.Parameters.AddWithValue("1", ud.diagnosisName);
+                cmd.Parameters.AddWithValue("2", ud.PinYin);
+                cmd.Parameters.AddWithValue("3", ud.sortIndex);
+                cmd.Parameters.AddWithValue("4", ud.id);
                 cmd.ExecuteNonQuery();// 返回受影响的行数
                 tran.Commit();
             }
@@ -342,7 +342,7 @@ namespace velvolio.conn
             SQLiteConnection conn = sh.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sqlText;
-            cmd.Parameters.AddWithValue("0", sortIndex);
+            cmd.Parameters.AddWithValue("1", sortIndex);
             SQLiteDataReader dr = cmd.ExecuteReader();
             UserDiagnosis userd = new UserDiagnosis();
             while (dr.Read())
@@ -378,7 +378,7 @@ namespace velvolio.conn
             SQLiteConnection conn = sh.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sqlText;
-            cmd.Parameters.AddWithValue("0", sortIndex);
+            cmd.Parameters.AddWithValue("1", sortIndex);
             SQLiteDataReader dr = cmd.ExecuteReader();
             UserDiagnosis userd = new UserDiagnosis();
             while (dr.Read())
@@ -408,8 +408,8 @@ namespace velvolio.conn
             try
             {
                 cmd.CommandText = sqlText;
-                cmd.Parameters.AddWithValue("0", sortIndex2);
-                cmd.Parameters.AddWithValue("1", id);
+                cmd.Parameters.AddWithValue("1", sortIndex2);
+                cmd.Parameters.AddWithValue("2", id);
                 cmd.ExecuteNonQuery();// 返回受影响的行数
                 tran.Commit();
             }
@@ -443,7 +443,7 @@ namespace velvolio.conn
             {
                 cmd.CommandText = sqlText;
                 cmd.CommandTimeout = 3000;
-                cmd.Parameters.AddWithValue("0", id);
+                cmd.Parameters.AddWithValue("1", id);
                 cmd.ExecuteNonQuery();// 返回受影响的行数
                 tran.Commit();
             }
@@ -477,7 +477,7 @@ namespace velvolio.conn
             SQLiteConnection conn = sh.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sqlText;
-            cmd.Parameters.AddWithValue("0", selectID);
+            cmd.Parameters.AddWithValue("1", selectID);
             SQLiteDataReader dr = cmd.ExecuteReader();
             UserDiagnosis userd = new UserDiagnosis();
 

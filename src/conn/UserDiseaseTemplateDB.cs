@@ -32,7 +32,7 @@ namespace velvolio.conn
                 sqlStr = "select * from userDiseaseTemplate where sortindex like ?";
                 // The "?" placeholders bind by position, so this single parameter fills the one
                 // "?" in the filtered query.
-                cmd.Parameters.AddWithValue("0", "%" + userDiseaseTemplate2.diseaseTemplateName + "%");
+                cmd.Parameters.AddWithValue("1", "%" + userDiseaseTemplate2.diseaseTemplateName + "%");
             }
             cmd.CommandText = sqlStr;
 
@@ -146,7 +146,7 @@ namespace velvolio.conn
             SQLiteCommand cmd = conn.CreateCommand();
 
             string sqlStr = "select * from userDiseaseTemplate where id=?";
-            cmd.Parameters.AddWithValue("0", id2);
+            cmd.Parameters.AddWithValue("1", id2);
             cmd.CommandText = sqlStr;
 
 
@@ -270,22 +270,22 @@ namespace velvolio.conn
                 // Taken once so the stored row and the queued sync JSON carry the same createDate.
                 DateTime now = DateTime.Now;
                 string insertSql = "insert into userDiseaseTemplate(id,diseaseTemplateName,recordComplain,recordMedicalHistory,recordOldMedicalHistory,recordPersonalHistory,recordHealthCheck,recordAccessoryHealthCheck,recordRecordDiagnosis,recordTreat,sortIndex,pinYin,companyID,createDate,recordAllergicHistory) values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
-                cmd.Parameters.AddWithValue("0", _id);
-                cmd.Parameters.AddWithValue("1", userDiseaseTemplate.diseaseTemplateName);
-                cmd.Parameters.AddWithValue("2", userDiseaseTemplate.recordComplain);
-                cmd.Parameters.AddWithValue("3", userDiseaseTemplate.recordMedicalHistory);
-                cmd.Parameters.AddWithValue("4", userDiseaseTemplate.recordOldMedicalHistory);
-                cmd.Parameters.AddWithValue("5", userDiseaseTemplate.recordPersonalHistory);
-                cmd.Parameters.AddWithValue("6", userDiseaseTemplate.recordHealthCheck);
-                cmd.Parameters.AddWithValue("7", userDiseaseTemplate.recordAccessoryHealthCheck);
-                cmd.Parameters.AddWithValue("8", userDiseaseTemplate.recordRecordDiagnosis);
-                cmd.Parameters.AddWithValue("9", userDiseaseTemplate.recordTreat);
-                cmd.Parameters.AddWithValue("10", userDiseaseTemplate.sortIndex);
-                cmd.Parameters.AddWithValue("11", userDiseaseTemplate.pinYin);
+                cmd.Parameters.AddWithValue("1", _id);
+                cmd.Parameters.AddWithValue("2", userDiseaseTemplate.diseaseTemplateName);
+                cmd.Parameters.AddWithValue("3", userDiseaseTemplate.recordComplain);
+                cmd.Parameters.AddWithValue("4", userDiseaseTemplate.recordMedicalHistory);
+                cmd.Parameters.AddWithValue("5", userDiseaseTemplate.recordOldMedicalHistory);
+                cmd.Parameters.AddWithValue("6", userDiseaseTemplate.recordPersonalHistory);
+                cmd.Parameters.AddWithValue("7", userDiseaseTemplate.recordHealthCheck);
+                cmd.Parameters.AddWithValue("8", userDiseaseTemplate.recordAccessoryHealthCheck);
+                cmd.Parameters.AddWithValue("9", userDiseaseTemplate.recordRecordDiagnosis);
+                cmd.Parameters.AddWithValue("10", userDiseaseTemplate.recordTreat);
+                cmd.Parameters.AddWithValue("11", userDiseaseTemplate.sortIndex);
+                cmd.Parameters.AddWithValue("12", userDiseaseTemplate.pinYin);
                 // companyID always comes from CompanyStatic.id, never from the argument.
-                cmd.Parameters.AddWithValue("12", CompanyStatic.id);
-                cmd.Parameters.AddWithValue("13", now);
-                cmd.Parameters.AddWithValue("14", userDiseaseTemplate.recordAllergicHistory);
+                cmd.Parameters.AddWithValue("13", CompanyStatic.id);
+                cmd.Parameters.AddWithValue("14", now);
+                cmd.Parameters.AddWithValue("15", userDiseaseTemplate.recordAllergicHistory);
 
                 cmd.CommandText = insertSql;
                 cmd.ExecuteNonQuery();
@@ -335,16 +335,16 @@ namespace velvolio.conn
             try
             {
                 string updateSql = "update  userDiseaseTemplate   set recordComplain=?,recordMedicalHistory =?,recordOldMedicalHistory=?,recordPersonalHistory=?,recordHealthCheck=?,recordAccessoryHealthCheck=?,recordRecordDiagnosis=?,recordTreat=?,recordAllergicHistory=? where id=?";
-                cmd.Parameters.AddWithValue("0", userDiseaseTemplate.recordComplain);
-                cmd.Parameters.AddWithValue("1", userDiseaseTemplate.recordMedicalHistory);
-                cmd.Parameters.AddWithValue("2", userDiseaseTemplate.recordOldMedicalHistory);
-                cmd.Parameters.AddWithValue("3", userDiseaseTemplate.recordPersonalHistory);
-                cmd.Parameters.AddWithValue("4", userDiseaseTemplate.recordHealthCheck);
-                cmd.Parameters.AddWithValue("5", userDiseaseTemplate.recordAccessoryHealthCheck);
-                cmd.Parameters.AddWithValue("6", userDiseaseTemplate.recordRecordDiagnosis);
-                cmd.Parameters.AddWithValue("7", userDiseaseTemplate.recordTreat);
-                cmd.Parameters.AddWithValue("8", userDiseaseTemplate.recordAllergicHistory);
-                cmd.Parameters.AddWithValue("9", userDiseaseTemplate.id);
+                cmd.Parameters.AddWithValue("1", userDiseaseTemplate.recordComplain);
+                cmd.Parameters.AddWithValue("2", userDiseaseTemplate.recordMedicalHistory);
+                cmd.Parameters.AddWithValue("3", userDiseaseTemplate.recordOldMedicalHistory);
+                cmd.Parameters.AddWithValue("4", userDiseaseTemplate.recordPersonalHistory);
+                cmd.Parameters.AddWithValue("5", userDiseaseTemplate.recordHealthCheck);
+                cmd.Parameters.AddWithValue("6", userDiseaseTemplate.recordAccessoryHealthCheck);
+                cmd.Parameters.AddWithValue("7", userDiseaseTemplate.recordRecordDiagnosis);
+                cmd.Parameters.AddWithValue("8", userDiseaseTemplate.recordTreat);
+                cmd.Parameters.AddWithValue("9", userDiseaseTemplate.recordAllergicHistory);
+                cmd.Parameters.AddWithValue("10", userDiseaseTemplate.id);
 
                 cmd.CommandText = updateSql;
                 cmd.ExecuteNonQuery();
@@ -394,7 +394,7 @@ namespace velvolio.conn
             {
                 cmd.CommandText = deleteSql;
                 cmd.CommandTimeout = 3000;
-                cmd.Parameters.AddWithValue("0", id);
+                cmd.Parameters.AddWithValue("1", id);
                 cmd.ExecuteNonQuery();
                 transaction.Commit();
             }

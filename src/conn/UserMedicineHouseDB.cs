@@ -276,18 +276,18 @@ namespace velvolio.conn
                 // The positional parameters bind in the order they are added, "0" to "10", so this
                 // list must match the order of the question marks exactly.
                 string cmdText = "UPDATE userMedicineHouse SET medicine_name = ?, standard = ?, dosage=?, unit = ?, price =?, bucket =?, alphabetic =?, userCategoryID = ?, checkAlphabetic = ?,isSync=? where id=?";
-                cmd1.Parameters.AddWithValue("0", userMedicineHouse.medicine_name);
-                cmd1.Parameters.AddWithValue("1", userMedicineHouse.standard);
-                cmd1.Parameters.AddWithValue("2", userMedicineHouse.dosage);
-                cmd1.Parameters.AddWithValue("3", userMedicineHouse.unit);
-                cmd1.Parameters.AddWithValue("4", userMedicineHouse.price);
-                cmd1.Parameters.AddWithValue("5", userMedicineHouse.bucket);
-                cmd1.Parameters.AddWithValue("6", userMedicineHouse.alphabetic);
-                cmd1.Parameters.AddWithValue("7", userMedicineHouse.userCategoryID);
-                cmd1.Parameters.AddWithValue("8", ch);
+                cmd1.Parameters.AddWithValue("1", userMedicineHouse.medicine_name);
+                cmd1.Parameters.AddWithValue("2", userMedicineHouse.standard);
+                cmd1.Parameters.AddWithValue("3", userMedicineHouse.dosage);
+                cmd1.Parameters.AddWithValue("4", userMedicineHouse.unit);
+                cmd1.Parameters.AddWithValue("5", userMedicineHouse.price);
+                cmd1.Parameters.AddWithValue("6", userMedicineHouse.bucket);
+                cmd1.Parameters.AddWithValue("7", userMedicineHouse.alphabetic);
+                cmd1.Parameters.AddWithValue("8", userMedicineHouse.userCategoryID);
+                cmd1.Parameters.AddWithValue("9", ch);
                 // isSync is reset to 0 so the edited row counts as not yet synchronised.
-                cmd1.Parameters.AddWithValue("9", 0);
-                cmd1.Parameters.AddWithValue("10", userMedicineHouse.id);
+                cmd1.Parameters.AddWithValue("10", 0);
+                cmd1.Parameters.AddWithValue("11", userMedicineHouse.id);
                 cmd1.CommandText = cmdText;
                 cmd1.ExecuteNonQuery();
                 iTransaction.Commit();
@@ -318,8 +318,8 @@ namespace velvolio.conn
             // isDel value are returned.
             string dstr = "select * from userMedicineHouse where medicine_name=? and drugTypeID=?";
             SQLiteCommand command = conn.CreateCommand();
-            command.Parameters.AddWithValue("0", userMedicineHouse.medicine_name);
-            command.Parameters.AddWithValue("1", userMedicineHouse.drugTypeID);
+            command.Parameters.AddWithValue("1", userMedicineHouse.medicine_name);
+            command.Parameters.AddWithValue("2", userMedicineHouse.drugTypeID);
             command.CommandText = dstr;
             SQLiteDataReader reader = command.ExecuteReader();
             List<UserMedicineHouse> userMedicineHouseList = new List<UserMedicineHouse>();
@@ -392,7 +392,7 @@ namespace velvolio.conn
             SQLiteConnection conn = sql.dbConnection;
             string dstr = "select * from userMedicineHouse where id=?";
             SQLiteCommand command = conn.CreateCommand();
-            command.Parameters.AddWithValue("0", id2);
+            command.Parameters.AddWithValue("1", id2);
             command.CommandText = dstr;
             SQLiteDataReader reader = command.ExecuteReader();
             UserMedicineHouse userMedicineHouse1 = new UserMedicineHouse();
@@ -489,24 +489,24 @@ namespace velvolio.conn
                 string id =Guid.NewGuid().ToString("N");
                 DateTime dt = DateTime.Now;
                 string cmdText = "insert into userMedicineHouse(id,medicine_name,standard,dosage,unit,price,bucket,alphabetic,userCategoryID,checkAlphabetic,companyID,createDate,isDel,drugTypeID,isSync) values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
-                cmd1.Parameters.AddWithValue("0", id);
-                cmd1.Parameters.AddWithValue("1", userMedicineHouse.medicine_name);
-                cmd1.Parameters.AddWithValue("2", userMedicineHouse.standard);
-                cmd1.Parameters.AddWithValue("3", userMedicineHouse.dosage);
-                cmd1.Parameters.AddWithValue("4", userMedicineHouse.unit);
-                cmd1.Parameters.AddWithValue("5", userMedicineHouse.price);
-                cmd1.Parameters.AddWithValue("6", userMedicineHouse.bucket);
-                cmd1.Parameters.AddWithValue("7", userMedicineHouse.alphabetic);
-                cmd1.Parameters.AddWithValue("8", userMedicineHouse.userCategoryID);
-                cmd1.Parameters.AddWithValue("9", ch);
+                cmd1.Parameters.AddWithValue("1", id);
+                cmd1.Parameters.AddWithValue("2", userMedicineHouse.medicine_name);
+                cmd1.Parameters.AddWithValue("3", userMedicineHouse.standard);
+                cmd1.Parameters.AddWithValue("4", userMedicineHouse.dosage);
+                cmd1.Parameters.AddWithValue("5", userMedicineHouse.unit);
+                cmd1.Parameters.AddWithValue("6", userMedicineHouse.price);
+                cmd1.Parameters.AddWithValue("7", userMedicineHouse.bucket);
+                cmd1.Parameters.AddWithValue("8", userMedicineHouse.alphabetic);
+                cmd1.Parameters.AddWithValue("9", userMedicineHouse.userCategoryID);
+                cmd1.Parameters.AddWithValue("10", ch);
                 // Every new row is stamped with the current company from CompanyStatic.
-                cmd1.Parameters.AddWithValue("10", CompanyStatic.id);
-                cmd1.Parameters.AddWithValue("11", dt);
+                cmd1.Parameters.AddWithValue("11", CompanyStatic.id);
+                cmd1.Parameters.AddWithValue("12", dt);
                 // isDel 1 makes the row visible to the search methods, which only list isDel=1
                 // rows. isSync 0 marks it as not yet synchronised.
-                cmd1.Parameters.AddWithValue("12", 1);
-                cmd1.Parameters.AddWithValue("13", userMedicineHouse.drugTypeID);
-                cmd1.Parameters.AddWithValue("14", 0);
+                cmd1.Parameters.AddWithValue("13", 1);
+                cmd1.Parameters.AddWithValue("14", userMedicineHouse.drugTypeID);
+                cmd1.Parameters.AddWithValue("15", 0);
                 cmd1.CommandText = cmdText;
                 cmd1.ExecuteNonQuery();
                 iTransaction.Commit();
@@ -545,7 +545,7 @@ namespace velvolio.conn
                 // This removes the row outright instead of changing isDel, so afterwards findByID
                 // returns an empty object for this id.
                 string cmdText = "delete from userMedicineHouse  where id=?";
-                cmd1.Parameters.AddWithValue("0", userMedicineHouse.id);
+                cmd1.Parameters.AddWithValue("1", userMedicineHouse.id);
                 cmd1.CommandText = cmdText;
                 cmd1.ExecuteNonQuery();
                 iTransaction.Commit();

@@ -40,7 +40,7 @@ namespace velvolio.conn
                 // The search text is bound as a parameter and wrapped in % on both sides, so "ab"
                 // matches any sortIndex containing "ab".
                 strSql = "select * from userOrdinaryLanguage where sortIndex like ?";
-                command.Parameters.AddWithValue("0", "%" + name + "%");
+                command.Parameters.AddWithValue("1", "%" + name + "%");
             }
             // The leading space lets this clause join either form of the query. Rows come back in
             // display order.
@@ -126,14 +126,14 @@ namespace velvolio.conn
                     string id = Guid.NewGuid().ToString("N");
                     DateTime date = System.DateTime.Now;
                     String strSql = "insert into userOrdinaryLanguage(id,name,content,sortIndex,pinYin,companyID,createDate,sortNum) values (?,?,?,?,?,?,?,?)";
-                    command.Parameters.AddWithValue("0", id);
-                    command.Parameters.AddWithValue("1", userOrdinaryLanguage.name);
-                    command.Parameters.AddWithValue("2", userOrdinaryLanguage.content);
-                    command.Parameters.AddWithValue("3", userOrdinaryLanguage.sortIndex);
-                    command.Parameters.AddWithValue("4", userOrdinaryLanguage.pinYin);
-                    command.Parameters.AddWithValue("5", CompanyStatic.id);
-                    command.Parameters.AddWithValue("6", date);
-                    command.Parameters.AddWithValue("7", sortNum);
+                    command.Parameters.AddWithValue("1", id);
+                    command.Parameters.AddWithValue("2", userOrdinaryLanguage.name);
+                    command.Parameters.AddWithValue("3", userOrdinaryLanguage.content);
+                    command.Parameters.AddWithValue("4", userOrdinaryLanguage.sortIndex);
+                    command.Parameters.AddWithValue("5", userOrdinaryLanguage.pinYin);
+                    command.Parameters.AddWithValue("6", CompanyStatic.id);
+                    command.Parameters.AddWithValue("7", date);
+                    command.Parameters.AddWithValue("8", sortNum);
                     command.CommandText = strSql;
                     command.ExecuteNonQuery();
                     transaction.Commit();
@@ -205,11 +205,11 @@ namespace velvolio.conn
             {
                 // Only the text fields change; sortNum, companyID and createDate stay as stored.
                 String strSql = "update userOrdinaryLanguage set name=?,content=?,sortIndex=?,pinYin=? where id =?";
-                command.Parameters.AddWithValue("0", userOrdinaryLanguage.name);
-                command.Parameters.AddWithValue("1", userOrdinaryLanguage.content);
-                command.Parameters.AddWithValue("2", userOrdinaryLanguage.sortIndex);
-                command.Parameters.AddWithValue("3", userOrdinaryLanguage.pinYin);
-                command.Parameters.AddWithValue("4", userOrdinaryLanguage.id);
+                command.Parameters.AddWithValue("1", userOrdinaryLanguage.name);
+                command.Parameters.AddWithValue("2", userOrdinaryLanguage.content);
+                command.Parameters.AddWithValue("3", userOrdinaryLanguage.sortIndex);
+                command.Parameters.AddWithValue("4", userOrdinaryLanguage.pinYin);
+                command.Parameters.AddWithValue("5", userOrdinaryLanguage.id);
 
                 command.CommandText = strSql;
                 command.ExecuteNonQuery();
@@ -240,7 +240,7 @@ namespace velvolio.conn
             SQLiteConnection connection = helper.dbConnection;
             String sql = "select * from userOrdinaryLanguage where name=?";
             SQLiteCommand command = connection.CreateCommand();
-            command.Parameters.AddWithValue("0", name);
+            command.Parameters.AddWithValue("1", name);
             command.CommandText = sql;
             SQLiteDataReader dataReader = command.ExecuteReader();
             int id = 0;
@@ -275,7 +275,7 @@ namespace velvolio.conn
             {
                 cmd.CommandText = sql;
                 cmd.CommandTimeout = 3000;
-                cmd.Parameters.AddWithValue("0", id);
+                cmd.Parameters.AddWithValue("1", id);
 
                 cmd.ExecuteNonQuery();
                 transaction.Commit();
@@ -364,7 +364,7 @@ namespace velvolio.conn
             SQLiteConnection conn = dbdriver.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
-            cmd.Parameters.AddWithValue("0", sortIndex);
+            cmd.Parameters.AddWithValue("1", sortIndex);
             SQLiteDataReader reader = cmd.ExecuteReader();
             UserOrdinaryLanguage list = new UserOrdinaryLanguage();
             while (reader.Read())
@@ -390,7 +390,7 @@ namespace velvolio.conn
             SQLiteConnection conn = dbdriver.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
-            cmd.Parameters.AddWithValue("0", sortIndex);
+            cmd.Parameters.AddWithValue("1", sortIndex);
             SQLiteDataReader reader = cmd.ExecuteReader();
             UserOrdinaryLanguage list = new UserOrdinaryLanguage();
             while (reader.Read())
@@ -423,8 +423,8 @@ namespace velvolio.conn
             try
             {
                 cmd.CommandText = sql;
-                cmd.Parameters.AddWithValue("0", sortIndex2);
-                cmd.Parameters.AddWithValue("1", id);
+                cmd.Parameters.AddWithValue("1", sortIndex2);
+                cmd.Parameters.AddWithValue("2", id);
 
                 cmd.ExecuteNonQuery();
                 transaction.Commit();
@@ -454,7 +454,7 @@ namespace velvolio.conn
             SQLiteConnection conn = dbdriver.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
-            cmd.Parameters.AddWithValue("0", selectID);
+            cmd.Parameters.AddWithValue("1", selectID);
             SQLiteDataReader reader = cmd.ExecuteReader();
             UserOrdinaryLanguage userOrdinaryLanguage = new UserOrdinaryLanguage();
             while (reader.Read())

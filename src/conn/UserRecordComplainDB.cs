@@ -25,7 +25,7 @@ namespace velvolio.conn
             SQLiteConnection con = sList.dbConnection;
             String sql = "select * from userRecordComplain where name=?";
             SQLiteCommand cmd = con.CreateCommand();
-            cmd.Parameters.AddWithValue("0", name2);
+            cmd.Parameters.AddWithValue("1", name2);
             cmd.CommandText = sql;
             SQLiteDataReader sReader = cmd.ExecuteReader();
             UserRecordComplain userRecordComplain = new UserRecordComplain();
@@ -84,7 +84,7 @@ namespace velvolio.conn
                 sql = "select * from userRecordComplain where sortIndex like ?";
                 // The wildcards are added here, so callers pass plain text. A value such as "ab"
                 // becomes "%ab%".
-                cmd.Parameters.AddWithValue("0", "%" + name1 + "%");
+                cmd.Parameters.AddWithValue("1", "%" + name1 + "%");
             }
             cmd.CommandText = sql;
             SQLiteDataReader sReader = cmd.ExecuteReader();
@@ -159,14 +159,14 @@ namespace velvolio.conn
                     String id = Guid.NewGuid().ToString("N");
                     DateTime createDate = DateTime.Now;
                     String sql = "insert into userRecordComplain(id,name,content,sortIndex,pinYin,companyID,createDate,sortNum) values (?,?,?,?,?,?,?,?)";
-                    cmd.Parameters.AddWithValue("0", id);
-                    cmd.Parameters.AddWithValue("1", userRecordComplain.name);
-                    cmd.Parameters.AddWithValue("2", userRecordComplain.content);
-                    cmd.Parameters.AddWithValue("3", userRecordComplain.sortIndex);
-                    cmd.Parameters.AddWithValue("4", userRecordComplain.pinYin);
-                    cmd.Parameters.AddWithValue("5", CompanyStatic.id);
-                    cmd.Parameters.AddWithValue("6", createDate);
-                    cmd.Parameters.AddWithValue("7", sortNum);
+                    cmd.Parameters.AddWithValue("1", id);
+                    cmd.Parameters.AddWithValue("2", userRecordComplain.name);
+                    cmd.Parameters.AddWithValue("3", userRecordComplain.content);
+                    cmd.Parameters.AddWithValue("4", userRecordComplain.sortIndex);
+                    cmd.Parameters.AddWithValue("5", userRecordComplain.pinYin);
+                    cmd.Parameters.AddWithValue("6", CompanyStatic.id);
+                    cmd.Parameters.AddWithValue("7", createDate);
+                    cmd.Parameters.AddWithValue("8", sortNum);
                     cmd.CommandText = sql;
                     cmd.ExecuteNonQuery();
                     myTrans.Commit();
@@ -209,11 +209,11 @@ namespace velvolio.conn
             try
             {
                 String sql = "update userRecordComplain set name=?,content=?,sortIndex=?,pinYin=? where id =?";
-                cmd.Parameters.AddWithValue("0", userRecordComplain.name);
-                cmd.Parameters.AddWithValue("1", userRecordComplain.content);
-                cmd.Parameters.AddWithValue("2", userRecordComplain.sortIndex);
-                cmd.Parameters.AddWithValue("3", userRecordComplain.pinYin);
-                cmd.Parameters.AddWithValue("4", userRecordComplain.id);
+                cmd.Parameters.AddWithValue("1", userRecordComplain.name);
+                cmd.Parameters.AddWithValue("2", userRecordComplain.content);
+                cmd.Parameters.AddWithValue("3", userRecordComplain.sortIndex);
+                cmd.Parameters.AddWithValue("4", userRecordComplain.pinYin);
+                cmd.Parameters.AddWithValue("5", userRecordComplain.id);
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
                 myTrans.Commit();
@@ -243,7 +243,7 @@ namespace velvolio.conn
             SQLiteConnection con = sList.dbConnection;
             String sql = "select * from userRecordComplain where name=?";
             SQLiteCommand cmd = con.CreateCommand();
-            cmd.Parameters.AddWithValue("0", name);
+            cmd.Parameters.AddWithValue("1", name);
             cmd.CommandText = sql;
             SQLiteDataReader sReader = cmd.ExecuteReader();
             int id = 0;
@@ -275,7 +275,7 @@ namespace velvolio.conn
             {
                 cmd.CommandText = sql;
                 cmd.CommandTimeout = 3000;
-                cmd.Parameters.AddWithValue("0", id);
+                cmd.Parameters.AddWithValue("1", id);
                 cmd.ExecuteNonQuery();
                 myTrans.Commit();
             }
@@ -375,7 +375,7 @@ namespace velvolio.conn
             SQLiteConnection con = sList.dbConnection;
             SQLiteCommand cmd = con.CreateCommand();
             cmd.CommandText = sql;
-            cmd.Parameters.AddWithValue("0", sortIndex);
+            cmd.Parameters.AddWithValue("1", sortIndex);
             SQLiteDataReader sReader = cmd.ExecuteReader();
             UserRecordComplain userRecordComplain = new UserRecordComplain();
             while (sReader.Read())
@@ -417,8 +417,8 @@ namespace velvolio.conn
             try
             {
                 cmd.CommandText = sql;
-                cmd.Parameters.AddWithValue("0", sortIndex2);
-                cmd.Parameters.AddWithValue("1", id);
+                cmd.Parameters.AddWithValue("1", sortIndex2);
+                cmd.Parameters.AddWithValue("2", id);
                 cmd.ExecuteNonQuery();
                 myTrans.Commit();
             }
@@ -443,7 +443,7 @@ namespace velvolio.conn
             SQLiteConnection con = sList.dbConnection;
             SQLiteCommand cmd = con.CreateCommand();
             cmd.CommandText = sql;
-            cmd.Parameters.AddWithValue("0", sortIndex);
+            cmd.Parameters.AddWithValue("1", sortIndex);
             SQLiteDataReader sReader = cmd.ExecuteReader();
             UserRecordComplain userRecordComplain = new UserRecordComplain();
             while (sReader.Read())
@@ -466,7 +466,7 @@ namespace velvolio.conn
             SQLiteConnection con = sList.dbConnection;
             SQLiteCommand cmd = con.CreateCommand();
             cmd.CommandText = sql;
-            cmd.Parameters.AddWithValue("0", selectID);
+            cmd.Parameters.AddWithValue("1", selectID);
             SQLiteDataReader sReader = cmd.ExecuteReader();
             UserRecordComplain userRecordComplain = new UserRecordComplain();
             while (sReader.Read())

@@ -88,13 +88,13 @@ namespace velvolio.entity
                             cmd.CommandText = "insert into printConfig values (?,?,?,?,?)";
                             // A null id lets AUTOINCREMENT assign the key, for example 1 to 5 for
                             // the five rows.
-                            cmd.Parameters.AddWithValue("0", null);
-                            cmd.Parameters.AddWithValue("1", i);
-                            cmd.Parameters.AddWithValue("2", defaultPrinterName);
+                            cmd.Parameters.AddWithValue("1", null);
+                            cmd.Parameters.AddWithValue("2", i);
+                            cmd.Parameters.AddWithValue("3", defaultPrinterName);
                             // All rows share one timestamp, and createDate equals editDate until a
                             // row is edited.
-                            cmd.Parameters.AddWithValue("3", now);
                             cmd.Parameters.AddWithValue("4", now);
+                            cmd.Parameters.AddWithValue("5", now);
                             cmd.ExecuteNonQuery();
                         }
                         transaction.Commit();
@@ -154,14 +154,14 @@ namespace velvolio.entity
                             foreach (UserCategory s in categorys)
                             {
                                 cmd.CommandText = "insert into userCategory values (?,?,?,?,?,?,?)";
-                                cmd.Parameters.AddWithValue("0", s.userCategoryID);
                                 cmd.Parameters.AddWithValue("1", s.userCategoryID);
-                                cmd.Parameters.AddWithValue("2", s.labelName);
-                                cmd.Parameters.AddWithValue("3", s.createDate);
-                                cmd.Parameters.AddWithValue("4", s.drugTypeID);
-                                cmd.Parameters.AddWithValue("5", s.companyID);
+                                cmd.Parameters.AddWithValue("2", s.userCategoryID);
+                                cmd.Parameters.AddWithValue("3", s.labelName);
+                                cmd.Parameters.AddWithValue("4", s.createDate);
+                                cmd.Parameters.AddWithValue("5", s.drugTypeID);
+                                cmd.Parameters.AddWithValue("6", s.companyID);
                                 // isSync is set to 1 because these rows come from the server.
-                                cmd.Parameters.AddWithValue("6", 1);
+                                cmd.Parameters.AddWithValue("7", 1);
                                 cmd.ExecuteNonQuery();
                             }
                             transaction.Commit();
@@ -217,16 +217,16 @@ namespace velvolio.entity
                             foreach (PrescriptionTree s in catlist)
                             {
                                 cmd.CommandText = "insert into prescriptionTree values (?,?,?,?,?,?,?,?,?)";
-                                cmd.Parameters.AddWithValue("0", s.prescriptionTreeID);
                                 cmd.Parameters.AddWithValue("1", s.prescriptionTreeID);
-                                cmd.Parameters.AddWithValue("2", s.name);
-                                cmd.Parameters.AddWithValue("3", s.categoryID);
-                                cmd.Parameters.AddWithValue("4", s.sortIndex);
-                                cmd.Parameters.AddWithValue("5", s.parentID);
-                                cmd.Parameters.AddWithValue("6", s.companyID);
-                                cmd.Parameters.AddWithValue("7", s.userDataID);
+                                cmd.Parameters.AddWithValue("2", s.prescriptionTreeID);
+                                cmd.Parameters.AddWithValue("3", s.name);
+                                cmd.Parameters.AddWithValue("4", s.categoryID);
+                                cmd.Parameters.AddWithValue("5", s.sortIndex);
+                                cmd.Parameters.AddWithValue("6", s.parentID);
+                                cmd.Parameters.AddWithValue("7", s.companyID);
+                                cmd.Parameters.AddWithValue("8", s.userDataID);
                                 // isSync is set to 1 because these rows come from the server.
-                                cmd.Parameters.AddWithValue("8", 1);
+                                cmd.Parameters.AddWithValue("9", 1);
                                 cmd.ExecuteNonQuery();
                             }
                             transaction.Commit();
@@ -278,21 +278,21 @@ namespace velvolio.entity
                             foreach (Prescriptions s in catlist)
                             {
                                 cmd.CommandText = "insert into prescriptions values (?,?,?,?,?,?,?,?,?,?,?,?)";
-                                cmd.Parameters.AddWithValue("0", s.prescriptionsID);
                                 cmd.Parameters.AddWithValue("1", s.prescriptionsID);
-                                cmd.Parameters.AddWithValue("2", s.categoryID);
-                                cmd.Parameters.AddWithValue("3", s.sortIndex);
-                                cmd.Parameters.AddWithValue("4", s.templateName);
-                                cmd.Parameters.AddWithValue("5", s.pinYin);
-                                cmd.Parameters.AddWithValue("6", s.content);
-                                cmd.Parameters.AddWithValue("7", s.companyID);
-                                cmd.Parameters.AddWithValue("8", s.userDataID);
-                                cmd.Parameters.AddWithValue("9", s.parentID);
+                                cmd.Parameters.AddWithValue("2", s.prescriptionsID);
+                                cmd.Parameters.AddWithValue("3", s.categoryID);
+                                cmd.Parameters.AddWithValue("4", s.sortIndex);
+                                cmd.Parameters.AddWithValue("5", s.templateName);
+                                cmd.Parameters.AddWithValue("6", s.pinYin);
+                                cmd.Parameters.AddWithValue("7", s.content);
+                                cmd.Parameters.AddWithValue("8", s.companyID);
+                                cmd.Parameters.AddWithValue("9", s.userDataID);
+                                cmd.Parameters.AddWithValue("10", s.parentID);
                                 // Slot 10 is isSync and slot 11 is userMedicineHouseID, in the
                                 // order the table columns are declared. They are not in the order
                                 // of the object's fields.
-                                cmd.Parameters.AddWithValue("10", 1);
-                                cmd.Parameters.AddWithValue("11", s.userMedicineHouseID);
+                                cmd.Parameters.AddWithValue("11", 1);
+                                cmd.Parameters.AddWithValue("12", s.userMedicineHouseID);
                                 cmd.ExecuteNonQuery();
                             }
                             transaction.Commit();
@@ -343,11 +343,11 @@ namespace velvolio.entity
                                 cmd.CommandText = "insert into drugType values (?,?,?,?,?)";
                                 // An explicit id overrides AUTOINCREMENT, so drug type IDs match
                                 // the server. Other tables store those IDs in drugTypeID.
-                                cmd.Parameters.AddWithValue("0", u.id);
-                                cmd.Parameters.AddWithValue("1", u.drugType);
-                                cmd.Parameters.AddWithValue("2", u.createDate);
-                                cmd.Parameters.AddWithValue("3", u.state);
-                                cmd.Parameters.AddWithValue("4", 1);
+                                cmd.Parameters.AddWithValue("1", u.id);
+                                cmd.Parameters.AddWithValue("2", u.drugType);
+                                cmd.Parameters.AddWithValue("3", u.createDate);
+                                cmd.Parameters.AddWithValue("4", u.state);
+                                cmd.Parameters.AddWithValue("5", 1);
                                 cmd.ExecuteNonQuery();
                             }
                             transaction.Commit();
@@ -399,26 +399,26 @@ namespace velvolio.entity
                             foreach (UserMedicineHouse s in userMedicineHouses)
                             {
                                 cmd.CommandText = "insert into userMedicineHouse values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
-                                cmd.Parameters.AddWithValue("0", s.userMedicineHouseID);
                                 cmd.Parameters.AddWithValue("1", s.userMedicineHouseID);
-                                cmd.Parameters.AddWithValue("2", s.medicine_name);
-                                cmd.Parameters.AddWithValue("3", s.standard);
-                                cmd.Parameters.AddWithValue("4", s.dosage);
-                                cmd.Parameters.AddWithValue("5", s.unit);
+                                cmd.Parameters.AddWithValue("2", s.userMedicineHouseID);
+                                cmd.Parameters.AddWithValue("3", s.medicine_name);
+                                cmd.Parameters.AddWithValue("4", s.standard);
+                                cmd.Parameters.AddWithValue("5", s.dosage);
+                                cmd.Parameters.AddWithValue("6", s.unit);
                                 // Price is stored in a DECIMAL column with no declared scale.
-                                cmd.Parameters.AddWithValue("6", s.price);
-                                cmd.Parameters.AddWithValue("7", s.bucket);
-                                cmd.Parameters.AddWithValue("8", s.alphabetic);
-                                cmd.Parameters.AddWithValue("9", s.userCategoryID);
-                                cmd.Parameters.AddWithValue("10", s.drugTypeID);
-                                cmd.Parameters.AddWithValue("11", s.checkAlphabetic);
-                                cmd.Parameters.AddWithValue("12", s.userDataID);
-                                cmd.Parameters.AddWithValue("13", s.companyID);
-                                cmd.Parameters.AddWithValue("14", s.createDate);
+                                cmd.Parameters.AddWithValue("7", s.price);
+                                cmd.Parameters.AddWithValue("8", s.bucket);
+                                cmd.Parameters.AddWithValue("9", s.alphabetic);
+                                cmd.Parameters.AddWithValue("10", s.userCategoryID);
+                                cmd.Parameters.AddWithValue("11", s.drugTypeID);
+                                cmd.Parameters.AddWithValue("12", s.checkAlphabetic);
+                                cmd.Parameters.AddWithValue("13", s.userDataID);
+                                cmd.Parameters.AddWithValue("14", s.companyID);
+                                cmd.Parameters.AddWithValue("15", s.createDate);
                                 // Slot 15 is isDel and slot 16 is isSync. Both are written as 1
                                 // for every fetched drug.
-                                cmd.Parameters.AddWithValue("15", 1);
                                 cmd.Parameters.AddWithValue("16", 1);
+                                cmd.Parameters.AddWithValue("17", 1);
                                 cmd.ExecuteNonQuery();
                             }
                             transaction.Commit();
@@ -457,26 +457,26 @@ namespace velvolio.entity
                         cmd.CommandText = "insert into company values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
                         // CompanyStatic.id is the NOT NULL primary key, so it must be set before
                         // this step runs.
-                        cmd.Parameters.AddWithValue("0", CompanyStatic.id);
-                        cmd.Parameters.AddWithValue("1", CompanyStatic.companyCode);
-                        cmd.Parameters.AddWithValue("2", CompanyStatic.addTime);
-                        cmd.Parameters.AddWithValue("3", CompanyStatic.company_name);
-                        cmd.Parameters.AddWithValue("4", CompanyStatic.companyTitle);
-                        cmd.Parameters.AddWithValue("5", CompanyStatic.contact);
-                        cmd.Parameters.AddWithValue("6", CompanyStatic.contact_phone);
-                        cmd.Parameters.AddWithValue("7", CompanyStatic.address);
+                        cmd.Parameters.AddWithValue("1", CompanyStatic.id);
+                        cmd.Parameters.AddWithValue("2", CompanyStatic.companyCode);
+                        cmd.Parameters.AddWithValue("3", CompanyStatic.addTime);
+                        cmd.Parameters.AddWithValue("4", CompanyStatic.company_name);
+                        cmd.Parameters.AddWithValue("5", CompanyStatic.companyTitle);
+                        cmd.Parameters.AddWithValue("6", CompanyStatic.contact);
+                        cmd.Parameters.AddWithValue("7", CompanyStatic.contact_phone);
+                        cmd.Parameters.AddWithValue("8", CompanyStatic.address);
                         // The password column is always written as null, so no password is stored
                         // locally.
-                        cmd.Parameters.AddWithValue("8", null);
-                        cmd.Parameters.AddWithValue("9", CompanyStatic.doctors);
-                        cmd.Parameters.AddWithValue("10", CompanyStatic.pharmacist);
-                        cmd.Parameters.AddWithValue("11", CompanyStatic.reviewPerson);
-                        cmd.Parameters.AddWithValue("12", CompanyStatic.numbers);
-                        cmd.Parameters.AddWithValue("13", CompanyStatic.paymentMethods);
-                        cmd.Parameters.AddWithValue("14", CompanyStatic.divisions);
-                        cmd.Parameters.AddWithValue("15", CompanyStatic.lastlogintime);
-                        cmd.Parameters.AddWithValue("16", CompanyStatic.experienceExpireDate);
-                        cmd.Parameters.AddWithValue("17", CompanyStatic.isPay);
+                        cmd.Parameters.AddWithValue("9", null);
+                        cmd.Parameters.AddWithValue("10", CompanyStatic.doctors);
+                        cmd.Parameters.AddWithValue("11", CompanyStatic.pharmacist);
+                        cmd.Parameters.AddWithValue("12", CompanyStatic.reviewPerson);
+                        cmd.Parameters.AddWithValue("13", CompanyStatic.numbers);
+                        cmd.Parameters.AddWithValue("14", CompanyStatic.paymentMethods);
+                        cmd.Parameters.AddWithValue("15", CompanyStatic.divisions);
+                        cmd.Parameters.AddWithValue("16", CompanyStatic.lastlogintime);
+                        cmd.Parameters.AddWithValue("17", CompanyStatic.experienceExpireDate);
+                        cmd.Parameters.AddWithValue("18", CompanyStatic.isPay);
                         cmd.ExecuteNonQuery();
                         transaction.Commit();
                     }
@@ -526,43 +526,43 @@ namespace velvolio.entity
                             foreach (PrescriptionRecords s in catlist)
                             {
                                 cmd.CommandText = "insert into prescriptionRecords values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
-                                cmd.Parameters.AddWithValue("0", s.prescriptionRecordsID);
                                 cmd.Parameters.AddWithValue("1", s.prescriptionRecordsID);
-                                cmd.Parameters.AddWithValue("2", s.sickPersonID);
-                                cmd.Parameters.AddWithValue("3", s.department);
-                                cmd.Parameters.AddWithValue("4", s.visitTime);
-                                cmd.Parameters.AddWithValue("5", s.diagnosis);
-                                cmd.Parameters.AddWithValue("6", s.allergicHistory);
-                                cmd.Parameters.AddWithValue("7", s.prescription);
-                                cmd.Parameters.AddWithValue("8", s.doctor);
-                                cmd.Parameters.AddWithValue("9", s.pharmacist);
-                                cmd.Parameters.AddWithValue("10", s.reviewPerson);
-                                cmd.Parameters.AddWithValue("11", s.numbers);
+                                cmd.Parameters.AddWithValue("2", s.prescriptionRecordsID);
+                                cmd.Parameters.AddWithValue("3", s.sickPersonID);
+                                cmd.Parameters.AddWithValue("4", s.department);
+                                cmd.Parameters.AddWithValue("5", s.visitTime);
+                                cmd.Parameters.AddWithValue("6", s.diagnosis);
+                                cmd.Parameters.AddWithValue("7", s.allergicHistory);
+                                cmd.Parameters.AddWithValue("8", s.prescription);
+                                cmd.Parameters.AddWithValue("9", s.doctor);
+                                cmd.Parameters.AddWithValue("10", s.pharmacist);
+                                cmd.Parameters.AddWithValue("11", s.reviewPerson);
+                                cmd.Parameters.AddWithValue("12", s.numbers);
                                 // The three fee columns are DECIMAL(10,3). For example,
                                 // medicineFee 12.5 is stored as 12.500.
-                                cmd.Parameters.AddWithValue("12", s.medicineFee);
-                                cmd.Parameters.AddWithValue("13", s.otherFee);
-                                cmd.Parameters.AddWithValue("14", s.totalFee);
-                                cmd.Parameters.AddWithValue("15", s.companyID);
-                                cmd.Parameters.AddWithValue("16", s.userDataID);
-                                cmd.Parameters.AddWithValue("17", s.prescriptionNumber);
-                                cmd.Parameters.AddWithValue("18", s.MedicalCertificateNum);
-                                cmd.Parameters.AddWithValue("19", s.recordComplain);
-                                cmd.Parameters.AddWithValue("20", s.recordMedicalHistory);
-                                cmd.Parameters.AddWithValue("21", s.recordOldMedicalHistory);
-                                cmd.Parameters.AddWithValue("22", s.recordPersonalHistory);
-                                cmd.Parameters.AddWithValue("23", s.recordAllergicHistory);
-                                cmd.Parameters.AddWithValue("24", s.recordHealthCheck);
-                                cmd.Parameters.AddWithValue("25", s.recordAccessoryHealthCheck);
-                                cmd.Parameters.AddWithValue("26", s.recordRecordDiagnosis);
-                                cmd.Parameters.AddWithValue("27", s.recordTreat);
-                                cmd.Parameters.AddWithValue("28", s.injection);
-                                cmd.Parameters.AddWithValue("29", s.prescriptionType);
+                                cmd.Parameters.AddWithValue("13", s.medicineFee);
+                                cmd.Parameters.AddWithValue("14", s.otherFee);
+                                cmd.Parameters.AddWithValue("15", s.totalFee);
+                                cmd.Parameters.AddWithValue("16", s.companyID);
+                                cmd.Parameters.AddWithValue("17", s.userDataID);
+                                cmd.Parameters.AddWithValue("18", s.prescriptionNumber);
+                                cmd.Parameters.AddWithValue("19", s.MedicalCertificateNum);
+                                cmd.Parameters.AddWithValue("20", s.recordComplain);
+                                cmd.Parameters.AddWithValue("21", s.recordMedicalHistory);
+                                cmd.Parameters.AddWithValue("22", s.recordOldMedicalHistory);
+                                cmd.Parameters.AddWithValue("23", s.recordPersonalHistory);
+                                cmd.Parameters.AddWithValue("24", s.recordAllergicHistory);
+                                cmd.Parameters.AddWithValue("25", s.recordHealthCheck);
+                                cmd.Parameters.AddWithValue("26", s.recordAccessoryHealthCheck);
+                                cmd.Parameters.AddWithValue("27", s.recordRecordDiagnosis);
+                                cmd.Parameters.AddWithValue("28", s.recordTreat);
+                                cmd.Parameters.AddWithValue("29", s.injection);
+                                cmd.Parameters.AddWithValue("30", s.prescriptionType);
                                 // isDel is written as 1 for every fetched record, whatever value
                                 // the server sent.
-                                cmd.Parameters.AddWithValue("30", 1);//isDel
-                                cmd.Parameters.AddWithValue("31", s.isPay);
-                                cmd.Parameters.AddWithValue("32", s.userMedicineHouseIDList);
+                                cmd.Parameters.AddWithValue("31", 1);//isDel
+                                cmd.Parameters.AddWithValue("32", s.isPay);
+                                cmd.Parameters.AddWithValue("33", s.userMedicineHouseIDList);
                                 cmd.ExecuteNonQuery();
                             }
                             transaction.Commit();
@@ -616,18 +616,18 @@ namespace velvolio.entity
                             foreach (SickPerson s in sickPeoples)
                             {
                                 cmd.CommandText = "insert into sickPerson values (?,?,?,?,?,?,?,?,?,?)";
-                                cmd.Parameters.AddWithValue("0", s.sickPersonID);
                                 cmd.Parameters.AddWithValue("1", s.sickPersonID);
-                                cmd.Parameters.AddWithValue("2", s.patientName);
-                                cmd.Parameters.AddWithValue("3", s.patientSex);
-                                cmd.Parameters.AddWithValue("4", s.patientIDCode);
-                                cmd.Parameters.AddWithValue("5", s.patientAddressPhone);
+                                cmd.Parameters.AddWithValue("2", s.sickPersonID);
+                                cmd.Parameters.AddWithValue("3", s.patientName);
+                                cmd.Parameters.AddWithValue("4", s.patientSex);
+                                cmd.Parameters.AddWithValue("5", s.patientIDCode);
+                                cmd.Parameters.AddWithValue("6", s.patientAddressPhone);
                                 // patientAge is an INT column. The unit, such as years or months,
                                 // is kept separately in ageUnit.
-                                cmd.Parameters.AddWithValue("6", s.patientAge);
-                                cmd.Parameters.AddWithValue("7", s.createDate);
-                                cmd.Parameters.AddWithValue("8", s.ageUnit);
-                                cmd.Parameters.AddWithValue("9", s.sortIndex);
+                                cmd.Parameters.AddWithValue("7", s.patientAge);
+                                cmd.Parameters.AddWithValue("8", s.createDate);
+                                cmd.Parameters.AddWithValue("9", s.ageUnit);
+                                cmd.Parameters.AddWithValue("10", s.sortIndex);
                                 cmd.ExecuteNonQuery();
                             }
                             transaction.Commit();
@@ -680,22 +680,22 @@ namespace velvolio.entity
                             foreach (CalculatePrice s in calculatePrices)
                             {
                                 cmd.CommandText = "insert into calculatePrice values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
-                                cmd.Parameters.AddWithValue("0", s.calculatePriceID);
                                 cmd.Parameters.AddWithValue("1", s.calculatePriceID);
-                                cmd.Parameters.AddWithValue("2", s.drugTypeID);
-                                cmd.Parameters.AddWithValue("3", s.name);
-                                cmd.Parameters.AddWithValue("4", s.quantity);
-                                cmd.Parameters.AddWithValue("5", s.unit);
-                                cmd.Parameters.AddWithValue("6", s.unitPrice);
-                                cmd.Parameters.AddWithValue("7", s.price);
-                                cmd.Parameters.AddWithValue("8", s.bucket);
-                                cmd.Parameters.AddWithValue("9", s.prescriptionRecords);
-                                cmd.Parameters.AddWithValue("10", s.createDate);
-                                cmd.Parameters.AddWithValue("11", s.companyID);
-                                cmd.Parameters.AddWithValue("12", s.userDataID);
-                                cmd.Parameters.AddWithValue("13", s.userMedicineHouseID);
+                                cmd.Parameters.AddWithValue("2", s.calculatePriceID);
+                                cmd.Parameters.AddWithValue("3", s.drugTypeID);
+                                cmd.Parameters.AddWithValue("4", s.name);
+                                cmd.Parameters.AddWithValue("5", s.quantity);
+                                cmd.Parameters.AddWithValue("6", s.unit);
+                                cmd.Parameters.AddWithValue("7", s.unitPrice);
+                                cmd.Parameters.AddWithValue("8", s.price);
+                                cmd.Parameters.AddWithValue("9", s.bucket);
+                                cmd.Parameters.AddWithValue("10", s.prescriptionRecords);
+                                cmd.Parameters.AddWithValue("11", s.createDate);
+                                cmd.Parameters.AddWithValue("12", s.companyID);
+                                cmd.Parameters.AddWithValue("13", s.userDataID);
+                                cmd.Parameters.AddWithValue("14", s.userMedicineHouseID);
                                 // isDel is written as 1 for every fetched price line.
-                                cmd.Parameters.AddWithValue("14", 1);
+                                cmd.Parameters.AddWithValue("15", 1);
                                 cmd.ExecuteNonQuery();
                             }
                             transaction.Commit();
@@ -750,15 +750,15 @@ namespace velvolio.entity
                             foreach (UserOrdinaryLanguage u in users)
                             {
                                 cmd.CommandText = "insert into userOrdinaryLanguage values (?,?,?,?,?,?,?,?,?)";
-                                cmd.Parameters.AddWithValue("0", u.userOrdinaryLanguageID);
-                                cmd.Parameters.AddWithValue("1", u.name);
-                                cmd.Parameters.AddWithValue("2", u.content);
-                                cmd.Parameters.AddWithValue("3", u.sortIndex);
-                                cmd.Parameters.AddWithValue("4", u.pinYin);
-                                cmd.Parameters.AddWithValue("5", u.companyID);
-                                cmd.Parameters.AddWithValue("6", u.userDataID);
-                                cmd.Parameters.AddWithValue("7", u.createDate);
-                                cmd.Parameters.AddWithValue("8", u.sortNum);
+                                cmd.Parameters.AddWithValue("1", u.userOrdinaryLanguageID);
+                                cmd.Parameters.AddWithValue("2", u.name);
+                                cmd.Parameters.AddWithValue("3", u.content);
+                                cmd.Parameters.AddWithValue("4", u.sortIndex);
+                                cmd.Parameters.AddWithValue("5", u.pinYin);
+                                cmd.Parameters.AddWithValue("6", u.companyID);
+                                cmd.Parameters.AddWithValue("7", u.userDataID);
+                                cmd.Parameters.AddWithValue("8", u.createDate);
+                                cmd.Parameters.AddWithValue("9", u.sortNum);
                                 cmd.ExecuteNonQuery();
                             }
                             transaction.Commit();
@@ -810,25 +810,25 @@ namespace velvolio.entity
                             foreach (UserDiseaseTemplate s in users)
                             {
                                 cmd.CommandText = "insert into userDiseaseTemplate values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
-                                cmd.Parameters.AddWithValue("0", s.userDiseaseTemplateID);
                                 cmd.Parameters.AddWithValue("1", s.userDiseaseTemplateID);
-                                cmd.Parameters.AddWithValue("2", s.diseaseTemplateName);
-                                cmd.Parameters.AddWithValue("3", s.recordComplain);
-                                cmd.Parameters.AddWithValue("4", s.recordMedicalHistory);
-                                cmd.Parameters.AddWithValue("5", s.recordOldMedicalHistory);
-                                cmd.Parameters.AddWithValue("6", s.recordPersonalHistory);
-                                cmd.Parameters.AddWithValue("7", s.recordHealthCheck);
-                                cmd.Parameters.AddWithValue("8", s.recordAccessoryHealthCheck);
-                                cmd.Parameters.AddWithValue("9", s.recordRecordDiagnosis);
-                                cmd.Parameters.AddWithValue("10", s.recordTreat);
-                                cmd.Parameters.AddWithValue("11", s.sortIndex);
-                                cmd.Parameters.AddWithValue("12", s.pinYin);
-                                cmd.Parameters.AddWithValue("13", s.companyID);
-                                cmd.Parameters.AddWithValue("14", s.userDataID);
-                                cmd.Parameters.AddWithValue("15", s.createDate);
+                                cmd.Parameters.AddWithValue("2", s.userDiseaseTemplateID);
+                                cmd.Parameters.AddWithValue("3", s.diseaseTemplateName);
+                                cmd.Parameters.AddWithValue("4", s.recordComplain);
+                                cmd.Parameters.AddWithValue("5", s.recordMedicalHistory);
+                                cmd.Parameters.AddWithValue("6", s.recordOldMedicalHistory);
+                                cmd.Parameters.AddWithValue("7", s.recordPersonalHistory);
+                                cmd.Parameters.AddWithValue("8", s.recordHealthCheck);
+                                cmd.Parameters.AddWithValue("9", s.recordAccessoryHealthCheck);
+                                cmd.Parameters.AddWithValue("10", s.recordRecordDiagnosis);
+                                cmd.Parameters.AddWithValue("11", s.recordTreat);
+                                cmd.Parameters.AddWithValue("12", s.sortIndex);
+                                cmd.Parameters.AddWithValue("13", s.pinYin);
+                                cmd.Parameters.AddWithValue("14", s.companyID);
+                                cmd.Parameters.AddWithValue("15", s.userDataID);
+                                cmd.Parameters.AddWithValue("16", s.createDate);
                                 // recordAllergicHistory is the last column, after createDate. Its
                                 // parameter index has to stay at 16 to match.
-                                cmd.Parameters.AddWithValue("16", s.recordAllergicHistory);
+                                cmd.Parameters.AddWithValue("17", s.recordAllergicHistory);
                                 cmd.ExecuteNonQuery();
                             }
                             transaction.Commit();
@@ -881,15 +881,15 @@ namespace velvolio.entity
                             foreach (UserRecordComplain u in users)
                             {
                                 cmd.CommandText = "insert into userRecordComplain values (?,?,?,?,?,?,?,?,?)";
-                                cmd.Parameters.AddWithValue("0", u.userRecordComplainID);
-                                cmd.Parameters.AddWithValue("1", u.name);
-                                cmd.Parameters.AddWithValue("2", u.content);
-                                cmd.Parameters.AddWithValue("3", u.sortIndex);
-                                cmd.Parameters.AddWithValue("4", u.pinYin);
-                                cmd.Parameters.AddWithValue("5", u.companyID);
-                                cmd.Parameters.AddWithValue("6", u.userDataID);
-                                cmd.Parameters.AddWithValue("7", u.createDate);
-                                cmd.Parameters.AddWithValue("8", u.sortNum);
+                                cmd.Parameters.AddWithValue("1", u.userRecordComplainID);
+                                cmd.Parameters.AddWithValue("2", u.name);
+                                cmd.Parameters.AddWithValue("3", u.content);
+                                cmd.Parameters.AddWithValue("4", u.sortIndex);
+                                cmd.Parameters.AddWithValue("5", u.pinYin);
+                                cmd.Parameters.AddWithValue("6", u.companyID);
+                                cmd.Parameters.AddWithValue("7", u.userDataID);
+                                cmd.Parameters.AddWithValue("8", u.createDate);
+                                cmd.Parameters.AddWithValue("9", u.sortNum);
                                 cmd.ExecuteNonQuery();
                             }
                             transaction.Commit();
@@ -941,16 +941,16 @@ namespace velvolio.entity
                             foreach (UserAddressTemplte u in users)
                             {
                                 cmd.CommandText = "insert into userAddressTemplte values (?,?,?,?,?,?,?,?,?)";
-                                cmd.Parameters.AddWithValue("0", u.userAddressTemplteID);
-                                cmd.Parameters.AddWithValue("1", u.address);
-                                cmd.Parameters.AddWithValue("2", u.PinYin);
-                                cmd.Parameters.AddWithValue("3", u.sortIndex);
-                                cmd.Parameters.AddWithValue("4", u.sortNum);
+                                cmd.Parameters.AddWithValue("1", u.userAddressTemplteID);
+                                cmd.Parameters.AddWithValue("2", u.address);
+                                cmd.Parameters.AddWithValue("3", u.PinYin);
+                                cmd.Parameters.AddWithValue("4", u.sortIndex);
+                                cmd.Parameters.AddWithValue("5", u.sortNum);
                                 // isDel is written as 1 for every fetched address.
-                                cmd.Parameters.AddWithValue("5", 1);
-                                cmd.Parameters.AddWithValue("6", u.companyID);
-                                cmd.Parameters.AddWithValue("7", u.userDataID);
-                                cmd.Parameters.AddWithValue("8", u.createDate);
+                                cmd.Parameters.AddWithValue("6", 1);
+                                cmd.Parameters.AddWithValue("7", u.companyID);
+                                cmd.Parameters.AddWithValue("8", u.userDataID);
+                                cmd.Parameters.AddWithValue("9", u.createDate);
                                 cmd.ExecuteNonQuery();
                             }
                             transaction.Commit();
@@ -1002,16 +1002,16 @@ namespace velvolio.entity
                             foreach (UserDiagnosis u in users)
                             {
                                 cmd.CommandText = "insert into userDiagnosis values (?,?,?,?,?,?,?,?,?)";
-                                cmd.Parameters.AddWithValue("0", u.userDiagnosisID);
-                                cmd.Parameters.AddWithValue("1", u.diagnosisName);
-                                cmd.Parameters.AddWithValue("2", u.PinYin);
-                                cmd.Parameters.AddWithValue("3", u.sortIndex);
-                                cmd.Parameters.AddWithValue("4", u.sortNum);
+                                cmd.Parameters.AddWithValue("1", u.userDiagnosisID);
+                                cmd.Parameters.AddWithValue("2", u.diagnosisName);
+                                cmd.Parameters.AddWithValue("3", u.PinYin);
+                                cmd.Parameters.AddWithValue("4", u.sortIndex);
+                                cmd.Parameters.AddWithValue("5", u.sortNum);
                                 // isDel is written as 1 for every fetched diagnosis.
-                                cmd.Parameters.AddWithValue("5", 1);
-                                cmd.Parameters.AddWithValue("6", u.companyID);
-                                cmd.Parameters.AddWithValue("7", u.userDataID);
-                                cmd.Parameters.AddWithValue("8", u.createDate);
+                                cmd.Parameters.AddWithValue("6", 1);
+                                cmd.Parameters.AddWithValue("7", u.companyID);
+                                cmd.Parameters.AddWithValue("8", u.userDataID);
+                                cmd.Parameters.AddWithValue("9", u.createDate);
                                 cmd.ExecuteNonQuery();
                             }
                             transaction.Commit();
