@@ -32,6 +32,7 @@ namespace velvolio.Tests
         public readonly List<string> Messages = new List<string>();
         public DialogResult Answer = DialogResult.OK;
         private Control marshal;
+        private Thread thread;
 
         public ClinicFixture()
         {
@@ -39,13 +40,21 @@ namespace velvolio.Tests
             Server = new StandInServer.Server(new Uri(ConfigurationManager.AppSettings["serverUrl"]).Port, ServerData);
             Server.Start();
             ManualResetEvent ready = new ManualResetEvent(false);
-            Thread thread = new Thread(() =>
+            Exception failed = null;
+            thread = new Thread(() =>
             {
-                marshal = new Control();
-                marshal.CreateControl();
-                System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer { Interval = 150 };
-                dismiss.Tick += (s, e) => DismissDialogs();
-                dismiss.Start();
+                try
+                {
+                    marshal = new Control();
+                    marshal.CreateControl();
+                    System.Windows.Forms.Timer dismiss = new System.Windows.Forms.Timer { Interval = 150 };
+                    dismiss.Tick += (s, e) => DismissDialogs();
+                    dismiss.Start();
+                }
+                catch (Exception e)
+                {
+                    failed = e;
+                }
                 ready.Set();
                 Application.Run();
             });
@@ -53,12 +62,16 @@ namespace velvolio.Tests
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
+            if (failed != null)
+            {
+                throw new Exception("the UI thread did not start", failed);
+            }
             Ui(() =>
             {
                 string databases = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Application.ProductName);
-                if (Directory.Exists(databases))
+                foreach (string clinicFolder in Directory.Exists(databases) ? Directory.GetDirectories(databases) : new string[0])
                 {
-                    Directory.Delete(databases, true);
+                    Directory.Delete(clinicFolder, true);
                 }
                 SignIn("clinic01", "123456");
             });
@@ -142,8 +155,14 @@ namespace velvolio.Tests
             return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
         }
 
+        /// <summary>
+        /// Ends the UI thread's message loop and the server, so the test domain can unload: a
+        /// thread left waiting on the display would keep the unload, and the run, from ending.
+        /// </summary>
         public void Dispose()
         {
+            marshal.BeginInvoke(new Action(Application.ExitThread));
+            thread.Join(10000);
             Server.Stop();
         }
     }
