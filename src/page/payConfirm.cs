@@ -12,5 +12,16 @@ namespace velvolio.page
             InitializeComponent();
         }
         public string title;
+
+        private void PayConfirm_Load(object sender, EventArgs e)
+        {
+            label1.Text = title;
+        }
+
+        private void Button1_Click(object sender, EventArgs e)
+        {
+            this.Close();
+            Pay.GetPay().isTitle(2);
+        }
     }
 }
