@@ -29,7 +29,7 @@ namespace velvolio
             // 
             this.label1.Location = new System.Drawing.Point(20, 15);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(520, 40);
+            this.label1.Size = new System.Drawing.Size(520, 35);
             this.label1.TabIndex = 0;
             // 
             // dataGridView1
@@ -42,7 +42,7 @@ namespace velvolio
             this.dateNum,
             this.price,
             this.description});
-            this.dataGridView1.Location = new System.Drawing.Point(20, 60);
+            this.dataGridView1.Location = new System.Drawing.Point(20, 50);
             this.dataGridView1.MultiSelect = false;
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.ReadOnly = true;
@@ -77,7 +77,7 @@ namespace velvolio
             this.description.DataPropertyName = "description";
             this.description.HeaderText = "说明";
             this.description.Name = "description";
-            this.description.Width = 277;
+            this.description.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             // 
             // button1
             // 

@@ -23,12 +23,12 @@ namespace velvolio.page
             // 
             this.label1.Location = new System.Drawing.Point(20, 20);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(360, 60);
+            this.label1.Size = new System.Drawing.Size(360, 40);
             this.label1.TabIndex = 0;
             // 
             // button1
             // 
-            this.button1.Location = new System.Drawing.Point(150, 95);
+            this.button1.Location = new System.Drawing.Point(150, 70);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(100, 30);
             this.button1.TabIndex = 1;
@@ -39,7 +39,7 @@ namespace velvolio.page
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(400, 145);
+            this.ClientSize = new System.Drawing.Size(400, 115);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.button1);
             this.MaximizeBox = false;
