@@ -46,6 +46,8 @@ namespace velvolio.conn
             // This renames the caller's table, which also becomes the worksheet name.
             dt.TableName = "Sheet1";
             string path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\";
+            //桌面文件夹可能还不存在（如 Debian 下的 Mono）
+            Directory.CreateDirectory(path);
             // The file name is the current time down to the second, so two exports in the same
             // second overwrite the same desktop file.
             string FileName = path + System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".xlsx";

@@ -112,7 +112,6 @@ namespace velvolio.Tests
         public void ExportWritesTheGridRowsToAnXlsx()
         {
             string desktop = Path.Combine(Path.GetTempPath(), "velvolio-desktop-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(desktop);
             string saved = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
             DateTime day = Day().AddHours(8);
