@@ -184,15 +184,9 @@ namespace velvolio
             cmd.ExecuteNonQuery();
             sh.CloseConnection();
 
-            PrescriptionTree pt = new PrescriptionTree();
-            pt.id = (int)node.Tag;
-            pt.prescriptionTreeID = pt.id;
-            pt.name = folderText.Text.Trim();
-            pt.categoryID = CategoryID();
-            pt.parentID = node.Parent == null ? 0 : (int)node.Parent.Tag;
-            pt.companyID = CompanyStatic.id;
+            //同步只带改动的名称，其余字段云端保留
             SyncRecording sr = new SyncRecording();
-            sr.syncjson = JsonHelper.json(pt);
+            sr.syncjson = JsonHelper.json(new { id = (int)node.Tag, name = folderText.Text.Trim(), companyID = CompanyStatic.id });
             sr.operation = 2;
             sr.tableName = "prescriptionTree";
             syncRecordingDB.insert(sr);
