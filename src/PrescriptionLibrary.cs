@@ -179,8 +179,8 @@ namespace velvolio
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteCommand cmd = sh.dbConnection.CreateCommand();
             cmd.CommandText = "update prescriptionTree set name=? where id=?";
-            cmd.Parameters.AddWithValue("0", folderText.Text.Trim());
-            cmd.Parameters.AddWithValue("1", (int)node.Tag);
+            cmd.Parameters.AddWithValue("1", folderText.Text.Trim());
+            cmd.Parameters.AddWithValue("2", (int)node.Tag);
             cmd.ExecuteNonQuery();
             sh.CloseConnection();
 
