@@ -65,7 +65,7 @@ namespace velvolio.Tests
             clinic.Ui(() =>
             {
                 index main = Main(1);
-                medicine = new UserMedicineHouseDB().listALL().First(m => m.drugTypeID == 1);
+                medicine = new UserMedicineHouseDB().findByType(new UserMedicineHouse { drugTypeID = 1 }).First();
                 rp = Get<TextBox>(main, "Rptext");
                 chosen = Get<List<UserMedicineHouse>>(main, "yclist");
                 typeof(index).GetField("drugTypeID", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, 1);
@@ -147,7 +147,7 @@ namespace velvolio.Tests
 
                     list.SelectedIndex = 0;
                     Click(library, "Button6_Click");
-                    Assert.Equal(0, list.Items.Count);
+                    Assert.Empty(list.Items);
                     Assert.Empty(Node(treelist, folder + "改").Nodes);
                     Click(library, "Button3_Click");
                     Assert.Null(Node(tree, folder + "改"));
