@@ -46,6 +46,7 @@ namespace velvolio
             this.button7 = new System.Windows.Forms.Button();
             this.button8 = new System.Windows.Forms.Button();
             this.button9 = new System.Windows.Forms.Button();
+            this.button10 = new System.Windows.Forms.Button();
             this.tabControl1.SuspendLayout();
             this.treePanel.SuspendLayout();
             this.listPanel.SuspendLayout();
@@ -59,7 +60,8 @@ namespace velvolio
             this.tabControl1.Controls.Add(this.tabPage4);
             this.tabControl1.Controls.Add(this.tabPage5);
             this.tabControl1.Controls.Add(this.tabPage6);
-            this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl1.Location = new System.Drawing.Point(0, 0);
+            this.tabControl1.Size = new System.Drawing.Size(800, 510);
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.TabControl1_SelectedIndexChanged);
             // 
@@ -265,12 +267,22 @@ namespace velvolio
             this.button9.Text = "删除";
             this.button9.Click += new System.EventHandler(this.Button9_Click);
             // 
+            // button10
+            // 
+            this.button10.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.button10.Location = new System.Drawing.Point(700, 514);
+            this.button10.Name = "button10";
+            this.button10.Size = new System.Drawing.Size(90, 28);
+            this.button10.Text = "关闭";
+            // 
             // PrescriptionLibrary
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(800, 510);
+            this.CancelButton = this.button10;
+            this.ClientSize = new System.Drawing.Size(800, 548);
             this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.button10);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -317,5 +329,6 @@ namespace velvolio
         private System.Windows.Forms.Button button7;
         private System.Windows.Forms.Button button8;
         private System.Windows.Forms.Button button9;
+        private System.Windows.Forms.Button button10;
     }
 }

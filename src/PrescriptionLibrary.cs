@@ -127,6 +127,7 @@ namespace velvolio
         private void TabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
             selectedindex = tabControl1.SelectedIndex;
+            folderText.Text = string.Empty;
             nameText.Text = string.Empty;
             contentText.Text = selectedindex == 0 ? zycf : xycf;
             itemText.Text = string.Empty;

@@ -89,7 +89,7 @@ namespace velvolio.Tests
                     tree.SelectedNode = Node(tree, folder);
                     Get<TextBox>(library, "nameText").Text = name;
                     Click(library, "Button4_Click");
-                    library.DialogResult = DialogResult.Cancel;
+                    library.BeginInvoke(new Action(() => Get<Button>(library, "button10").PerformClick()));
                 };
                 library.VisibleChanged += act;
                 Click(main, "Button29_Click");
