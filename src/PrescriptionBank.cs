@@ -140,7 +140,7 @@ namespace velvolio
             home.bucket = textBox7.Text.Trim();
             home.userCategoryID = comboBox3.SelectedValue.ToString();
             home.drugTypeID = (int)comboBox1.SelectedValue;
-            home.alphabetic = new ChineseConvertPinyin().GetChineseSpell(home.medicine_name).ToLower();
+            home.alphabetic = new ChineseConvertPinyin().GetChineseSpell(home.medicine_name);
             return home;
         }
 
