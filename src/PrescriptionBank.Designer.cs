@@ -260,7 +260,7 @@ namespace velvolio
             // 
             this.groupBox1.Location = new System.Drawing.Point(12, 372);
             this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(756, 130);
+            this.groupBox1.Size = new System.Drawing.Size(756, 95);
             this.groupBox1.Text = "药品信息";
             this.groupBox1.Controls.Add(this.label4);
             this.groupBox1.Controls.Add(this.label5);
@@ -280,7 +280,7 @@ namespace velvolio
             // 
             // button1
             // 
-            this.button1.Location = new System.Drawing.Point(420, 515);
+            this.button1.Location = new System.Drawing.Point(420, 478);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(80, 28);
             this.button1.Text = "新增";
@@ -289,7 +289,7 @@ namespace velvolio
             // 
             // button2
             // 
-            this.button2.Location = new System.Drawing.Point(507, 515);
+            this.button2.Location = new System.Drawing.Point(507, 478);
             this.button2.Name = "button2";
             this.button2.Size = new System.Drawing.Size(80, 28);
             this.button2.Text = "修改";
@@ -298,7 +298,7 @@ namespace velvolio
             // 
             // button3
             // 
-            this.button3.Location = new System.Drawing.Point(594, 515);
+            this.button3.Location = new System.Drawing.Point(594, 478);
             this.button3.Name = "button3";
             this.button3.Size = new System.Drawing.Size(80, 28);
             this.button3.Text = "删除";
@@ -307,7 +307,7 @@ namespace velvolio
             // 
             // button4
             // 
-            this.button4.Location = new System.Drawing.Point(681, 515);
+            this.button4.Location = new System.Drawing.Point(681, 478);
             this.button4.Name = "button4";
             this.button4.Size = new System.Drawing.Size(80, 28);
             this.button4.Text = "清空";
@@ -318,7 +318,7 @@ namespace velvolio
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(780, 555);
+            this.ClientSize = new System.Drawing.Size(780, 518);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.button2);
             this.Controls.Add(this.button3);
