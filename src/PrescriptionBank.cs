@@ -77,7 +77,7 @@ namespace velvolio
         /// <summary>
         /// 查询当前药品类型、分类下的药品
         /// </summary>
-        public void queryMedicine()
+        private void queryMedicine()
         {
             if (!(comboBox1.SelectedValue is int))
             {
