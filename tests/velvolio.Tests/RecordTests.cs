@@ -107,6 +107,51 @@ namespace velvolio.Tests
         }
 
         [Fact]
+        public void PhraseGoesIntoAComboBoxFieldToo()
+        {
+            string name = Unique("常用语");
+            clinic.Ui(() =>
+            {
+                new UserOrdinaryLanguageDB().insert(new UserOrdinaryLanguage { name = name, content = "青霉素", sortIndex = name, pinYin = "" });
+                F<TabControl>("tabControl4").SelectedIndex = 1;
+                ComboBox field = F<ComboBox>("recordAllergicHistory");
+                field.Text = "对过敏";
+                clinic.Main.ActiveControl = field;
+                field.SelectionStart = 1;
+                F<TextBox>("OrdinaryLanguagetext").Text = name;
+
+                ClickCell("userOrdinaryLanguageView", "UserOrdinaryLanguageView_CellClick", 0);
+                Assert.Equal("对青霉素过敏", field.Text);
+            });
+        }
+
+        [Fact]
+        public void SavingTemplateAnsweredNoLeavesTheSelectedTemplate()
+        {
+            string name = Unique("模板");
+            UserDiseaseTemplate template = new UserDiseaseTemplate { diseaseTemplateName = name, sortIndex = name, recordTreat = "休息" };
+            clinic.TakeMessages();
+            clinic.Ui(() =>
+            {
+                new UserDiseaseTemplateDB().insert(template);
+                F<TextBox>("DiseaseTemplatetext").Text = name;
+                ClickCell("userDiseaseTemplateView", "UserDiseaseTemplateView_CellClick", 0);
+                F<TextBox>("recordTreat").Text = "输液";
+                clinic.Answer = DialogResult.No;
+                try
+                {
+                    F<Button>("button13").PerformClick();
+                }
+                finally
+                {
+                    clinic.Answer = DialogResult.OK;
+                }
+            });
+            Assert.Equal("休息", new UserDiseaseTemplateDB().findByID(template.id).recordTreat);
+            Assert.Equal(new[] { "是否修改当前病历模板？", "BLtemplate" }, clinic.TakeMessages());
+        }
+
+        [Fact]
         public void ComplaintTemplateIsFilteredAndChosen()
         {
             string name = Unique("主诉");
