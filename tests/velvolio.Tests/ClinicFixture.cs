@@ -30,6 +30,8 @@ namespace velvolio.Tests
         public readonly StandInServer.Server Server;
         public readonly string ServerData = Path.Combine(Path.GetTempPath(), "velvolio-server-" + Guid.NewGuid().ToString("N"));
         public readonly List<string> Messages = new List<string>();
+        /// <summary>The program's database folder (its product name), one folder a clinic.</summary>
+        public readonly string Databases = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "velvolio");
         public DialogResult Answer = DialogResult.OK;
         private Control marshal;
         private Thread thread;
@@ -68,8 +70,7 @@ namespace velvolio.Tests
             }
             Ui(() =>
             {
-                string databases = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Application.ProductName);
-                foreach (string clinicFolder in Directory.Exists(databases) ? Directory.GetDirectories(databases) : new string[0])
+                foreach (string clinicFolder in Directory.Exists(Databases) ? Directory.GetDirectories(Databases) : new string[0])
                 {
                     Directory.Delete(clinicFolder, true);
                 }
