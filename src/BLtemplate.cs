@@ -22,5 +22,23 @@ namespace velvolio
         {
             InitializeComponent();
         }
+
+        private void Button1_Click(object sender, EventArgs e)
+        {
+            string name = textBox1.Text.Trim();
+            if (name == "")
+            {
+                MessageBox.Show("模板名称不能为空！");
+                return;
+            }
+            index.index1.returnDiseaseTemplateName(name);
+            textBox1.Text = "";
+            this.Close();
+        }
+
+        private void Button2_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
     }
 }
