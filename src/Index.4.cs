@@ -288,7 +288,7 @@ namespace velvolio
             // The record is flagged through updateisDel rather than removed, and its price rows
             // are flagged to match; the recycle bin dialog lists such records.
             prescriptionRecordsDB.updateisDel(0, UserDiseaseTemplatetableid);
-            calculatePriceDB.updateByPrescriptionRecords(1, UserDiseaseTemplatetableid);
+            calculatePriceDB.updateByPrescriptionRecords(0, UserDiseaseTemplatetableid);
             if (textBox19.Text == "姓名、地址或电话")
             {
                 textBox19.Text = "";
@@ -422,7 +422,7 @@ namespace velvolio
             // prescription has no id to match.
             if (prescriptionid != "")
             {
-                calculatePriceDB.updateByPrescriptionRecords(0, prescriptionid);
+                calculatePriceDB.updateByPrescriptionRecords(1, prescriptionid);
                 queyrCalculatePrice(prescriptionid, bucketCal);
             }
         }

@@ -75,6 +75,11 @@ namespace velvolio.Tests
             }
         }
 
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+        }
+
         private List<string> PriceLines()
         {
             return Get<DataGridView>("calculatePriceView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[4].Value + " " + r.Cells[5].Value).ToList();
@@ -101,6 +106,98 @@ namespace velvolio.Tests
                 Handle("Button20_Click");
             });
             Assert.Equal("姓名不能为空！", clinic.TakeMessages().First());
+        }
+
+        [Fact]
+        public void VisitListFiltersByDayAndSearchLoadsAVisitAndDeletesIt()
+        {
+            string phone = "139" + new Random().Next(10000000, 99999999);
+            string street = "东门" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string name = SaveVisit(street + " " + phone);
+            clinic.Ui(() =>
+            {
+                Handle("Button22_Click");
+                Handle("Button23_Click");
+                Assert.Contains(name, ListedNames());
+                Handle("Button26_Click");
+                Assert.DoesNotContain(name, ListedNames());
+                Handle("Button27_Click");
+                Assert.Contains(name, ListedNames());
+                Handle("Button24_Click");
+                Assert.Contains(name, ListedNames());
+                Handle("Button25_Click");
+                Assert.Contains(name, ListedNames());
+                foreach (string search in new[] { name, street, phone })
+                {
+                    Set("textBox19", search);
+                    Assert.Equal(new[] { name }, ListedNames().Distinct());
+                }
+                Set("textBox19", "无此人" + phone);
+                Assert.Empty(ListedNames());
+                Set("textBox19", name);
+
+                ClinicFixture.Call(clinic.Main, "UserDiseaseTemplatetable_CellDoubleClick", Visits, new DataGridViewCellEventArgs(1, 0));
+                Assert.Equal(name, Get<Control>("txtPatientName").Text);
+                Assert.Equal(street + " " + phone, Get<Control>("patientAddressPhonetextBox").Text);
+                Assert.Equal("头痛两天", Get<Control>("recordComplain").Text);
+
+                ClinicFixture.Call(clinic.Main, "UserDiseaseTemplatetable_CellClick", Visits, new DataGridViewCellEventArgs(1, 0));
+                Get<Button>("button19").PerformClick();
+                Assert.Empty(ListedNames());
+                Handle("Button22_Click");
+                Assert.DoesNotContain(name, ListedNames());
+            });
+            Assert.Contains(new SickPersonDB().recyclebin(), p => p.patientName == name);
+        }
+
+        [Fact]
+        public void PricingStoresAndShowsTheFeesSortsByBucketAndRestoresTheLinesOfALoadedVisit()
+        {
+            clinic.Ui(() =>
+            {
+                Handle("Button9_Click");
+                AllControls(clinic.Main).OfType<Button>().First(b => b.Text == "全部西药").PerformClick();
+                Set("txtPatientName", "划价" + Guid.NewGuid().ToString("N").Substring(0, 6));
+                Set("Rptext", "");
+            });
+            AddMedicine("布洛芬缓释胶囊");
+            AddMedicine("阿莫西林胶囊");
+            string id = null;
+            clinic.Ui(() =>
+            {
+                Handle("PricingButton_Click");
+                id = Get<string>("prescriptionid");
+                Assert.Equal(new[] { "布洛芬缓释胶囊", "阿莫西林胶囊" }, PriceLines().Select(l => l.Split(' ')[0]));
+            });
+            PrescriptionRecords stored = new SickPersonDB().findByCreatedDateid(id);
+            Assert.Equal(20.4m, stored.medicineFee);
+            Assert.Equal(0m, stored.otherFee);
+            Assert.Equal(20.4m, stored.totalFee);
+            clinic.Ui(() =>
+            {
+                Assert.Equal(20.4m, decimal.Parse(Get<Control>("medicineFee").Text));
+                Assert.Equal(20.4m, decimal.Parse(Get<Control>("totalFee").Text));
+                Assert.Equal("20.4", Get<Label>("label5").Text);
+
+                Handle("Button11_Click");
+                List<string> sorted = PriceLines();
+                Handle("Button11_Click");
+                Assert.Equal(Enumerable.Reverse(sorted), PriceLines());
+                Assert.Equal(new[] { "A1-1", "A2-1" }, sorted.Select(l => l.Split(' ')[2]).OrderBy(b => b));
+
+                Set("textBox19", Get<Control>("txtPatientName").Text);
+                ClinicFixture.Call(clinic.Main, "UserDiseaseTemplatetable_CellDoubleClick", Visits, new DataGridViewCellEventArgs(1, 0));
+                Assert.Equal(2, PriceLines().Count);
+                ClinicFixture.Call(clinic.Main, "UserDiseaseTemplatetable_CellClick", Visits, new DataGridViewCellEventArgs(1, 0));
+                Handle("Button19_Click");
+            });
+            Assert.Empty(new CalculatePriceDB().listDiagnosis(id, 1, 0));
+            clinic.Ui(() =>
+            {
+                Handle("Button10_Click");
+                Assert.Equal(2, PriceLines().Count);
+            });
+            Assert.Equal(2, new CalculatePriceDB().listDiagnosis(id, 1, 0).Count);
         }
     }
 }
