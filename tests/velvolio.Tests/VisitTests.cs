@@ -199,5 +199,36 @@ namespace velvolio.Tests
             });
             Assert.Equal(2, new CalculatePriceDB().listDiagnosis(id, 1, 0).Count);
         }
+
+        [Fact]
+        public void EnlargeSexToggleAndClosingAsksFirst()
+        {
+            clinic.TakeMessages();
+            clinic.Ui(() =>
+            {
+                Handle("Button1_Click");
+                Assert.Equal(new Size(508, 680), Get<Panel>("panel10").Size);
+                Assert.Equal(15f, Get<Label>("namelabel").Font.Size);
+
+                Set("patientSex", "男");
+                Handle("PatientSex_Click");
+                Assert.Equal("女", Get<Control>("patientSex").Text);
+                Handle("PatientSex_Click");
+                Assert.Equal("男", Get<Control>("patientSex").Text);
+
+                FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                clinic.Answer = DialogResult.Cancel;
+                try
+                {
+                    ClinicFixture.Call(clinic.Main, "Index_FormClosing", clinic.Main, closing);
+                }
+                finally
+                {
+                    clinic.Answer = DialogResult.OK;
+                }
+                Assert.True(closing.Cancel);
+            });
+            Assert.Equal(new[] { "确定要退出软件吗？" }, clinic.TakeMessages());
+        }
     }
 }
