@@ -33,6 +33,8 @@ namespace velvolio.Tests
         /// <summary>The program's database folder (its product name), one folder a clinic.</summary>
         public readonly string Databases = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "velvolio");
         public DialogResult Answer = DialogResult.OK;
+        /// <summary>When set, sees each modal dialog first; true means it has answered it.</summary>
+        public Func<Form, bool> OnDialog;
         private Control marshal;
         private Thread thread;
 
@@ -134,7 +136,7 @@ namespace velvolio.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (f.Modal && f.Visible)
+                if (f.Modal && f.Visible && !(OnDialog != null && OnDialog(f)))
                 {
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     lock (Messages)
