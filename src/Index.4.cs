@@ -449,11 +449,12 @@ namespace velvolio
             string dosage4 = "静脉推注";
             string dosage5 = "雾化吸入";
             string dosage6 = "入小壶";
-            // The card text is cleared only when yclist has items, but the loop reads textyclist;
-            // listInjection is appended to and never cleared here.
+            // The card text and its print lines are cleared only when yclist has items, but the
+            // loop reads textyclist.
             if (yclist.Count != 0)
             {
                 InfusionInjectionCardtext.Text = string.Empty;
+                listInjection.Clear();
             }
             foreach (UserMedicineHouse uh in textyclist)
             {

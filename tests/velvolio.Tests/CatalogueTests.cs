@@ -175,5 +175,38 @@ namespace velvolio.Tests
                     Field<TextBox>("InfusionInjectionCardtext").Text);
             });
         }
+        [Fact]
+        public void ANewPrescriptionsInjectionCardPrintsOnlyItsOwnLines()
+        {
+            clinic.Ui(() =>
+            {
+                Field<TextBox>("Rptext").Text = "";
+                Category("全部西药");
+            });
+            Add("注射用头孢曲松钠");
+            clinic.Ui(() =>
+            {
+                Field<Button>("button5").PerformClick();
+                Field<TextBox>("Rptext").Text = "";
+            });
+            Add("0.9%氯化钠注射液");
+            clinic.Ui(() =>
+            {
+                Field<Button>("button5").PerformClick();
+                Assert.Equal(new[] { "0.9%氯化钠注射液 250ml×1瓶 静脉滴注 一次250ml 一日1次" }, Field<List<string>>("listInjection"));
+            });
+        }
+
+        [Fact]
+        public void GranulesAreLaidOutThreeARow()
+        {
+            clinic.Ui(() =>
+            {
+                Field<TextBox>("Rptext").Text = "";
+                Category("中药颗粒");
+            });
+            Add("黄芪配方颗粒", "党参配方颗粒", "黄芪配方颗粒");
+            Assert.Equal("黄芪配方颗粒 1袋  \n\r党参配方颗粒 1袋  \n\r黄芪配方颗粒 1袋  \n\r\r\n\r\n", RpWhen(t => t.EndsWith("\r\n\r\n")));
+        }
     }
 }
