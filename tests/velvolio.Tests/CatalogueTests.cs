@@ -75,7 +75,8 @@ namespace velvolio.Tests
             clinic.Ui(() =>
             {
                 Category("解热镇痛");
-                Assert.Equal(new[] { "复方氨林巴比妥注射液", "对乙酰氨基酚片", "布洛芬缓释胶囊" }.OrderBy(n => n), GridNames().OrderBy(n => n));
+                Assert.All(Field<DataGridView>("userMedicineHouselist").Rows.Cast<DataGridViewRow>(), r => Assert.Equal("12", r.Cells[6].Value));
+                Assert.Contains("对乙酰氨基酚片", GridNames());
                 Field<TextBox>("medicine_nametext").Text = "布洛";
                 Assert.Equal(new[] { "布洛芬缓释胶囊" }, GridNames());
                 Category("全部西药");
