@@ -288,7 +288,7 @@ namespace velvolio
             // The record is flagged through updateisDel rather than removed, and its price rows
             // are flagged to match; the recycle bin dialog lists such records.
             prescriptionRecordsDB.updateisDel(0, UserDiseaseTemplatetableid);
-            calculatePriceDB.updateByPrescriptionRecords(1, UserDiseaseTemplatetableid);
+            calculatePriceDB.updateByPrescriptionRecords(0, UserDiseaseTemplatetableid);
             if (textBox19.Text == "姓名、地址或电话")
             {
                 textBox19.Text = "";
@@ -422,7 +422,7 @@ namespace velvolio
             // prescription has no id to match.
             if (prescriptionid != "")
             {
-                calculatePriceDB.updateByPrescriptionRecords(0, prescriptionid);
+                calculatePriceDB.updateByPrescriptionRecords(1, prescriptionid);
                 queyrCalculatePrice(prescriptionid, bucketCal);
             }
         }
@@ -449,11 +449,12 @@ namespace velvolio
             string dosage4 = "静脉推注";
             string dosage5 = "雾化吸入";
             string dosage6 = "入小壶";
-            // The card text is cleared only when yclist has items, but the loop reads textyclist;
-            // listInjection is appended to and never cleared here.
+            // The card text and its print lines are cleared only when yclist has items, but the
+            // loop reads textyclist.
             if (yclist.Count != 0)
             {
                 InfusionInjectionCardtext.Text = string.Empty;
+                listInjection.Clear();
             }
             foreach (UserMedicineHouse uh in textyclist)
             {

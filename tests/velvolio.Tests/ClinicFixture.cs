@@ -30,7 +30,11 @@ namespace velvolio.Tests
         public readonly StandInServer.Server Server;
         public readonly string ServerData = Path.Combine(Path.GetTempPath(), "velvolio-server-" + Guid.NewGuid().ToString("N"));
         public readonly List<string> Messages = new List<string>();
+        /// <summary>The program's database folder (its product name), one folder a clinic.</summary>
+        public readonly string Databases = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "velvolio");
         public DialogResult Answer = DialogResult.OK;
+        /// <summary>When set, sees each modal dialog first; true means it has answered it.</summary>
+        public Func<Form, bool> OnDialog;
         private Control marshal;
         private Thread thread;
 
@@ -68,8 +72,7 @@ namespace velvolio.Tests
             }
             Ui(() =>
             {
-                string databases = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Application.ProductName);
-                foreach (string clinicFolder in Directory.Exists(databases) ? Directory.GetDirectories(databases) : new string[0])
+                foreach (string clinicFolder in Directory.Exists(Databases) ? Directory.GetDirectories(Databases) : new string[0])
                 {
                     Directory.Delete(clinicFolder, true);
                 }
@@ -133,7 +136,7 @@ namespace velvolio.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (f.Modal && f.Visible)
+                if (f.Modal && f.Visible && !(OnDialog != null && OnDialog(f)))
                 {
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     lock (Messages)

@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using velvolio.conn;
+using velvolio.entity;
+using Xunit;
+
+namespace velvolio.Tests
+{
+    [Collection("clinic")]
+    public class VisitTests
+    {
+        private readonly ClinicFixture clinic;
+
+        public VisitTests(ClinicFixture clinic)
+        {
+            this.clinic = clinic;
+        }
+
+        private T Get<T>(string field)
+        {
+            return ClinicFixture.Field<T>(clinic.Main, field);
+        }
+
+        private void Set(string field, string text)
+        {
+            Get<Control>(field).Text = text;
+        }
+
+        private void Handle(string handler)
+        {
+            ClinicFixture.Call(clinic.Main, handler, null, EventArgs.Empty);
+        }
+
+        private DataGridView Visits
+        {
+            get { return Get<DataGridView>("userDiseaseTemplatetable"); }
+        }
+
+        private List<string> ListedNames()
+        {
+            return Visits.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToList();
+        }
+
+        /// <summary>A new form with a patient of a unique name and a record, saved with 保存 (OK: a new form).</summary>
+        private string SaveVisit(string addressPhone)
+        {
+            string name = "就诊" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            clinic.Ui(() =>
+            {
+                Handle("Button9_Click");
+                Set("txtPatientName", name);
+                Set("patientAddressPhonetextBox", addressPhone);
+                Set("recordComplain", "头痛两天");
+                Handle("Button20_Click");
+            });
+            return name;
+        }
+
+        private void AddMedicine(string name)
+        {
+            clinic.Ui(() =>
+            {
+                DataGridView medicines = Get<DataGridView>("userMedicineHouselist");
+                int row = medicines.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString().StartsWith(name)).Index;
+                ClinicFixture.Call(clinic.Main, "UserMedicineHouselist_CellDoubleClick", medicines, new DataGridViewCellEventArgs(0, row));
+            });
+            string text = "";
+            for (int i = 0; i < 100 && !text.Contains(name); i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                clinic.Ui(() => text = Get<Control>("Rptext").Text);
+            }
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+        }
+
+        private List<string> PriceLines()
+        {
+            return Get<DataGridView>("calculatePriceView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[4].Value + " " + r.Cells[5].Value).ToList();
+        }
+
+        [Fact]
+        public void SaveStoresPatientAndVisitAndListsItButNotWithoutAName()
+        {
+            clinic.TakeMessages();
+            string name = SaveVisit("北京路1号");
+            clinic.Ui(() =>
+            {
+                Assert.Contains(name, ListedNames());
+                Assert.Equal("", Get<Control>("txtPatientName").Text);
+            });
+            SickPerson stored = new SickPersonDB().findByCreatedDate(DateTime.Today, DateTime.Today.AddDays(1), name).Single();
+            Assert.Equal("北京路1号", stored.patientAddressPhone);
+            Assert.Equal("头痛两天", new SickPersonDB().findByCreatedDateid(stored.prescriptionRecordsID).recordComplain);
+            Assert.Equal(new[] { "处方和病历已保存，是否创建新的处方和病历？" }, clinic.TakeMessages());
+
+            clinic.Ui(() =>
+            {
+                Set("recordComplain", "头痛两天");
+                Handle("Button20_Click");
+            });
+            Assert.Equal("姓名不能为空！", clinic.TakeMessages().First());
+        }
+
+        [Fact]
+        public void VisitListFiltersByDayAndSearchLoadsAVisitAndDeletesIt()
+        {
+            string phone = "139" + new Random().Next(10000000, 99999999);
+            string street = "东门" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string name = SaveVisit(street + " " + phone);
+            clinic.Ui(() =>
+            {
+                Handle("Button22_Click");
+                Handle("Button23_Click");
+                Assert.Contains(name, ListedNames());
+                Handle("Button26_Click");
+                Assert.DoesNotContain(name, ListedNames());
+                Handle("Button27_Click");
+                Assert.Contains(name, ListedNames());
+                Handle("Button24_Click");
+                Assert.Contains(name, ListedNames());
+                Handle("Button25_Click");
+                Assert.Contains(name, ListedNames());
+                foreach (string search in new[] { name, street, phone })
+                {
+                    Set("textBox19", search);
+                    Assert.Equal(new[] { name }, ListedNames().Distinct());
+                }
+                Set("textBox19", "无此人" + phone);
+                Assert.Empty(ListedNames());
+                Set("textBox19", name);
+
+                ClinicFixture.Call(clinic.Main, "UserDiseaseTemplatetable_CellDoubleClick", Visits, new DataGridViewCellEventArgs(1, 0));
+                Assert.Equal(name, Get<Control>("txtPatientName").Text);
+                Assert.Equal(street + " " + phone, Get<Control>("patientAddressPhonetextBox").Text);
+                Assert.Equal("头痛两天", Get<Control>("recordComplain").Text);
+
+                ClinicFixture.Call(clinic.Main, "UserDiseaseTemplatetable_CellClick", Visits, new DataGridViewCellEventArgs(1, 0));
+                Get<Button>("button19").PerformClick();
+                Assert.Empty(ListedNames());
+                Handle("Button22_Click");
+                Assert.DoesNotContain(name, ListedNames());
+            });
+            Assert.Contains(new SickPersonDB().recyclebin(), p => p.patientName == name);
+        }
+
+        [Fact]
+        public void PricingStoresAndShowsTheFeesSortsByBucketAndRestoresTheLinesOfALoadedVisit()
+        {
+            clinic.Ui(() =>
+            {
+                Handle("Button9_Click");
+                AllControls(clinic.Main).OfType<Button>().First(b => b.Text == "全部西药").PerformClick();
+                Set("txtPatientName", "划价" + Guid.NewGuid().ToString("N").Substring(0, 6));
+                Set("Rptext", "");
+            });
+            AddMedicine("布洛芬缓释胶囊");
+            AddMedicine("阿莫西林胶囊");
+            string id = null;
+            clinic.Ui(() =>
+            {
+                Handle("PricingButton_Click");
+                id = Get<string>("prescriptionid");
+                Assert.Equal(new[] { "布洛芬缓释胶囊", "阿莫西林胶囊" }, PriceLines().Select(l => l.Split(' ')[0]));
+            });
+            PrescriptionRecords stored = new SickPersonDB().findByCreatedDateid(id);
+            Assert.Equal(20.4m, stored.medicineFee);
+            Assert.Equal(0m, stored.otherFee);
+            Assert.Equal(20.4m, stored.totalFee);
+            clinic.Ui(() =>
+            {
+                Assert.Equal(20.4m, decimal.Parse(Get<Control>("medicineFee").Text));
+                Assert.Equal(20.4m, decimal.Parse(Get<Control>("totalFee").Text));
+                Assert.Equal("20.4", Get<Label>("label5").Text);
+
+                Handle("Button11_Click");
+                List<string> sorted = PriceLines();
+                Handle("Button11_Click");
+                Assert.Equal(Enumerable.Reverse(sorted), PriceLines());
+                Assert.Equal(new[] { "A1-1", "A2-1" }, sorted.Select(l => l.Split(' ')[2]).OrderBy(b => b));
+
+                Set("textBox19", Get<Control>("txtPatientName").Text);
+                ClinicFixture.Call(clinic.Main, "UserDiseaseTemplatetable_CellDoubleClick", Visits, new DataGridViewCellEventArgs(1, 0));
+                Assert.Equal(2, PriceLines().Count);
+                ClinicFixture.Call(clinic.Main, "UserDiseaseTemplatetable_CellClick", Visits, new DataGridViewCellEventArgs(1, 0));
+                Handle("Button19_Click");
+            });
+            Assert.Empty(new CalculatePriceDB().listDiagnosis(id, 1, 0));
+            clinic.Ui(() =>
+            {
+                Handle("Button10_Click");
+                Assert.Equal(2, PriceLines().Count);
+            });
+            Assert.Equal(2, new CalculatePriceDB().listDiagnosis(id, 1, 0).Count);
+        }
+
+        [Fact]
+        public void EnlargeSexToggleAndClosingAsksFirst()
+        {
+            clinic.TakeMessages();
+            clinic.Ui(() =>
+            {
+                Handle("Button1_Click");
+                Assert.Equal(new Size(508, 680), Get<Panel>("panel10").Size);
+                Assert.Equal(15f, Get<Label>("namelabel").Font.Size);
+
+                Set("patientSex", "男");
+                Handle("PatientSex_Click");
+                Assert.Equal("女", Get<Control>("patientSex").Text);
+                Handle("PatientSex_Click");
+                Assert.Equal("男", Get<Control>("patientSex").Text);
+
+                FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                clinic.Answer = DialogResult.Cancel;
+                try
+                {
+                    ClinicFixture.Call(clinic.Main, "Index_FormClosing", clinic.Main, closing);
+                }
+                finally
+                {
+                    clinic.Answer = DialogResult.OK;
+                }
+                Assert.True(closing.Cancel);
+            });
+            Assert.Equal(new[] { "确定要退出软件吗？" }, clinic.TakeMessages());
+        }
+    }
+}
