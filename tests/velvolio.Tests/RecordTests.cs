@@ -32,6 +32,22 @@ namespace velvolio.Tests
             ClinicFixture.Call(clinic.Main, handler, F<DataGridView>(grid), new DataGridViewCellEventArgs(0, row));
         }
 
+        /// <summary>Runs the action with the 病历 page shown, then shows 处方 again for the other tests.</summary>
+        private void OnRecordPage(Action action)
+        {
+            clinic.Ui(() =>
+            {
+                try
+                {
+                    action();
+                }
+                finally
+                {
+                    F<TabControl>("tabControl4").SelectedIndex = 0;
+                }
+            });
+        }
+
         private static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -48,7 +64,7 @@ namespace velvolio.Tests
                 recordRecordDiagnosis = "支气管炎", recordTreat = "止咳", recordAllergicHistory = "无"
             };
             clinic.TakeMessages();
-            clinic.Ui(() =>
+            OnRecordPage(() =>
             {
                 new UserDiseaseTemplateDB().insert(template);
                 F<TextBox>("DiseaseTemplatetext").Text = name;
@@ -59,7 +75,7 @@ namespace velvolio.Tests
                 Assert.Equal("止咳", F<TextBox>("recordTreat").Text);
 
                 F<Control>("Rptext").Text = "阿莫西林胶囊 0.25g*24粒";
-                F<Button>("button16").PerformClick();
+                ClinicFixture.Call(clinic.Main, "Button16_Click", null, EventArgs.Empty);
                 Assert.Equal("阿莫西林胶囊 0.25g*24粒", F<TextBox>("recordTreat").Text);
 
                 clinic.Answer = DialogResult.Yes;
@@ -89,10 +105,9 @@ namespace velvolio.Tests
         public void PhraseIsInsertedAtTheCaretOfTheLastRecordField()
         {
             string name = Unique("常用语");
-            clinic.Ui(() =>
+            OnRecordPage(() =>
             {
                 new UserOrdinaryLanguageDB().insert(new UserOrdinaryLanguage { name = name, content = "双肺呼吸音清", sortIndex = name, pinYin = "" });
-                F<TabControl>("tabControl4").SelectedIndex = 1;
                 TextBox field = F<TextBox>("recordMedicalHistory");
                 field.Text = "咳嗽。无发热";
                 clinic.Main.ActiveControl = field;
@@ -110,10 +125,9 @@ namespace velvolio.Tests
         public void PhraseGoesIntoAComboBoxFieldToo()
         {
             string name = Unique("常用语");
-            clinic.Ui(() =>
+            OnRecordPage(() =>
             {
                 new UserOrdinaryLanguageDB().insert(new UserOrdinaryLanguage { name = name, content = "青霉素", sortIndex = name, pinYin = "" });
-                F<TabControl>("tabControl4").SelectedIndex = 1;
                 ComboBox field = F<ComboBox>("recordAllergicHistory");
                 field.Text = "对过敏";
                 clinic.Main.ActiveControl = field;
