@@ -622,9 +622,7 @@ namespace velvolio
             if (boxName is ComboBox)
             {
                 ComboBox combox = (ComboBox)boxName;
-                string textvalue = combox.Text.Trim();
-                // The text is trimmed before it is split at the caret, so leading spaces shift the
-                // offsets. Substring throws if SelectionStart is past the trimmed length.
+                string textvalue = combox.Text;
                 string oldvalue1 = textvalue.Substring(0, combox.SelectionStart);
                 string oldvalue2 = textvalue.Substring(combox.SelectionStart, textvalue.Length - combox.SelectionStart);
                 combox.Text = oldvalue1 + this.userOrdinaryLanguageView.Rows[e.RowIndex].Cells[2].Value.ToString() + oldvalue2;
@@ -636,7 +634,7 @@ namespace velvolio
             if (boxName is TextBox)
             {
                 TextBox combox = (TextBox)boxName;
-                string textvalue = combox.Text.Trim();
+                string textvalue = combox.Text;
                 string oldvalue1 = textvalue.Substring(0, combox.SelectionStart);
                 string oldvalue2 = textvalue.Substring(combox.SelectionStart, textvalue.Length - combox.SelectionStart);
                 combox.Text = oldvalue1 + this.userOrdinaryLanguageView.Rows[e.RowIndex].Cells[2].Value.ToString() + oldvalue2;

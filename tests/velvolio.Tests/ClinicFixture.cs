@@ -72,13 +72,19 @@ namespace velvolio.Tests
             }
             Ui(() =>
             {
-                foreach (string clinicFolder in Directory.Exists(Databases) ? Directory.GetDirectories(Databases) : new string[0])
-                {
-                    Directory.Delete(clinicFolder, true);
-                }
+                ClearDatabases();
                 SignIn("clinic01", "123456");
             });
             Assert.True(index.index1 != null, "sign-in failed: " + string.Join(" | ", Messages));
+        }
+
+        /// <summary>Deletes every clinic folder of the program's database folder.</summary>
+        private void ClearDatabases()
+        {
+            foreach (string clinicFolder in Directory.Exists(Databases) ? Directory.GetDirectories(Databases) : new string[0])
+            {
+                Directory.Delete(clinicFolder, true);
+            }
         }
 
         /// <summary>Types the code and password into the login window and presses 登录.</summary>
@@ -161,12 +167,14 @@ namespace velvolio.Tests
         /// <summary>
         /// Ends the UI thread's message loop and the server, so the test domain can unload: a
         /// thread left waiting on the display would keep the unload, and the run, from ending.
+        /// Then removes the clinic folders the tests filled, so the program signs in and seeds anew.
         /// </summary>
         public void Dispose()
         {
             marshal.BeginInvoke(new Action(Application.ExitThread));
             thread.Join(10000);
             Server.Stop();
+            ClearDatabases();
         }
     }
 }

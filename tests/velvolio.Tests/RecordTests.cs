@@ -118,6 +118,11 @@ namespace velvolio.Tests
 
                 ClickCell("userOrdinaryLanguageView", "UserOrdinaryLanguageView_CellClick", 0);
                 Assert.Equal("咳嗽。双肺呼吸音清无发热", field.Text);
+
+                field.Text = "since Monday ";
+                field.SelectionStart = field.Text.Length;
+                ClickCell("userOrdinaryLanguageView", "UserOrdinaryLanguageView_CellClick", 0);
+                Assert.Equal("since Monday 双肺呼吸音清", field.Text);
             });
         }
 
