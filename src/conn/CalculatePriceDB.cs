@@ -53,7 +53,7 @@ namespace velvolio.conn
                 cmd.ExecuteNonQuery();
                 // The sync record is written only after this commit, so a failed insert never
                 // queues a change. If writing the sync record throws, the row stays committed and
-                // the Rollback in the catch runs on a transaction that is already finished.
+                // the catch skips the rollback of the finished transaction.
                 transaction.Commit();
                 sh.CloseConnection();
 
@@ -70,7 +70,7 @@ namespace velvolio.conn
             }
             catch
             {
-                transaction.Rollback();
+                if (transaction.Connection != null) transaction.Rollback();
                 throw;
             }
         }
@@ -119,7 +119,7 @@ namespace velvolio.conn
             }
             catch
             {
-                transaction.Rollback();
+                if (transaction.Connection != null) transaction.Rollback();
                 throw;
             }
 
@@ -188,14 +188,13 @@ namespace velvolio.conn
                 decimal price = 0;
                 string bucket = "";
                 string ID = reader.GetValue(reader.GetOrdinal("id")).ToString();
-                // A SQL NULL comes back as DBNull.Value, not null, so these checks always pass.
-                // ToString turns DBNull into an empty string, but Convert.ToInt32 and
-                // Convert.ToDecimal throw on it.
+                // A SQL NULL comes back as DBNull.Value, not null. ToString turns DBNull into an
+                // empty string, and the numeric columns are converted only when not DBNull.
                 if (reader.GetValue(reader.GetOrdinal("name")) != null)
                 {
                     name = reader.GetValue(reader.GetOrdinal("name")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("quantity")) != null)
+                if (reader.GetValue(reader.GetOrdinal("quantity")) != DBNull.Value)
                 {
                     quantity = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("quantity")));
                 }
@@ -203,11 +202,11 @@ namespace velvolio.conn
                 {
                     unit = reader.GetValue(reader.GetOrdinal("unit")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("unitPrice")) != null)
+                if (reader.GetValue(reader.GetOrdinal("unitPrice")) != DBNull.Value)
                 {
                     unitPrice = Convert.ToDecimal(reader.GetValue(reader.GetOrdinal("unitPrice")));
                 }
-                if (reader.GetValue(reader.GetOrdinal("price")) != null)
+                if (reader.GetValue(reader.GetOrdinal("price")) != DBNull.Value)
                 {
                     price = Convert.ToDecimal(reader.GetValue(reader.GetOrdinal("price")));
                 }
@@ -258,11 +257,11 @@ namespace velvolio.conn
                 string bucket = "";
                 string userMedicineHouseID = "";
                 int drugTypeID = 0;
-                if (reader.GetValue(reader.GetOrdinal("name")) != null)
+                if (reader.GetValue(reader.GetOrdinal("name")) != DBNull.Value)
                 {
                     name = reader.GetString(reader.GetOrdinal("name")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("quantity")) != null)
+                if (reader.GetValue(reader.GetOrdinal("quantity")) != DBNull.Value)
                 {
                     quantity = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("quantity")));
                 }
@@ -270,11 +269,11 @@ namespace velvolio.conn
                 {
                     unit = reader.GetValue(reader.GetOrdinal("unit")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("unitPrice")) != null)
+                if (reader.GetValue(reader.GetOrdinal("unitPrice")) != DBNull.Value)
                 {
                     unitPrice = Convert.ToDecimal(reader.GetValue(reader.GetOrdinal("unitPrice")));
                 }
-                if (reader.GetValue(reader.GetOrdinal("price")) != null)
+                if (reader.GetValue(reader.GetOrdinal("price")) != DBNull.Value)
                 {
                     price = Convert.ToDecimal(reader.GetValue(reader.GetOrdinal("price")));
                 }
@@ -286,7 +285,7 @@ namespace velvolio.conn
                 {
                     userMedicineHouseID = Convert.ToString(reader.GetValue(reader.GetOrdinal("userMedicineHouseID")));
                 }
-                if (reader.GetValue(reader.GetOrdinal("drugTypeID")) != null)
+                if (reader.GetValue(reader.GetOrdinal("drugTypeID")) != DBNull.Value)
                 {
                     drugTypeID = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("drugTypeID")));
                 }
@@ -351,7 +350,7 @@ namespace velvolio.conn
                 {
                     name = reader.GetValue(reader.GetOrdinal("name")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("quantity")) != null)
+                if (reader.GetValue(reader.GetOrdinal("quantity")) != DBNull.Value)
                 {
                     quantity = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("quantity")));
                 }
@@ -359,7 +358,7 @@ namespace velvolio.conn
                 {
                     unit = reader.GetValue(reader.GetOrdinal("unit")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("price")) != null)
+                if (reader.GetValue(reader.GetOrdinal("price")) != DBNull.Value)
                 {
                     price = Convert.ToDecimal(reader.GetValue(reader.GetOrdinal("price")));
                 }
@@ -372,14 +371,14 @@ namespace velvolio.conn
                 calculatePriceList.Add(calculatePrice);
 
             }
+            sh.CloseConnection();
             return calculatePriceList;
         }
 
         /// <summary>
-        /// Returns the largest id converted to int, or 0 if the table is empty. For 32-hex GUID ids
-        /// the conversion throws unless the text is all digits.
+        /// Returns the largest id as text, the ids being 32-hex GUIDs, or "" if the table is empty.
         /// </summary>
-        public int queryid()
+        public string queryid()
         {
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sh.dbConnection;
@@ -387,12 +386,12 @@ namespace velvolio.conn
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
             SQLiteDataReader reader = cmd.ExecuteReader();
-            int i = 0;
+            string i = "";
             while (reader.Read())
             {
                 if (reader.GetValue(reader.GetOrdinal("id")) != null && reader.GetValue(reader.GetOrdinal("id")) != DBNull.Value)
                 {
-                    i = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("id")));
+                    i = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
                 }
             }
             sh.CloseConnection();

@@ -51,22 +51,21 @@ namespace velvolio.conn
             }
             finally
             {
-                // This block runs after a commit and after a rollback alike. The connection is
-                // closed first, and findById then opens its own connection to read the row as it
-                // is stored.
                 sqliteHer.CloseConnection();
-                Company c1 = findById(c.id);
-                // The password is blanked on this copy before it is serialised, so a settings
-                // change never queues the password in the sync JSON.
-                c1.password = null;
-                string ss = JsonHelper.json(c1); SyncRecording sr = new SyncRecording();
-                sr.syncjson = ss;
-                // Operation 2 marks the record as an update of the company table when the queue is
-                // synchronised.
-                sr.operation = 2;
-                sr.tableName = "company";
-                syncRecordingDB.insert(sr);
             }
+            // This runs only after a commit, as the catch rethrows. findById opens its own
+            // connection to read the row as it is stored.
+            Company c1 = findById(c.id);
+            // The password is blanked on this copy before it is serialised, so a settings
+            // change never queues the password in the sync JSON.
+            c1.password = null;
+            string ss = JsonHelper.json(c1); SyncRecording sr = new SyncRecording();
+            sr.syncjson = ss;
+            // Operation 2 marks the record as an update of the company table when the queue is
+            // synchronised.
+            sr.operation = 2;
+            sr.tableName = "company";
+            syncRecordingDB.insert(sr);
         }
           public void updatePasswordById(Company c)
         {
@@ -93,16 +92,16 @@ namespace velvolio.conn
             finally
             {
                 sqliteHer.CloseConnection();
-                // The password is left in this copy on purpose: the queued JSON must carry the new
-                // password for the change to be synchronised.
-                Company c1 = findById(c.id);
-                string ss = JsonHelper.json(c1);
-                SyncRecording sr = new SyncRecording();
-                sr.syncjson = ss;
-                sr.operation = 2;
-                sr.tableName = "company";
-                syncRecordingDB.insert(sr);
             }
+            // The password is left in this copy on purpose: the queued JSON must carry the new
+            // password for the change to be synchronised.
+            Company c1 = findById(c.id);
+            string ss = JsonHelper.json(c1);
+            SyncRecording sr = new SyncRecording();
+            sr.syncjson = ss;
+            sr.operation = 2;
+            sr.tableName = "company";
+            syncRecordingDB.insert(sr);
         }
           /// <summary>
           /// This returns a new Company even when no row matches the id; its string fields then
@@ -181,8 +180,8 @@ namespace velvolio.conn
                       reviewPerson = sqReader.GetValue(sqReader.GetOrdinal("reviewPerson")).ToString();
                   }
                   // Convert.ToInt32 throws InvalidCastException on DBNull.Value, so a NULL numbers
-                  // column fails here instead of falling back to 0.
-                  if (sqReader.GetValue(sqReader.GetOrdinal("numbers")) != null)
+                  // column is skipped and falls back to 0.
+                  if (sqReader.GetValue(sqReader.GetOrdinal("numbers")) != DBNull.Value)
                   {
                       numbers = Convert.ToInt32(sqReader.GetValue(sqReader.GetOrdinal("numbers")));
                   }

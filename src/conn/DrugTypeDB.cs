@@ -47,15 +47,15 @@ namespace velvolio.conn
         /// <summary>
         /// 执行查询并返回结果
         /// </summary>
-        public DataTable ExecuteDataTable(string cmdText, params SqlParameter[] parameters)
+        public DataTable ExecuteDataTable(string cmdText, params SQLiteParameter[] parameters)
         {
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sh.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = cmdText;
             cmd.CommandTimeout = 3000;
-            // The parameters are SqlClient SqlParameter objects added to a SQLite command. The
-            // adapter opens no other connection, and this one is closed once the table is filled.
+            // The adapter opens no other connection, and this one is closed once the table is
+            // filled.
             cmd.Parameters.AddRange(parameters);
             using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd))
             {

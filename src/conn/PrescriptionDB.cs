@@ -81,8 +81,7 @@ namespace velvolio.conn
                 string userDataID = "";
                 if (sdr.GetValue(sdr.GetOrdinal("userDataID")) != null)
                 {
-                    // The value read here is not stored, so userDataID stays empty in the results.
-                    sdr.GetValue(sdr.GetOrdinal("userDataID"));
+                    userDataID = sdr.GetValue(sdr.GetOrdinal("userDataID")).ToString();
                 }
                 int parentID = sdr.GetInt32(sdr.GetOrdinal("parentID"));
                 p.id = id;
@@ -174,8 +173,7 @@ namespace velvolio.conn
                     
                     cmd.ExecuteNonQuery();
                     // The sync record is queued only after the commit succeeds. If it fails
-                    // afterwards, Rollback is called on a transaction that has already been
-                    // committed.
+                    // afterwards, the committed transaction is not rolled back.
                     tran.Commit();
 
                     p.sortIndex = sortIndex;
@@ -205,7 +203,7 @@ namespace velvolio.conn
                 }
                 catch
                 {
-                    tran.Rollback();
+                    if (tran.Connection != null) tran.Rollback();
                     throw;
                 }
                 finally
@@ -285,7 +283,7 @@ namespace velvolio.conn
             }
             catch
             {
-                tran.Rollback();
+                if (tran.Connection != null) tran.Rollback();
                 throw;
             }
             finally
@@ -352,7 +350,7 @@ namespace velvolio.conn
             }
             catch
             {
-                tran.Rollback();
+                if (tran.Connection != null) tran.Rollback();
                 throw;
             }
             finally
@@ -391,22 +389,21 @@ namespace velvolio.conn
             finally
             {
                 sh.CloseConnection();
-
-                // The payload holds only the id and the company id, which is enough to identify
-                // the row remotely.
-                Prescriptions jt = new Prescriptions();
-                jt.id = id;
-                jt.companyID = CompanyStatic.id;
-                string json = JsonHelper.json(jt);
-
-                //添加删除同步数据
-                SyncRecording record = new SyncRecording();
-                record.syncjson = json;
-                record.operation = 3;
-                record.tableName = "prescriptions";
-                syncRecordingDB.insert(record);
-
             }
+            // The payload holds only the id and the company id, which is enough to identify
+            // the row remotely.
+            Prescriptions jt = new Prescriptions();
+            jt.id = id;
+            jt.companyID = CompanyStatic.id;
+            string json = JsonHelper.json(jt);
+
+            //添加删除同步数据
+            SyncRecording record = new SyncRecording();
+            record.syncjson = json;
+            record.operation = 3;
+            record.tableName = "prescriptions";
+            syncRecordingDB.insert(record);
+
         }
 
         /// <summary>
@@ -446,7 +443,10 @@ namespace velvolio.conn
         private static int moveDown(int selectID, int sortIndex1)
         {
             //通过sortIndex1查询下一个对象prescriptions
-            Prescriptions p = findBySortIndexDown(sortIndex1);
+            Prescriptions selected = findById(selectID);
+            Prescriptions p = findBySortIndexDown(sortIndex1, selected.categoryID, selected.parentID);
+            // The last row of its folder has no neighbour (id 0) and stays where it is.
+            if (p.id == 0) return sortIndex1;
 
             // Swapping sortIndex with the next row moves the selected row down one place. For
             // example, selected 5 and next 8 become 8 and 5.
@@ -464,18 +464,19 @@ namespace velvolio.conn
         /// </summary>
         /// <param name="sortIndex1"></param>
         /// <returns></returns>
-        private static Prescriptions findBySortIndexDown(int sortIndex1)
+        private static Prescriptions findBySortIndexDown(int sortIndex1, int categoryID, int parentID)
         {
-            // The neighbour is searched across the whole table, ignoring category and parentID.
-            string strSql = "select * from prescriptions where sortIndex > ? order by sortIndex asc limit 1";
+            // The neighbour is searched within the selected row's category and folder.
+            string strSql = "select * from prescriptions where sortIndex > ? and categoryID = ? and parentID = ? order by sortIndex asc limit 1";
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection cn = sh.dbConnection;
             SQLiteCommand cmd = cn.CreateCommand();
             cmd.CommandText = strSql;
             cmd.Parameters.AddWithValue("1", sortIndex1);
+            cmd.Parameters.AddWithValue("2", categoryID);
+            cmd.Parameters.AddWithValue("3", parentID);
             SQLiteDataReader sdr = cmd.ExecuteReader();
-            // When no row qualifies, the returned object keeps its default id and sortIndex, which
-            // callers then use as if they were a neighbour.
+            // When no row qualifies, the returned object keeps its default id 0 and sortIndex.
             Prescriptions p = new Prescriptions();
             while (sdr.Read())
             {
@@ -499,7 +500,9 @@ namespace velvolio.conn
         private static int moveUp(int selectID, int sortIndex1)
         {
             //通过sotrIndex1查询上一个对象prescriptions
-            Prescriptions p = findBySortIndexUp(sortIndex1);
+            Prescriptions selected = findById(selectID);
+            Prescriptions p = findBySortIndexUp(sortIndex1, selected.categoryID, selected.parentID);
+            if (p.id == 0) return sortIndex1;
 
             // This mirrors moveDown. With 5 selected and 3 above it, the values become 3 and 5,
             // and the returned 3 is the row's new position.
@@ -548,10 +551,10 @@ namespace velvolio.conn
         /// </summary>
         /// <param name="sortIndex"></param>
         /// <returns></returns>
-        private static Prescriptions findBySortIndexUp(int sortIndex)
+        private static Prescriptions findBySortIndexUp(int sortIndex, int categoryID, int parentID)
         {
             //region 查询
-            string strSql = "select * from prescriptions where sortIndex < ? order by sortIndex desc limit 1";
+            string strSql = "select * from prescriptions where sortIndex < ? and categoryID = ? and parentID = ? order by sortIndex desc limit 1";
 
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
 
@@ -561,6 +564,8 @@ namespace velvolio.conn
 
             cmd.CommandText = strSql;
             cmd.Parameters.AddWithValue("1", sortIndex);
+            cmd.Parameters.AddWithValue("2", categoryID);
+            cmd.Parameters.AddWithValue("3", parentID);
 
             SQLiteDataReader sdr = cmd.ExecuteReader();
             Prescriptions p = new Prescriptions();
@@ -607,9 +612,9 @@ namespace velvolio.conn
                 string companyID = "";
                 int parentID = 0;
                 string userMedicineHouseID = "";
-                // As in the other readers, DBNull passes this check, and Convert.ToInt32 of DBNull
-                // gives 0.
-                if (sdr.GetValue(sdr.GetOrdinal("categoryID")) != null)
+                // A NULL integer column is skipped and keeps 0; DBNull.ToString() gives "" for the
+                // text columns.
+                if (sdr.GetValue(sdr.GetOrdinal("categoryID")) != DBNull.Value)
                 {
                     categoryID = Convert.ToInt32(sdr.GetValue(sdr.GetOrdinal("categoryID")));
                 }
@@ -629,7 +634,7 @@ namespace velvolio.conn
                 {
                     companyID = sdr.GetValue(sdr.GetOrdinal("companyID")).ToString();
                 }
-                if (sdr.GetValue(sdr.GetOrdinal("parentID")) != null)
+                if (sdr.GetValue(sdr.GetOrdinal("parentID")) != DBNull.Value)
                 {
                     parentID = Convert.ToInt32(sdr.GetValue(sdr.GetOrdinal("parentID")));
                 }

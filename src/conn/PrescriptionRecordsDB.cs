@@ -93,7 +93,7 @@ namespace velvolio.conn
             }
             catch
             {
-                transaction.Rollback();
+                if (transaction.Connection != null) transaction.Rollback();
                 throw;
             }
 
@@ -208,7 +208,7 @@ namespace velvolio.conn
             }
             catch
             {
-                transaction.Rollback();
+                if (transaction.Connection != null) transaction.Rollback();
                 throw;
             }
 
@@ -253,17 +253,17 @@ namespace velvolio.conn
             }
             catch
             {
-                transaction.Rollback();
+                if (transaction.Connection != null) transaction.Rollback();
                 throw;
             }
 
         }
 
         /// <summary>
-        /// Returns the largest id in the table, or 0 when the table is empty, because max() then
-        /// yields NULL, which the DBNull check skips.
+        /// Returns the largest id in the table as text (ids are 32-hex GUIDs), or "" when the table
+        /// is empty, because max() then yields NULL, which the DBNull check skips.
         /// </summary>
-        public  int queryid()
+        public  string queryid()
         {
             SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection dbConnection = sqliteHelper.dbConnection;
@@ -272,13 +272,13 @@ namespace velvolio.conn
             readcmd.CommandText = readsql;
             SQLiteDataReader reader = readcmd.ExecuteReader();
 
-            int id = 0;
+            string id = "";
             while (reader.Read())
             {
                 // The aggregate always produces exactly one row, so the loop body runs once.
                 if (reader.GetValue(reader.GetOrdinal("id")) != null && reader.GetValue(reader.GetOrdinal("id")) != DBNull.Value)
                 {
-                    id = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("id")));
+                    id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
                 }
             }
             sqliteHelper.CloseConnection();
@@ -327,7 +327,7 @@ namespace velvolio.conn
                 // Each result object holds just the diagnosis text; every other field is left at
                 // its default even when the search was on allergicHistory.
                 string diagnosis = "";
-                if (reader.GetValue(reader.GetOrdinal("diagnosis")) != null)
+                if (reader.GetValue(reader.GetOrdinal("diagnosis")) != DBNull.Value)
                 {
                     diagnosis = reader.GetString(reader.GetOrdinal("diagnosis")).ToString();
 
@@ -411,7 +411,7 @@ namespace velvolio.conn
             }
             catch
             {
-                transaction.Rollback();
+                if (transaction.Connection != null) transaction.Rollback();
                 throw;
             }
         }
@@ -478,7 +478,7 @@ namespace velvolio.conn
                 string userMedicineHouseIDList = "";
 
 
-                if (reader.GetValue(reader.GetOrdinal("diagnosis")) != null)
+                if (reader.GetValue(reader.GetOrdinal("diagnosis")) != DBNull.Value)
                 {
                     diagnosis = reader.GetString(reader.GetOrdinal("diagnosis")).ToString();
                 }
@@ -492,98 +492,98 @@ namespace velvolio.conn
                 {
                     sickPersonID = Convert.ToString(reader.GetValue(reader.GetOrdinal("sickPersonID")));
                 }
-                if (reader.GetValue(reader.GetOrdinal("department")) != null)
+                if (reader.GetValue(reader.GetOrdinal("department")) != DBNull.Value)
                 {
                     department = reader.GetString(reader.GetOrdinal("department")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("allergicHistory")) != null)
+                if (reader.GetValue(reader.GetOrdinal("allergicHistory")) != DBNull.Value)
                 {
                     allergicHistory = reader.GetString(reader.GetOrdinal("allergicHistory")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("prescription")) != null)
+                if (reader.GetValue(reader.GetOrdinal("prescription")) != DBNull.Value)
                 {
                     prescription = reader.GetString(reader.GetOrdinal("prescription")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("doctor")) != null)
+                if (reader.GetValue(reader.GetOrdinal("doctor")) != DBNull.Value)
                 {
                     doctor = reader.GetString(reader.GetOrdinal("doctor")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("pharmacist")) != null)
+                if (reader.GetValue(reader.GetOrdinal("pharmacist")) != DBNull.Value)
                 {
                     pharmacist = reader.GetString(reader.GetOrdinal("pharmacist"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("reviewPerson")) != null)
+                if (reader.GetValue(reader.GetOrdinal("reviewPerson")) != DBNull.Value)
                 {
                     reviewPerson = reader.GetString(reader.GetOrdinal("reviewPerson"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("numbers")) != null)
+                if (reader.GetValue(reader.GetOrdinal("numbers")) != DBNull.Value)
                 {
                     numbers = reader.GetInt32(reader.GetOrdinal("numbers"));
 
                 }
-                if (reader.GetValue(reader.GetOrdinal("companyID")) != null)
+                if (reader.GetValue(reader.GetOrdinal("companyID")) != DBNull.Value)
                 {
                     companyID = reader.GetString(reader.GetOrdinal("companyID"));
 
                 }
-                if (reader.GetValue(reader.GetOrdinal("recordComplain")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordComplain")) != DBNull.Value)
                 {
                     recordComplain = reader.GetString(reader.GetOrdinal("recordComplain"));
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("recordMedicalHistory")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordMedicalHistory")) != DBNull.Value)
                 {
                     recordMedicalHistory = reader.GetString(reader.GetOrdinal("recordMedicalHistory"));
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("recordOldMedicalHistory")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordOldMedicalHistory")) != DBNull.Value)
                 {
                     recordOldMedicalHistory = reader.GetString(reader.GetOrdinal("recordOldMedicalHistory"));
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("recordPersonalHistory")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordPersonalHistory")) != DBNull.Value)
                 {
                     recordPersonalHistory = reader.GetString(reader.GetOrdinal("recordPersonalHistory"));
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("recordAllergicHistory")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordAllergicHistory")) != DBNull.Value)
                 {
                     recordAllergicHistory = reader.GetString(reader.GetOrdinal("recordAllergicHistory"));
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("recordHealthCheck")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordHealthCheck")) != DBNull.Value)
                 {
                     recordHealthCheck = reader.GetString(reader.GetOrdinal("recordHealthCheck"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("recordAccessoryHealthCheck")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordAccessoryHealthCheck")) != DBNull.Value)
                 {
                     recordAccessoryHealthCheck = reader.GetString(reader.GetOrdinal("recordAccessoryHealthCheck"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("recordRecordDiagnosis")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordRecordDiagnosis")) != DBNull.Value)
                 {
                     recordRecordDiagnosis = reader.GetString(reader.GetOrdinal("recordRecordDiagnosis"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("recordTreat")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordTreat")) != DBNull.Value)
                 {
                     recordTreat = reader.GetString(reader.GetOrdinal("recordTreat"));
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("injection")) != null)
+                if (reader.GetValue(reader.GetOrdinal("injection")) != DBNull.Value)
                 {
                     injection = reader.GetString(reader.GetOrdinal("injection"));
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("prescriptionType")) != null)
+                if (reader.GetValue(reader.GetOrdinal("prescriptionType")) != DBNull.Value)
                 {
                     prescriptionType = reader.GetInt32(reader.GetOrdinal("prescriptionType"));
                 }
 
 
-                if (reader.GetValue(reader.GetOrdinal("isPay")) != null)
+                if (reader.GetValue(reader.GetOrdinal("isPay")) != DBNull.Value)
                 {
                     isPay = reader.GetInt32(reader.GetOrdinal("isPay"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("isDel")) != null)
+                if (reader.GetValue(reader.GetOrdinal("isDel")) != DBNull.Value)
                 {
                     isDel = reader.GetInt32(reader.GetOrdinal("isDel"));
                 }

@@ -54,21 +54,20 @@ namespace velvolio.conn
             {
                 sqli.CloseConnection();
                 conn.Close();
-
-                // The new row's id is taken as the largest id in the table, read on a fresh
-                // connection after this one has closed.
-                p.id = queryid();
-                p.sortIndex = sortIndex;
-
-                string jsonstr = JsonHelper.json(p);
-                SyncRecording sr = new SyncRecording();
-                sr.syncjson = jsonstr;
-                // Operation code 1 marks an insert in the sync queue, and deleteByIDList uses 3
-                // for deletes.
-                sr.operation = 1;
-                sr.tableName = "prescriptionTree";
-                syncRecordingDB.insert(sr);
             }
+            // The new row's id is taken as the largest id in the table, read on a fresh
+            // connection after this one has closed.
+            p.id = queryid();
+            p.sortIndex = sortIndex;
+
+            string jsonstr = JsonHelper.json(p);
+            SyncRecording sr = new SyncRecording();
+            sr.syncjson = jsonstr;
+            // Operation code 1 marks an insert in the sync queue, and deleteByIDList uses 3
+            // for deletes.
+            sr.operation = 1;
+            sr.tableName = "prescriptionTree";
+            syncRecordingDB.insert(sr);
         }
 
         /// <summary>
@@ -103,7 +102,7 @@ namespace velvolio.conn
             }
         }
 
-        public System.Data.DataTable ExecuteDataTable(string cmdText, params SqlParameter[] parameters)
+        public System.Data.DataTable ExecuteDataTable(string cmdText, params SQLiteParameter[] parameters)
         {
             SqliteHelper sqli = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sqli.dbConnection;
@@ -122,7 +121,7 @@ namespace velvolio.conn
 
         
 
-        public object ExecuteScalar(string cmdText, params SqlParameter[] parameters)
+        public object ExecuteScalar(string cmdText, params SQLiteParameter[] parameters)
         {
             SqliteHelper sqli = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sqli.dbConnection;
@@ -215,7 +214,7 @@ namespace velvolio.conn
             }
             catch
             {
-                tran.Rollback();
+                if (tran.Connection != null) tran.Rollback();
                 throw;
             }
             finally

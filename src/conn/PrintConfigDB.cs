@@ -52,6 +52,10 @@ namespace velvolio.conn
                 transaction.Rollback();
                 throw;
             }
+            finally
+            {
+                sh.CloseConnection();
+            }
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace velvolio.conn
             }
             catch
             {
-                transaction.Rollback();//如果选择失败回滚事务 
+                if (transaction.Connection != null) transaction.Rollback();//如果选择失败回滚事务 
                 throw;//调用处捕获异常
             }
         }
@@ -148,7 +148,7 @@ namespace velvolio.conn
             }
             catch
             {
-                transaction.Rollback();//如果选择失败回滚事务 
+                if (transaction.Connection != null) transaction.Rollback();//如果选择失败回滚事务 
                 throw;//调用处捕获异常
             }
         }
@@ -196,31 +196,31 @@ namespace velvolio.conn
                 String patientIDCode = "";
 
 
-                if (reader.GetValue(reader.GetOrdinal("patientName")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
                     patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("patientSex")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
                     patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
                     patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("patientAge")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
                 {
                     patientAge = reader.GetInt32(reader.GetOrdinal("patientAge"));
                 }
 
                 
-                if (reader.GetValue(reader.GetOrdinal("ageUnit")) != null)
+                if (reader.GetValue(reader.GetOrdinal("ageUnit")) != DBNull.Value)
                 {
                     ageUnit = reader.GetString(reader.GetOrdinal("ageUnit")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != DBNull.Value)
                 {
                     patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode")).ToString();
                 }
@@ -265,38 +265,38 @@ namespace velvolio.conn
                 // visitTime is read as a typed DateTime here. The list queries below parse the
                 // same column from a string instead.
                 DateTime visitTime = reader.GetDateTime(reader.GetOrdinal("visitTime"));
-                if (reader.GetValue(reader.GetOrdinal("department")) != null)
+                if (reader.GetValue(reader.GetOrdinal("department")) != DBNull.Value)
                 {
                     department = reader.GetString(reader.GetOrdinal("department")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("diagnosis")) != null)
+                if (reader.GetValue(reader.GetOrdinal("diagnosis")) != DBNull.Value)
                 {
                     diagnosis = reader.GetString(reader.GetOrdinal("diagnosis")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("allergicHistory")) != null)
+                if (reader.GetValue(reader.GetOrdinal("allergicHistory")) != DBNull.Value)
                 {
                     allergicHistory = reader.GetString(reader.GetOrdinal("allergicHistory")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("prescription")) != null)
+                if (reader.GetValue(reader.GetOrdinal("prescription")) != DBNull.Value)
                 {
                     prescription = reader.GetString(reader.GetOrdinal("prescription")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("doctor")) != null)
+                if (reader.GetValue(reader.GetOrdinal("doctor")) != DBNull.Value)
                 {
                     doctor = reader.GetString(reader.GetOrdinal("doctor")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("pharmacist")) != null)
+                if (reader.GetValue(reader.GetOrdinal("pharmacist")) != DBNull.Value)
                 {
                     pharmacist = reader.GetString(reader.GetOrdinal("pharmacist"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("reviewPerson")) != null)
+                if (reader.GetValue(reader.GetOrdinal("reviewPerson")) != DBNull.Value)
                 {
                     reviewPerson = reader.GetString(reader.GetOrdinal("reviewPerson"));
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("numbers")) != null)
+                if (reader.GetValue(reader.GetOrdinal("numbers")) != DBNull.Value)
                 {
                     numbers = reader.GetInt32(reader.GetOrdinal("numbers"));
                 }
@@ -306,48 +306,48 @@ namespace velvolio.conn
                 decimal medicineFee = reader.GetDecimal(reader.GetOrdinal("medicineFee"));
                 decimal otherFee = reader.GetDecimal(reader.GetOrdinal("otherFee"));
                 decimal totalFee = reader.GetDecimal(reader.GetOrdinal("totalFee"));
-                if (reader.GetValue(reader.GetOrdinal("recordComplain")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordComplain")) != DBNull.Value)
                 {
                     srecordComplain = reader.GetString(reader.GetOrdinal("recordComplain"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("recordMedicalHistory")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordMedicalHistory")) != DBNull.Value)
                 {
                     srecordMedicalHistory = reader.GetString(reader.GetOrdinal("recordMedicalHistory"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("recordOldMedicalHistory")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordOldMedicalHistory")) != DBNull.Value)
                 {
                     srecordOldMedicalHistory = reader.GetString(reader.GetOrdinal("recordOldMedicalHistory"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("recordPersonalHistory")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordPersonalHistory")) != DBNull.Value)
                 {
                     srecordPersonalHistory = reader.GetString(reader.GetOrdinal("recordPersonalHistory"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("recordAllergicHistory")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordAllergicHistory")) != DBNull.Value)
                 {
                     srecordAllergicHistory = reader.GetString(reader.GetOrdinal("recordAllergicHistory"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("recordHealthCheck")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordHealthCheck")) != DBNull.Value)
                 {
                     srecordHealthCheck = reader.GetString(reader.GetOrdinal("recordHealthCheck"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("recordAccessoryHealthCheck")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordAccessoryHealthCheck")) != DBNull.Value)
                 {
                     srecordAccessoryHealthCheck = reader.GetString(reader.GetOrdinal("recordAccessoryHealthCheck"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("recordRecordDiagnosis")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordRecordDiagnosis")) != DBNull.Value)
                 {
                     srecordRecordDiagnosis = reader.GetString(reader.GetOrdinal("recordRecordDiagnosis"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("recordTreat")) != null)
+                if (reader.GetValue(reader.GetOrdinal("recordTreat")) != DBNull.Value)
                 {
                     srecordTreat = reader.GetString(reader.GetOrdinal("recordTreat"));
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("injection")) != null)
+                if (reader.GetValue(reader.GetOrdinal("injection")) != DBNull.Value)
                 {
                     Injection = reader.GetString(reader.GetOrdinal("injection"));
                 }
-                if (reader.GetValue(reader.GetOrdinal("prescriptionType")) != null)
+                if (reader.GetValue(reader.GetOrdinal("prescriptionType")) != DBNull.Value)
                 {
                     prescriptionType = reader.GetInt32(reader.GetOrdinal("prescriptionType"));
                 }
@@ -434,30 +434,30 @@ namespace velvolio.conn
                 // back to its own visit, not just its patient.
                 String prescriptionRecordsID = reader.GetString(reader.GetOrdinal("prescriptionRecordsID"));
                 String id = reader.GetString(reader.GetOrdinal("id"));
-                if (reader.GetValue(reader.GetOrdinal("patientName")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
                     patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("patientSex")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
                     patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("diagnosis")) != null)
+                if (reader.GetValue(reader.GetOrdinal("diagnosis")) != DBNull.Value)
                 {
                     diagnosis = reader.GetString(reader.GetOrdinal("diagnosis")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
                     patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("patientAge")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
                 {
                     patientAge = reader.GetInt32(reader.GetOrdinal("patientAge"));
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("isPay")) != null)
+                if (reader.GetValue(reader.GetOrdinal("isPay")) != DBNull.Value)
                 {
                     isPay = reader.GetInt32(reader.GetOrdinal("isPay"));
                 }
@@ -540,35 +540,35 @@ namespace velvolio.conn
                 String prescriptionRecordsID = reader.GetString(reader.GetOrdinal("prescriptionRecordsID"));
                 String ageUnit = "";
                 String id = reader.GetString(reader.GetOrdinal("id"));
-                if (reader.GetValue(reader.GetOrdinal("patientName")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
                     patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("patientSex")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
                     patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("diagnosis")) != null)
+                if (reader.GetValue(reader.GetOrdinal("diagnosis")) != DBNull.Value)
                 {
                     diagnosis = reader.GetString(reader.GetOrdinal("diagnosis")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
                     patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("patientAge")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
                 {
                     patientAge = reader.GetInt32(reader.GetOrdinal("patientAge"));
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("isPay")) != null)
+                if (reader.GetValue(reader.GetOrdinal("isPay")) != DBNull.Value)
                 {
                     isPay = reader.GetInt32(reader.GetOrdinal("isPay"));
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("ageUnit")) != null)
+                if (reader.GetValue(reader.GetOrdinal("ageUnit")) != DBNull.Value)
                 {
                     ageUnit = reader.GetString(reader.GetOrdinal("ageUnit")).ToString();
                 }
@@ -600,7 +600,7 @@ namespace velvolio.conn
         /**
          查找最大id
          * */
-        public int findByName()
+        public string findByName()
         {
             SqliteHelper sqliteHelper;
             sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
@@ -611,12 +611,12 @@ namespace velvolio.conn
             SQLiteCommand  sqlite_cmd = sqliteHelper.dbConnection.CreateCommand();
             sqlite_cmd.CommandText = CommandText;
             SQLiteDataReader reader = sqlite_cmd.ExecuteReader();
-            int max_id = 0;
+            string max_id = "";
             while (reader.Read())
             {
-                if (reader.GetValue(reader.GetOrdinal("id")) != null)
+                if (reader.GetValue(reader.GetOrdinal("id")) != DBNull.Value)
                 {
-                    max_id = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("id")));
+                    max_id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
                 }
                
 
@@ -630,7 +630,7 @@ namespace velvolio.conn
         /**
          根据IDCode查找
          * */
-        public int findByPatientIDCode(SickPerson sickPerson)
+        public string findByPatientIDCode(SickPerson sickPerson)
         {
             SqliteHelper sqliteHelper;
             sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
@@ -643,12 +643,12 @@ namespace velvolio.conn
             sqlite_cmd.Parameters.AddWithValue("1", sickPerson.patientIDCode);
             sqlite_cmd.CommandText = CommandText;
             SQLiteDataReader reader = sqlite_cmd.ExecuteReader();
-            int max_id = 0;
+            string max_id = "";
             while (reader.Read())
             {
-                if (reader.GetValue(reader.GetOrdinal("id")) != null)
+                if (reader.GetValue(reader.GetOrdinal("id")) != DBNull.Value)
                 {
-                    max_id = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("id")));
+                    max_id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
                 }
 
             }
@@ -688,25 +688,25 @@ namespace velvolio.conn
                 String patientAddressPhone = "";
                 int patientAge = 0;
                 String id = reader.GetString(reader.GetOrdinal("id"));
-                if (reader.GetValue(reader.GetOrdinal("patientName")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
                     patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("patientSex")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
                     patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != DBNull.Value)
                 {
                     patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
                     patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("patientAge")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
                 {
                     patientAge = reader.GetInt32(reader.GetOrdinal("patientAge"));
                 }
@@ -758,26 +758,26 @@ namespace velvolio.conn
                 String patientAddressPhone = "";
                 int patientAge = 0;
                 String id = reader.GetString(reader.GetOrdinal("id"));
-                if (reader.GetValue(reader.GetOrdinal("patientName")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
                     patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
                 }
                 Console.WriteLine(reader.GetValue(reader.GetOrdinal("patientSex")) != null);
-                if (reader.GetValue(reader.GetOrdinal("patientSex")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
                     patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != DBNull.Value)
                 {
                     patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
                     patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("patientAge")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
                 {
                     patientAge = reader.GetInt32(reader.GetOrdinal("patientAge"));
                 }
@@ -865,30 +865,30 @@ namespace velvolio.conn
                 {
                     searchIndex = reader.GetValue(reader.GetOrdinal("sortIndex")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("patientName")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
                     name = reader.GetString(reader.GetOrdinal("patientName")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("patientSex")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
                     sex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != DBNull.Value)
                 {
                     IDCode = reader.GetString(reader.GetOrdinal("patientIDCode")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
                     addrssphone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("patientAge")) != null)
+                if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
                 {
                     age = reader.GetInt32(reader.GetOrdinal("patientAge"));
                 }
 
-                if (reader.GetValue(reader.GetOrdinal("ageUnit")) != null)
+                if (reader.GetValue(reader.GetOrdinal("ageUnit")) != DBNull.Value)
                 {
                     ageUnit = reader.GetString(reader.GetOrdinal("ageUnit")).ToString();
                 }

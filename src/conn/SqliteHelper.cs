@@ -108,8 +108,7 @@ namespace velvolio.conn
         }
 
         /// <summary>
-        /// On failure the error is only logged, and the reader from the previous call, or null, is
-        /// returned.
+        /// On failure the error is logged and rethrown to the caller.
         /// </summary>
         public System.Data.SQLite.SQLiteDataReader ExecuteQuery(string queryString)
         {
@@ -122,6 +121,7 @@ namespace velvolio.conn
             catch (Exception e)
             {
                 Log(e.Message);
+                throw;
             }
             return dataReader;
         }
@@ -146,6 +146,7 @@ namespace velvolio.conn
             catch (Exception e)
             {
                 Log(e.Message);
+                throw;
             }
             return dataReader;
         }

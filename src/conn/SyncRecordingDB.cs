@@ -33,14 +33,15 @@ namespace velvolio.conn
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
                 tra.Commit();
-                // If the insert throws, the rollback runs but this close is skipped, so the
-                // connection stays open.
-                sh.CloseConnection();
             }
             catch
             {
                 tra.Rollback();
                 throw;
+            }
+            finally
+            {
+                sh.CloseConnection();
             }
         }
         /// <summary>

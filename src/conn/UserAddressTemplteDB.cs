@@ -19,8 +19,7 @@ namespace velvolio.conn
             System.Data.SQLite.SQLiteConnection conn = sh.dbConnection;
             System.Data.SQLite.SQLiteCommand cmd = conn.CreateCommand();
 
-            // A NULL text column throws in GetString. Checking GetValue against null does not
-            // catch it, because the provider returns DBNull, not null.
+            // A NULL column comes back as DBNull, not null, and is skipped before GetString.
             cmd.CommandText = "select * from userAddressTemplte order by sortNum asc";
             System.Data.SQLite.SQLiteDataReader reader = cmd.ExecuteReader();
             List<UserAddressTemplte> li = new List<UserAddressTemplte>();
@@ -32,19 +31,19 @@ namespace velvolio.conn
                 string PinYin = "";
                 string sortIndex = "";
                 int sortNum = 0;
-                if (reader.GetValue(reader.GetOrdinal("address")) != null)
+                if (reader.GetValue(reader.GetOrdinal("address")) != DBNull.Value)
                 {
                     address = reader.GetString(reader.GetOrdinal("address")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("PinYin")) != null)
+                if (reader.GetValue(reader.GetOrdinal("PinYin")) != DBNull.Value)
                 {
                     PinYin = reader.GetString(reader.GetOrdinal("PinYin")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("sortIndex")) != null)
+                if (reader.GetValue(reader.GetOrdinal("sortIndex")) != DBNull.Value)
                 {
                     sortIndex = reader.GetString(reader.GetOrdinal("sortIndex")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("sortNum")) != null)
+                if (reader.GetValue(reader.GetOrdinal("sortNum")) != DBNull.Value)
                 {
                     sortNum = reader.GetInt32(reader.GetOrdinal("sortNum"));
                 }
@@ -84,19 +83,19 @@ namespace velvolio.conn
                 string PinYin = "";
                 string sortIndex = "";
                 int sortNum = 0;
-                if (reader.GetValue(reader.GetOrdinal("address")) != null)
+                if (reader.GetValue(reader.GetOrdinal("address")) != DBNull.Value)
                 {
                     address = reader.GetString(reader.GetOrdinal("address")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("PinYin")) != null)
+                if (reader.GetValue(reader.GetOrdinal("PinYin")) != DBNull.Value)
                 {
                     PinYin = reader.GetString(reader.GetOrdinal("PinYin")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("sortIndex")) != null)
+                if (reader.GetValue(reader.GetOrdinal("sortIndex")) != DBNull.Value)
                 {
                     sortIndex = reader.GetString(reader.GetOrdinal("sortIndex")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("sortNum")) != null)
+                if (reader.GetValue(reader.GetOrdinal("sortNum")) != DBNull.Value)
                 {
                     sortNum = reader.GetInt32(reader.GetOrdinal("sortNum"));
                 }
@@ -183,20 +182,19 @@ namespace velvolio.conn
                 }
                 finally
                 {
-                    // This block also runs after a failed insert. A journal row with operation 1
-                    // is then still written while the exception moves on.
                     sh.CloseConnection();
-                    ud.createDate = nowTime;
-                    ud.id = id;
-                    ud.isDel = 1;
-                    ud.sortNum = sortNum;
-                    string syncJson = jsonSerialization.JsonHelper.json(ud);
-                    SyncRecording syncRecording = new SyncRecording();
-                    syncRecording.syncjson = syncJson;
-                    syncRecording.operation = 1;
-                    syncRecording.tableName = "userAddressTemplte";
-                    syncRecordingDB.insert(syncRecording);
                 }
+                // A failed insert rethrows above, so only a stored row gets a journal row.
+                ud.createDate = nowTime;
+                ud.id = id;
+                ud.isDel = 1;
+                ud.sortNum = sortNum;
+                string syncJson = jsonSerialization.JsonHelper.json(ud);
+                SyncRecording syncRecording = new SyncRecording();
+                syncRecording.syncjson = syncJson;
+                syncRecording.operation = 1;
+                syncRecording.tableName = "userAddressTemplte";
+                syncRecordingDB.insert(syncRecording);
             }
         }
 
@@ -226,18 +224,18 @@ namespace velvolio.conn
             finally
             {
                 sh.CloseConnection();
-                // The template is read back after the commit, so the journal gets every stored
-                // column, not only the three that were changed.
-                UserAddressTemplte uatObj = findById(ud.id);
-                string syncJson = jsonSerialization.JsonHelper.json(uatObj);
-                SyncRecording syncRecording = new SyncRecording();
-                syncRecording.syncjson = syncJson;
-                // 2 marks an update in the journal. Like insert, the journal row is written even
-                // if the update failed.
-                syncRecording.operation = 2;
-                syncRecording.tableName = "userAddressTemplte";
-                syncRecordingDB.insert(syncRecording);
             }
+            // The template is read back after the commit, so the journal gets every stored
+            // column, not only the three that were changed.
+            UserAddressTemplte uatObj = findById(ud.id);
+            string syncJson = jsonSerialization.JsonHelper.json(uatObj);
+            SyncRecording syncRecording = new SyncRecording();
+            syncRecording.syncjson = syncJson;
+            // 2 marks an update in the journal. Like insert, the journal row is written only
+            // once the update committed.
+            syncRecording.operation = 2;
+            syncRecording.tableName = "userAddressTemplte";
+            syncRecordingDB.insert(syncRecording);
         }
         public void deleteById(string id)
         {
@@ -265,18 +263,18 @@ namespace velvolio.conn
             finally
             {
                 sh.CloseConnection();
-                // Only id and companyID are sent for a delete, since the row is already gone. 3
-                // marks a delete.
-                UserAddressTemplte uatObj = new UserAddressTemplte();
-                uatObj.id = id;
-                uatObj.companyID = entity.CompanyStatic.id;
-                string syncJson = jsonSerialization.JsonHelper.json(uatObj);
-                SyncRecording syncRecording = new SyncRecording();
-                syncRecording.syncjson = syncJson;
-                syncRecording.operation = 3;
-                syncRecording.tableName = "userAddressTemplte";
-                syncRecordingDB.insert(syncRecording);
             }
+            // Only id and companyID are sent for a delete, since the row is already gone. 3
+            // marks a delete.
+            UserAddressTemplte uatObj = new UserAddressTemplte();
+            uatObj.id = id;
+            uatObj.companyID = entity.CompanyStatic.id;
+            string syncJson = jsonSerialization.JsonHelper.json(uatObj);
+            SyncRecording syncRecording = new SyncRecording();
+            syncRecording.syncjson = syncJson;
+            syncRecording.operation = 3;
+            syncRecording.tableName = "userAddressTemplte";
+            syncRecordingDB.insert(syncRecording);
         }
         /// <summary>
         /// For an unknown id, returns an empty object with null id. GetDateTime on createDate
@@ -319,11 +317,11 @@ namespace velvolio.conn
                 {
                     companyID = reader.GetValue(reader.GetOrdinal("companyID")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("sortNum")) != null)
+                if (reader.GetValue(reader.GetOrdinal("sortNum")) != DBNull.Value)
                 {
                     sortNum = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("sortNum")));
                 }
-                if (reader.GetValue(reader.GetOrdinal("isDel")) != null)
+                if (reader.GetValue(reader.GetOrdinal("isDel")) != DBNull.Value)
                 {
                     isDel = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("isDel")));
                 }
@@ -340,10 +338,10 @@ namespace velvolio.conn
             return model;
         }
         /// <summary>
-        /// Ids are 32-character GUID strings written by insert, so converting max(id) to an integer
-        /// fails for them. An empty table gives DBNull and returns 0.
+        /// Ids are 32-character GUID strings written by insert, so max(id) is returned as text. An
+        /// empty table gives DBNull and returns "".
         /// </summary>
-        public static int queryid()
+        public static string queryid()
         {
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             System.Data.SQLite.SQLiteConnection conn = sh.dbConnection;
@@ -351,12 +349,12 @@ namespace velvolio.conn
             System.Data.SQLite.SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
             System.Data.SQLite.SQLiteDataReader reader = cmd.ExecuteReader();
-            int id = 0;
+            string id = "";
             while (reader.Read())
             {
                 if (reader.GetValue(reader.GetOrdinal("id")) != null && reader.GetValue(reader.GetOrdinal("id")) != DBNull.Value)
                 {
-                    id = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("id")));
+                    id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
                 }
             }
             sh.CloseConnection();

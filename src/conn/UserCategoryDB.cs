@@ -118,7 +118,7 @@ namespace velvolio.conn
         /// <param name="cmdText">sql语句</param>
         /// <param name="parameters">参数</param>
         /// <returns></returns>
-        public DataTable ExecuteDataTable(string cmdText, params SqlParameter[] parameters)
+        public DataTable ExecuteDataTable(string cmdText, params SQLiteParameter[] parameters)
         {
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sh.dbConnection;
@@ -126,8 +126,7 @@ namespace velvolio.conn
             cmd.CommandText = cmdText;
             // CommandTimeout is in seconds, so 3000 allows about fifty minutes.
             cmd.CommandTimeout = 3000;
-            // The parameters are System.Data.SqlClient types handed to a SQLite command. Callers
-            // normally pass none.
+            // Callers normally pass no parameters.
             cmd.Parameters.AddRange(parameters);
             using (SQLiteDataAdapter da = new SQLiteDataAdapter(cmd))
             {

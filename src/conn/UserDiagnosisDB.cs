@@ -48,21 +48,21 @@ namespace velvolio.conn
 
 
 
-                // GetValue returns DBNull for NULL columns, never null, so these checks always
-                // pass. A NULL text column still throws in the GetString call.
-                if (dr.GetValue(dr.GetOrdinal("diagnosisName")) != null)
+                // GetValue returns DBNull for NULL columns, never null, so a NULL column is
+                // skipped before the GetString call.
+                if (dr.GetValue(dr.GetOrdinal("diagnosisName")) != DBNull.Value)
                 {
                     diagnosisName = dr.GetString(dr.GetOrdinal("diagnosisName")).ToString();
                 }
-                if (dr.GetValue(dr.GetOrdinal("PinYin")) != null)
+                if (dr.GetValue(dr.GetOrdinal("PinYin")) != DBNull.Value)
                 {
                     pinYin = dr.GetString(dr.GetOrdinal("PinYin")).ToString();
                 }
-                if (dr.GetValue(dr.GetOrdinal("sortIndex")) != null)
+                if (dr.GetValue(dr.GetOrdinal("sortIndex")) != DBNull.Value)
                 {
                     sortIndex = dr.GetString(dr.GetOrdinal("sortIndex")).ToString();
                 }
-                if (dr.GetValue(dr.GetOrdinal("sortNum")) != null)
+                if (dr.GetValue(dr.GetOrdinal("sortNum")) != DBNull.Value)
                 {
                     sortNum = dr.GetInt32(dr.GetOrdinal("sortNum"));
                 }
@@ -122,19 +122,19 @@ namespace velvolio.conn
 
 
 
-                if (dr.GetValue(dr.GetOrdinal("diagnosisName")) != null)
+                if (dr.GetValue(dr.GetOrdinal("diagnosisName")) != DBNull.Value)
                 {
                     diagnosisName = dr.GetString(dr.GetOrdinal("diagnosisName")).ToString();
                 }
-                if (dr.GetValue(dr.GetOrdinal("PinYin")) != null)
+                if (dr.GetValue(dr.GetOrdinal("PinYin")) != DBNull.Value)
                 {
                     pinYin = dr.GetString(dr.GetOrdinal("PinYin")).ToString();
                 }
-                if (dr.GetValue(dr.GetOrdinal("sortIndex")) != null)
+                if (dr.GetValue(dr.GetOrdinal("sortIndex")) != DBNull.Value)
                 {
                     sortIndex = dr.GetString(dr.GetOrdinal("sortIndex")).ToString();
                 }
-                if (dr.GetValue(dr.GetOrdinal("sortNum")) != null)
+                if (dr.GetValue(dr.GetOrdinal("sortNum")) != DBNull.Value)
                 {
                     sortNum = dr.GetInt32(dr.GetOrdinal("sortNum"));
                 }
@@ -232,24 +232,23 @@ namespace velvolio.conn
                     }
                     finally
                     {
-                        // This runs even after a rollback. The rethrown exception still reaches
-                        // the caller, but the sync log gets an insert entry with the generated id.
                         sh.CloseConnection();
-                        // The caller's object is filled in with the stored values, so the logged
-                        // JSON matches the new row.
-                        ud.createDate = crateDate;
-                        ud.id = id;
-                        ud.isDel = 1;
-                        ud.sortNum = maxSortNum;
-
-                        //保存同步日志
-                        string syncjson = JsonHelper.json(ud);
-                        SyncRecording sr = new SyncRecording();
-                        sr.syncjson = syncjson;
-                        sr.operation = 1;
-                        sr.tableName = "userDiagnosis";
-                        syncRecordingDB.insert(sr);
                     }
+                    // A rolled-back insert rethrows above, so the sync log gets no entry for it.
+                    // The caller's object is filled in with the stored values, so the logged
+                    // JSON matches the new row.
+                    ud.createDate = crateDate;
+                    ud.id = id;
+                    ud.isDel = 1;
+                    ud.sortNum = maxSortNum;
+
+                    //保存同步日志
+                    string syncjson = JsonHelper.json(ud);
+                    SyncRecording sr = new SyncRecording();
+                    sr.syncjson = syncjson;
+                    sr.operation = 1;
+                    sr.tableName = "userDiagnosis";
+                    syncRecordingDB.insert(sr);
             }
         }
 
@@ -288,16 +287,15 @@ namespace velvolio.conn
             finally
             {
                 sh.CloseConnection();
-
-                //保存同步日志
-                UserDiagnosis u  = findById(ud.id);
-                string syncjson = JsonHelper.json(u);
-                SyncRecording sr = new SyncRecording();
-                sr.syncjson = syncjson;
-                sr.operation = 2;
-                sr.tableName = "userDiagnosis";
-                syncRecordingDB.insert(sr);
             }
+            //保存同步日志
+            UserDiagnosis u  = findById(ud.id);
+            string syncjson = JsonHelper.json(u);
+            SyncRecording sr = new SyncRecording();
+            sr.syncjson = syncjson;
+            sr.operation = 2;
+            sr.tableName = "userDiagnosis";
+            syncRecordingDB.insert(sr);
         }
 
         /// <summary>
@@ -323,9 +321,9 @@ namespace velvolio.conn
         //Down
         private int moveDown(string selectID, int sortIndex)
         {
-            // When no row follows, ud has a null id and sortNum 0. The selected row then gets
-            // sortNum 0 and the second update matches nothing.
+            // When no row follows, ud has a null id and the selected row stays where it is.
             UserDiagnosis ud        = findBySortNumDown(sortIndex);
+            if (ud.id == null) return sortIndex;
             int updateSortIndex = ud.sortNum;
 
             // This swaps positions with the neighbour. For example, if the selected row is at 3
@@ -359,9 +357,9 @@ namespace velvolio.conn
         //Up
         private int moveUp(string selectID, int sortIndex)
         {
-            // When no row comes before, ud has a null id and sortNum 0, so the selected row moves
-            // to 0.
+            // When no row comes before, ud has a null id and the selected row stays where it is.
             UserDiagnosis ud = findBySortNumUp(sortIndex);
+            if (ud.id == null) return sortIndex;
 
             int updateSortIndex = ud.sortNum;
 
@@ -455,18 +453,17 @@ namespace velvolio.conn
             finally
             {
                 sh.CloseConnection();
-
-                //保存同步日志
-                UserDiagnosis ud = new UserDiagnosis();
-                ud.id = id;
-                ud.companyID = CompanyStatic.id;
-                string syncjson = JsonHelper.json(ud);
-                SyncRecording sr = new SyncRecording();
-                sr.syncjson = syncjson;
-                sr.operation = 3;
-                sr.tableName = "userDiagnosis";
-                syncRecordingDB.insert(sr);
             }
+            //保存同步日志
+            UserDiagnosis ud = new UserDiagnosis();
+            ud.id = id;
+            ud.companyID = CompanyStatic.id;
+            string syncjson = JsonHelper.json(ud);
+            SyncRecording sr = new SyncRecording();
+            sr.syncjson = syncjson;
+            sr.operation = 3;
+            sr.tableName = "userDiagnosis";
+            syncRecordingDB.insert(sr);
         }
 
         //通过ID 查询
@@ -510,13 +507,13 @@ namespace velvolio.conn
                 {
                     companyID = dr.GetValue(dr.GetOrdinal("companyID")).ToString();
                 }
-                if (dr.GetValue(dr.GetOrdinal("sortNum")) != null)
+                if (dr.GetValue(dr.GetOrdinal("sortNum")) != DBNull.Value)
                 {
                     // Convert handles sortNum stored as either an integer or text, unlike
                     // GetInt32.
                     sortNum = Convert.ToInt32(dr.GetValue(dr.GetOrdinal("sortNum")));
                 }
-                if (dr.GetValue(dr.GetOrdinal("isDel")) != null)
+                if (dr.GetValue(dr.GetOrdinal("isDel")) != DBNull.Value)
                 {
                     isDel = Convert.ToInt32(dr.GetValue(dr.GetOrdinal("isDel")));
                 }
@@ -537,8 +534,8 @@ namespace velvolio.conn
         /// <summary>
         /// 查询最大的 主键Id
         /// </summary>
-        /// <returns>返回最大的ID   Int 类型</returns>
-        public static int queryid()
+        /// <returns>返回最大的ID，字符串（32位十六进制）</returns>
+        public static string queryid()
         {
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sh.dbConnection;
@@ -546,12 +543,12 @@ namespace velvolio.conn
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sqlText;
             SQLiteDataReader dr = cmd.ExecuteReader();
-            Int32 maxid = 0;
+            string maxid = "";
             while (dr.Read())
             {
                 if (dr.GetValue(dr.GetOrdinal("id")) != null && dr.GetValue(dr.GetOrdinal("id")) != System.DBNull.Value)
                 {
-                    maxid = Convert.ToInt32(dr.GetValue(dr.GetOrdinal("id")));
+                    maxid = Convert.ToString(dr.GetValue(dr.GetOrdinal("id")));
                 }
             }
             sh.CloseConnection();

@@ -56,7 +56,7 @@ namespace velvolio.conn
                 string pinYin = "";
                 string id = "";
                 string recordAllergicHistory = "";
-                if (reader.GetValue(reader.GetOrdinal("diseaseTemplateName")) != null)
+                if (reader.GetValue(reader.GetOrdinal("diseaseTemplateName")) != DBNull.Value)
                 {
                     diseaseTemplateName = reader.GetString(reader.GetOrdinal("diseaseTemplateName")).ToString();
                 }
@@ -170,7 +170,7 @@ namespace velvolio.conn
                 string companyID = "";
                 // Read with GetDateTime, so the stored value must be convertible to a DateTime.
                 DateTime createDate = reader.GetDateTime(reader.GetOrdinal("createDate"));
-                if (reader.GetValue(reader.GetOrdinal("diseaseTemplateName")) != null)
+                if (reader.GetValue(reader.GetOrdinal("diseaseTemplateName")) != DBNull.Value)
                 {
                     diseaseTemplateName = reader.GetString(reader.GetOrdinal("diseaseTemplateName")).ToString();
                 }
@@ -310,7 +310,7 @@ namespace velvolio.conn
             catch
             {
 
-                trans.Rollback();
+                if (trans.Connection != null) trans.Rollback();
                 throw;
             }
         }
@@ -370,7 +370,7 @@ namespace velvolio.conn
             catch
             {
 
-                trans.Rollback();
+                if (trans.Connection != null) trans.Rollback();
                 throw;
             }
         }
@@ -405,32 +405,30 @@ namespace velvolio.conn
             }
             finally
             {
-                // Everything in this block runs whether or not the delete committed. When the
-                // delete throws, the sync record is still built and queued here before the
-                // exception leaves the method.
                 sql.CloseConnection();
-
-                // A delete payload holds only the id and companyID. The other fields stay at their
-                // defaults.
-                UserDiseaseTemplate userDiseaseTemplate = new UserDiseaseTemplate();
-                userDiseaseTemplate.id = id;
-                userDiseaseTemplate.companyID = CompanyStatic.id;
-                String json = JsonHelper.json(userDiseaseTemplate);
-                SyncRecording sr = new SyncRecording();
-                sr.syncjson = json;
-                sr.operation = 3;
-                sr.tableName = "userDiseaseTemplate";
-                syncRecordingDB.insert(sr);
-
             }
+            // This runs only once the delete committed; a failed delete rethrows above and
+            // queues no sync record.
+            // A delete payload holds only the id and companyID. The other fields stay at their
+            // defaults.
+            UserDiseaseTemplate userDiseaseTemplate = new UserDiseaseTemplate();
+            userDiseaseTemplate.id = id;
+            userDiseaseTemplate.companyID = CompanyStatic.id;
+            String json = JsonHelper.json(userDiseaseTemplate);
+            SyncRecording sr = new SyncRecording();
+            sr.syncjson = json;
+            sr.operation = 3;
+            sr.tableName = "userDiseaseTemplate";
+            syncRecordingDB.insert(sr);
+
         }
 
 
         /// <summary>
-        /// Returns max(id) converted to int. An empty table gives NULL, which is skipped, so the
-        /// result is 0.
+        /// Returns max(id) as text, since ids are 32-digit hex strings. An empty table gives NULL,
+        /// which is skipped, so the result is "".
         /// </summary>
-        public static int queryid()
+        public static string queryid()
         {
             SqliteHelper sql = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sql.dbConnection;
@@ -442,12 +440,12 @@ namespace velvolio.conn
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = selectSql;
             SQLiteDataReader reader = cmd.ExecuteReader();
-            int ID = 0;
+            string ID = "";
             while (reader.Read())
             {
                 if (reader.GetValue(reader.GetOrdinal("id")) != null && !reader.GetValue(reader.GetOrdinal("id")).Equals(DBNull.Value))
                 {
-                    ID =Convert.ToInt32( reader.GetValue(reader.GetOrdinal("id")));
+                    ID =Convert.ToString( reader.GetValue(reader.GetOrdinal("id")));
                 }
             }
 

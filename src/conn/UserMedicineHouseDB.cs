@@ -114,7 +114,7 @@ namespace velvolio.conn
                 {
                     dosage = reader.GetValue(reader.GetOrdinal("dosage")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("drugTypeID")) != null)
+                if (reader.GetValue(reader.GetOrdinal("drugTypeID")) != DBNull.Value)
                 {
                     drugTypeID = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("drugTypeID")));
                 }
@@ -223,7 +223,7 @@ namespace velvolio.conn
                 {
                     unit = reader.GetValue(reader.GetOrdinal("unit")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("price")) != null)
+                if (reader.GetValue(reader.GetOrdinal("price")) != DBNull.Value)
                 {
                     price = Convert.ToDecimal(reader.GetValue(reader.GetOrdinal("price")));
                 }
@@ -306,7 +306,7 @@ namespace velvolio.conn
             }
             catch
             {
-                iTransaction.Rollback();
+                if (iTransaction.Connection != null) iTransaction.Rollback();
                 throw;
             }
         }
@@ -351,7 +351,7 @@ namespace velvolio.conn
                 {
                     unit = reader.GetValue(reader.GetOrdinal("unit")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("price")) != null)
+                if (reader.GetValue(reader.GetOrdinal("price")) != DBNull.Value)
                 {
                     price = Convert.ToDecimal(reader.GetValue(reader.GetOrdinal("price")));
                 }
@@ -429,7 +429,7 @@ namespace velvolio.conn
                 {
                     unit = reader.GetValue(reader.GetOrdinal("unit")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("price")) != null)
+                if (reader.GetValue(reader.GetOrdinal("price")) != DBNull.Value)
                 {
                     price = Convert.ToDecimal(reader.GetValue(reader.GetOrdinal("price")));
                 }
@@ -445,7 +445,7 @@ namespace velvolio.conn
                 {
                     alphabetic = reader.GetValue(reader.GetOrdinal("alphabetic")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("drugTypeID")) != null)
+                if (reader.GetValue(reader.GetOrdinal("drugTypeID")) != DBNull.Value)
                 {
                     drugTypeID = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("drugTypeID")));
                 }
@@ -528,7 +528,7 @@ namespace velvolio.conn
             }
             catch
             {
-                iTransaction.Rollback();
+                if (iTransaction.Connection != null) iTransaction.Rollback();
                 throw;
             }
         }
@@ -563,7 +563,7 @@ namespace velvolio.conn
             }
             catch
             {
-                iTransaction.Rollback();
+                if (iTransaction.Connection != null) iTransaction.Rollback();
                 throw;
             }
         }
@@ -596,14 +596,14 @@ namespace velvolio.conn
             }
             catch
             {
-                iTransaction.Rollback();
+                if (iTransaction.Connection != null) iTransaction.Rollback();
                 throw;
             }
 
 
         }
 
-        public DataTable ExecuteDataTable(string cmdText, params SqlParameter[] parameters)
+        public DataTable ExecuteDataTable(string cmdText, params SQLiteParameter[] parameters)
         {
             SqliteHelper sql = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sql.dbConnection;

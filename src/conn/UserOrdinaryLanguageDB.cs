@@ -56,9 +56,8 @@ namespace velvolio.conn
                 string pinYin = "";
                 String id = "";
                 int sortNum = 0;
-                // A NULL column reads back as DBNull rather than null, so this check is always
-                // true.
-                if (dataReader.GetValue(dataReader.GetOrdinal("name")) != null)
+                // A NULL column reads back as DBNull rather than null, and is skipped.
+                if (dataReader.GetValue(dataReader.GetOrdinal("name")) != DBNull.Value)
                 {
                     name1 = dataReader.GetString(dataReader.GetOrdinal("name")).ToString();
                 }
@@ -78,7 +77,7 @@ namespace velvolio.conn
                 {
                     id = Convert.ToString(dataReader.GetValue(dataReader.GetOrdinal("id")));
                 }
-                if (dataReader.GetValue(dataReader.GetOrdinal("sortNum")) != null)
+                if (dataReader.GetValue(dataReader.GetOrdinal("sortNum")) != DBNull.Value)
                 {
                     sortNum = Convert.ToInt32(dataReader.GetValue(dataReader.GetOrdinal("sortNum")));
                 }
@@ -157,7 +156,7 @@ namespace velvolio.conn
                 }
                 catch
                 {
-                    transaction.Rollback();
+                    if (transaction.Connection != null) transaction.Rollback();
                     throw;
                 }
             }
@@ -229,12 +228,12 @@ namespace velvolio.conn
             }
             catch
             {
-                transaction.Rollback();
+                if (transaction.Connection != null) transaction.Rollback();
                 throw;
             }
         }
 
-        public int findByName(String name)
+        public string findByName(String name)
         {
             SqliteHelper helper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection connection = helper.dbConnection;
@@ -243,12 +242,12 @@ namespace velvolio.conn
             command.Parameters.AddWithValue("1", name);
             command.CommandText = sql;
             SQLiteDataReader dataReader = command.ExecuteReader();
-            int id = 0;
+            string id = "";
             while (dataReader.Read())
             {
-                if (dataReader.GetValue(dataReader.GetOrdinal("id")) != null)
+                if (dataReader.GetValue(dataReader.GetOrdinal("id")) != DBNull.Value)
                 {
-                    id = Convert.ToInt32(dataReader.GetValue(dataReader.GetOrdinal("id")));
+                    id = Convert.ToString(dataReader.GetValue(dataReader.GetOrdinal("id")));
                 }
             }
             helper.CloseConnection();
@@ -288,17 +287,17 @@ namespace velvolio.conn
             finally
             {
                 dbdriver.CloseConnection();
-                UserOrdinaryLanguage userOrdinaryLanguage = new UserOrdinaryLanguage();
-                userOrdinaryLanguage.id = id;
-                userOrdinaryLanguage.companyID = CompanyStatic.id;
-                // The delete record carries only the id and company, not the row contents.
-                String json = JsonHelper.json(userOrdinaryLanguage);
-                SyncRecording syncRecording = new SyncRecording();
-                syncRecording.syncjson = json;
-                syncRecording.operation = 3;//删除
-                syncRecording.tableName = "userOrdinaryLanguage";
-                syncRecordingDB.insert(syncRecording);
             }
+            UserOrdinaryLanguage userOrdinaryLanguage = new UserOrdinaryLanguage();
+            userOrdinaryLanguage.id = id;
+            userOrdinaryLanguage.companyID = CompanyStatic.id;
+            // The delete record carries only the id and company, not the row contents.
+            String json = JsonHelper.json(userOrdinaryLanguage);
+            SyncRecording syncRecording = new SyncRecording();
+            syncRecording.syncjson = json;
+            syncRecording.operation = 3;//删除
+            syncRecording.tableName = "userOrdinaryLanguage";
+            syncRecordingDB.insert(syncRecording);
         }
 
         /// <summary>
@@ -329,6 +328,8 @@ namespace velvolio.conn
             // This swaps sortNum with the nearest row below. For example, rows at 3 and 5 become 5
             // and 3. The returned value is the selected row's new position.
             UserOrdinaryLanguage userOrdinary = findBySortNumDown(sortIndex);
+            // The last row has no neighbour below and stays where it is.
+            if (userOrdinary.id == null) return sortIndex;
             int sortIndex2 = userOrdinary.sortNum;
             // The two updates run in separate transactions, so a failure between them leaves both
             // rows with the same sortNum.
@@ -343,8 +344,9 @@ namespace velvolio.conn
         private int moveUp(string selectID, int sortIndex)
         {
             // Up swaps with the nearest lower sortNum. When nothing is above, the neighbour has an
-            // empty id and a sortNum of 0, so the selected row gets 0.
+            // empty id and the selected row stays where it is.
             UserOrdinaryLanguage userOrdinary = findBySortNumUp(sortIndex);
+            if (userOrdinary.id == null) return sortIndex;
             int sortIndex2 = userOrdinary.sortNum;
             updateSortIndexById(selectID, sortIndex2);
             updateSortIndexById(userOrdinary.id, sortIndex);
@@ -489,7 +491,7 @@ namespace velvolio.conn
                 {
                     companyID = reader.GetValue(reader.GetOrdinal("companyID")).ToString();
                 }
-                if (reader.GetValue(reader.GetOrdinal("sortNum")) != null)
+                if (reader.GetValue(reader.GetOrdinal("sortNum")) != DBNull.Value)
                 {
                     sortNum = Convert.ToInt32(reader.GetValue(reader.GetOrdinal("sortNum")));
                 }
@@ -508,21 +510,21 @@ namespace velvolio.conn
             return userOrdinaryLanguage;
         }
 
-        public static int queryid()
+        public static string queryid()
         {
             SqliteHelper helper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection connection = helper.dbConnection;
-            // max(id) is converted to an int, but ids written by insert are hex GUID strings.
+            // max(id) is returned as text, since ids written by insert are hex GUID strings.
             String sql = "select max(id) as id from userOrdinaryLanguage";
             SQLiteCommand command = connection.CreateCommand();
             command.CommandText = sql;
             SQLiteDataReader dataReader = command.ExecuteReader();
-            int id = 0;
+            string id = "";
             while (dataReader.Read())
             {
                 if (dataReader.GetValue(dataReader.GetOrdinal("id")) != null && dataReader.GetValue(dataReader.GetOrdinal("id")) != System.DBNull.Value)
                 {
-                    id = Convert.ToInt32(dataReader.GetValue(dataReader.GetOrdinal("id")));
+                    id = Convert.ToString(dataReader.GetValue(dataReader.GetOrdinal("id")));
                 }
             }
             helper.CloseConnection();

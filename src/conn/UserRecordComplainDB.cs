@@ -37,7 +37,7 @@ namespace velvolio.conn
                 String sortIndex = "";
                 String pinYin = "";
                 String id = "";
-                if (sReader.GetValue(sReader.GetOrdinal("name")) != null)
+                if (sReader.GetValue(sReader.GetOrdinal("name")) != DBNull.Value)
                 {
                     name = sReader.GetString(sReader.GetOrdinal("name")) + "";
                 }
@@ -97,7 +97,7 @@ namespace velvolio.conn
                 String pinYin = "";
                 String id = "";
                 int sortNum = 0;
-                if (sReader.GetValue(sReader.GetOrdinal("name")) != null)
+                if (sReader.GetValue(sReader.GetOrdinal("name")) != DBNull.Value)
                 {
                     name = sReader.GetString(sReader.GetOrdinal("name")) + "";
                 }
@@ -187,9 +187,9 @@ namespace velvolio.conn
                 }
                 catch (System.Exception)
                 {
-                    // The sync insert runs after Commit inside this try. A failure there reaches
-                    // Rollback on a transaction that has already committed.
-                    myTrans.Rollback();
+                    // The sync insert runs after Commit inside this try. A committed transaction
+                    // has no connection left and is not rolled back.
+                    if (myTrans.Connection != null) myTrans.Rollback();
                     throw;
                 }
             }
@@ -229,15 +229,14 @@ namespace velvolio.conn
             }
             catch (System.Exception)
             {
-                myTrans.Rollback();
+                if (myTrans.Connection != null) myTrans.Rollback();
                 throw;
             }
         }
         /// <summary>
-        /// Returns the id of the last row whose name matches, converted to int, or 0 if no row
-        /// matches.
+        /// Returns the id of the last row whose name matches, or "" if no row matches.
         /// </summary>
-        public int findByName(String name)
+        public string findByName(String name)
         {
             SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection con = sList.dbConnection;
@@ -246,12 +245,12 @@ namespace velvolio.conn
             cmd.Parameters.AddWithValue("1", name);
             cmd.CommandText = sql;
             SQLiteDataReader sReader = cmd.ExecuteReader();
-            int id = 0;
+            string id = "";
             while (sReader.Read())
             {
-                if (sReader.GetValue(sReader.GetOrdinal("id")) != null)
+                if (sReader.GetValue(sReader.GetOrdinal("id")) != DBNull.Value)
                 {
-                    id = Convert.ToInt32(sReader.GetValue(sReader.GetOrdinal("id")));
+                    id = Convert.ToString(sReader.GetValue(sReader.GetOrdinal("id")));
                 }
             }
             sList.CloseConnection();
@@ -286,20 +285,19 @@ namespace velvolio.conn
             }
             finally
             {
-                // This block is a finally, so the delete sync row is queued whether the delete
-                // committed or threw.
                 sList.CloseConnection();
-                //处理 后续同步操作
-                UserRecordComplain userRecordComplain = new UserRecordComplain();
-                userRecordComplain.id = id;
-                userRecordComplain.companyID = CompanyStatic.id;
-                String userRecordComplainjson = JsonHelper.json(userRecordComplain);
-                SyncRecording syncRcording = new SyncRecording();
-                syncRcording.syncjson = userRecordComplainjson;
-                syncRcording.operation = 3;
-                syncRcording.tableName = "userRecordComplain";
-                syncRecordingDB.insert(syncRcording);
             }
+            // The delete sync row is queued only once the delete committed.
+            //处理 后续同步操作
+            UserRecordComplain userRecordComplain = new UserRecordComplain();
+            userRecordComplain.id = id;
+            userRecordComplain.companyID = CompanyStatic.id;
+            String userRecordComplainjson = JsonHelper.json(userRecordComplain);
+            SyncRecording syncRcording = new SyncRecording();
+            syncRcording.syncjson = userRecordComplainjson;
+            syncRcording.operation = 3;
+            syncRcording.tableName = "userRecordComplain";
+            syncRecordingDB.insert(syncRcording);
         }
         /// <summary>
         /// Runs any scalar query and parses the result as an int. A null result, a non-numeric
@@ -354,9 +352,10 @@ namespace velvolio.conn
         /// </summary>
         private int moveDown(string selectID, int sortIndex)
         {
-            // When no row has a higher sortNum, the neighbour comes back with a null id and
-            // sortNum 0. The selected row is then set to 0.
+            // When no row has a higher sortNum, the neighbour comes back with a null id and the
+            // selected row stays where it is.
             UserRecordComplain oldJiJianMing = findBySortIndexDown(sortIndex);
+            if (oldJiJianMing.id == null) return sortIndex;
             int sortNumTmp = oldJiJianMing.sortNum;
             // The two updates run in separate transactions, so a failure between them leaves both
             // rows with the same sortNum.
@@ -392,11 +391,12 @@ namespace velvolio.conn
         }
         /// <summary>
         /// Mirror of moveDown: it swaps sortNum with the next lower neighbour. At the top, the
-        /// neighbour is empty and the selected row gets sortNum 0.
+        /// neighbour is empty and the selected row keeps its sortNum.
         /// </summary>
         private int moveUp(string selectID, int sortIndex)
         {
             UserRecordComplain oldJiJianMing = findBySortIndexUp(sortIndex);
+            if (oldJiJianMing.id == null) return sortIndex;
             int sortNumTmp = oldJiJianMing.sortNum;
             updateSortNumById(selectID, sortNumTmp);
             updateSortNumById(oldJiJianMing.id, sortIndex);
@@ -501,7 +501,7 @@ namespace velvolio.conn
                 {
                     companyID = sReader.GetValue(sReader.GetOrdinal("companyID")) + "";
                 }
-                if (sReader.GetValue(sReader.GetOrdinal("sortNum")) != null)
+                if (sReader.GetValue(sReader.GetOrdinal("sortNum")) != DBNull.Value)
                 {
                     sortNum = Convert.ToInt32(sReader.GetValue(sReader.GetOrdinal("sortNum")));
                 }
@@ -521,7 +521,7 @@ namespace velvolio.conn
         ///  查询id最大
         /// </summary>
         /// <returns></returns>
-        public static int queryid()
+        public static string queryid()
         {
             SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection con = sList.dbConnection;
@@ -529,14 +529,14 @@ namespace velvolio.conn
             SQLiteCommand cmd = con.CreateCommand();
             cmd.CommandText = sql;
             SQLiteDataReader sReader = cmd.ExecuteReader();
-            int id = 0;
+            string id = "";
             while (sReader.Read())
             {
                 // max over an empty table returns one row holding DBNull, which this check turns
-                // into 0.
+                // into "".
                 if (sReader.GetValue(sReader.GetOrdinal("id")) != null && sReader.GetValue(sReader.GetOrdinal("id")) != System.DBNull.Value)
                 {
-                    id = Convert.ToInt32(sReader.GetValue(sReader.GetOrdinal("id")));
+                    id = Convert.ToString(sReader.GetValue(sReader.GetOrdinal("id")));
                 }
             }
             sList.CloseConnection();

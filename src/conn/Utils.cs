@@ -31,8 +31,8 @@ namespace velvolio.conn
                 DataRow dr = dt.NewRow();
                 for (int i = 0; i < gridView.Columns.Count; i++)
                 {
-                    // Cell values are copied as they are; null cells stay null in the DataRow.
-                    dr[i] = item.Cells[i].Value;
+                    // Cell values are copied as they are; a DataRow takes DBNull for an empty cell.
+                    dr[i] = item.Cells[i].Value ?? DBNull.Value;
                 }
 
                 dt.Rows.Add(dr);
