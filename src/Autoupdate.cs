@@ -101,20 +101,24 @@ namespace velvolio
             string currentVesion = iniHelper.IniReadValue(applicationName, "Version").Trim();
             Logger.WriteLog("=>获取本地当前版本号：" + currentVesion);
 
-            WebClient client = new WebClient();
-            string updateConfigurationFileRemote = ftpHost + "/" + applicationName + ".txt";   
-            Stream myStream = client.OpenRead(updateConfigurationFileRemote);
-            StreamReader sr = new StreamReader(myStream, Encoding.Default);
             List<string> info = new List<string>();
-            string InputLine;
-            //获得更新文件中关于版本的信息   
-            while ((InputLine = sr.ReadLine()) != null)
+            using (WebClient client = new WebClient())
             {
-                // Spaces are stripped before storing, so "version = 2.1" becomes "version=2.1".
-                info.Add(InputLine.Replace(" ", ""));
-                if (InputLine.Contains("version="))
+                string updateConfigurationFileRemote = ftpHost + "/" + applicationName + ".txt";   
+                using (Stream myStream = client.OpenRead(updateConfigurationFileRemote))
+                using (StreamReader sr = new StreamReader(myStream, Encoding.Default))
                 {
-                    break;
+                    string InputLine;
+                    //获得更新文件中关于版本的信息   
+                    while ((InputLine = sr.ReadLine()) != null)
+                    {
+                        // Spaces are stripped before storing, so "version = 2.1" becomes "version=2.1".
+                        info.Add(InputLine.Replace(" ", ""));
+                        if (InputLine.Contains("version="))
+                        {
+                            break;
+                        }
+                    }
                 }
             }
             // A server file without a version line gives an empty string, and the check below then

@@ -21,13 +21,22 @@ namespace velvolio
         private void Button7_Click(object sender, EventArgs e)
         {
             // The save prompt appears only for an unsaved new record (prescriptionid empty) that
-            // has edits; a record loaded from history is cleared without asking.
+            // has edits; a record loaded from history is cleared without asking. Cancel, or a save
+            // that its checks refuse, keeps the form as it is.
             if (prescriptionid == "" && textchange)
             {
                 DialogResult result = MessageBox.Show("处方或病历的内容已被修改，是否要保存？", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                if (result == DialogResult.Cancel)
+                {
+                    return;
+                }
                 if (result == DialogResult.Yes)
                 {
                     saveprescription(false);
+                    if (prescriptionid == "")
+                    {
+                        return;
+                    }
                     prescriptionid = "";
                     txtPatientName.Text=string.Empty; 
                     patientIDCode.Text=string.Empty;
@@ -42,8 +51,8 @@ namespace velvolio
                 }
 
             }
-            // These lines run on every path, including Cancel, so Cancel still clears the patient
-            // fields; the clearing inside the Yes and No branches repeats this.
+            // These lines run on every path but Cancel; the clearing inside the Yes and No
+            // branches repeats this.
             prescriptionid = "";
             txtPatientName.Text = string.Empty;
             patientIDCode.Text = string.Empty;
@@ -317,6 +326,11 @@ namespace velvolio
                     if (result == DialogResult.Yes)
                     {
                         saveprescription(false);
+                        // A save that its checks refuse keeps the current form.
+                        if (prescriptionid == "")
+                        {
+                            return;
+                        }
                     }
                     if (result == DialogResult.Cancel)
                     {

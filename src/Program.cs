@@ -29,8 +29,8 @@ namespace velvolio
                     string application = Application.ProductName;
                     int mustUpdate = 1;
                     string ftpHost = System.Configuration.ConfigurationManager.AppSettings["ftpHost"];
-                    string username = "admin";
-                    string password = "YOUR_PASSWORD";
+                    string username = System.Configuration.ConfigurationManager.AppSettings["ftpUser"];
+                    string password = System.Configuration.ConfigurationManager.AppSettings["ftpPassword"];
                     // mustUpdate is 1, so a newer server version starts the updater without
                     // asking, and an error during the check returns false and blocks login.
                     bool flag_1 = Autoupdate.AutoUpdateMainProcess(application, mustUpdate, ftpHost, username, password);
@@ -54,6 +54,9 @@ namespace velvolio
                     // The runas verb asks Windows for elevation; a refused prompt throws, and this
                     // copy exits either way.
                     startInfo.Verb = "runas";
+                    // The mutex is let go first, so the elevated copy can create it anew.
+                    mutex.ReleaseMutex();
+                    mutex.Close();
                     try
                     {
                         System.Diagnostics.Process.Start(startInfo);
@@ -62,8 +65,6 @@ namespace velvolio
                     {
                         Console.WriteLine(ex.Message);
                     }
-                    // Exiting here also ends ownership of the mutex, so the elevated copy can
-                    // acquire it.
                     Application.Exit();
                 }
             }
@@ -71,6 +72,8 @@ namespace velvolio
             {
                 MessageBox.Show("当前程序已经运行");
             }
+            // Keeps the mutex reachable until Main ends, so a collection cannot close it early.
+            GC.KeepAlive(mutex);
         }
 
     }

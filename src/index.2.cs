@@ -691,12 +691,11 @@ namespace velvolio
                                             // The herbal quantity is multiplied by the number of
                                             // doses in numbers.Text, except for type 3 and 4
                                             // items. For example, 12 per dose times 7 doses gives
-                                            // a quantity of 84. Convert.ToInt32 throws if
-                                            // numbers.Text is not an integer.
+                                            // a quantity of 84. A dose count that is not an
+                                            // integer is not applied, as an empty one.
                                             int.TryParse(quantityStr, out int charge);
-                                            if (!string.IsNullOrEmpty(numbers.Text)&& house.drugTypeID!=3 && house.drugTypeID!=4)
+                                            if (int.TryParse(numbers.Text, out int nms) && house.drugTypeID!=3 && house.drugTypeID!=4)
                                             {
-                                                int nms = Convert.ToInt32(numbers.Text);
                                                 charge *= nms;
                                             }
                                             calcul.quantity = charge;                                            

@@ -96,22 +96,23 @@ namespace velvolio
             prescriptionRecords.doctor = this.doctor.Text;
             prescriptionRecords.pharmacist = this.pharmacist.Text;
             prescriptionRecords.reviewPerson = this.reviewPerson.Text;
-            // Fee boxes are only converted when non-empty, so blank fees keep the entity's
-            // default. Convert.ToDecimal throws on text that is not a number.
-            if (!string.IsNullOrEmpty(this.medicineFee.Text))
+            // Fee boxes are only taken when they hold a number, so blank fees keep the entity's
+            // default.
+            decimal fee;
+            if (decimal.TryParse(this.medicineFee.Text, out fee))
             {
-                prescriptionRecords.medicineFee = Convert.ToDecimal(this.medicineFee.Text);
+                prescriptionRecords.medicineFee = fee;
             }
-            if (!string.IsNullOrEmpty(this.totalFee.Text))
+            if (decimal.TryParse(this.totalFee.Text, out fee))
             {
-                prescriptionRecords.totalFee = Convert.ToDecimal(this.totalFee.Text);
+                prescriptionRecords.totalFee = fee;
             }
             int numbers;
             Int32.TryParse(this.numbers.Text, out numbers);
             prescriptionRecords.numbers = numbers;
-            if (!string.IsNullOrEmpty(this.otherFee.Text))
+            if (decimal.TryParse(this.otherFee.Text, out fee))
             {
-                prescriptionRecords.otherFee = Convert.ToDecimal(this.otherFee.Text);
+                prescriptionRecords.otherFee = fee;
             }
             prescriptionRecords.companyID = CompanyStatic.id;
             //病历
@@ -377,6 +378,13 @@ namespace velvolio
             {
                 this.otherFee.Text = 0.ToString();
             }
+            // A fee that is not a number, such as a lone "." while typing, leaves the total as it
+            // is.
+            decimal fee;
+            if ((otherFee.Text != "" && !decimal.TryParse(otherFee.Text, out fee)) || (medicineFee.Text != "" && !decimal.TryParse(medicineFee.Text, out fee)))
+            {
+                return;
+            }
             if (!string.IsNullOrEmpty(otherFee.Text) && !string.IsNullOrEmpty(medicineFee.Text))
             {
                 // Total equals other fee plus medicine fee; for example, 5 + 12.5 gives 15.5.
@@ -394,11 +402,12 @@ namespace velvolio
 
         private void Rptext_TextChanged(object sender, EventArgs e)
         {
-            // An empty prescription clears the chosen medicines, so the next double-click starts a
-            // new list. The textchange flag is not set in that case.
+            // An empty prescription clears the chosen medicines and their matched ids, so the next
+            // double-click starts a new list. The textchange flag is not set in that case.
             if (string.IsNullOrEmpty(Rptext.Text))
             {
                 this.yclist.Clear();
+                this.textyclist.Clear();
             }
             else
             {
@@ -830,18 +839,26 @@ namespace velvolio
         private void Button8_Click(object sender, EventArgs e)
         {
             // The save prompt only appears for a prescription that has never been saved and has
-            // been edited. Whatever the answer, the prescription id, text and price grid are reset
-            // below. This includes Cancel and prescriptions that were already saved.
+            // been edited. Cancel, or a save that its checks refuse, keeps the prescription;
+            // otherwise the prescription id, text and price grid are reset below, also for
+            // prescriptions that were already saved.
             if (string.IsNullOrEmpty(prescriptionid))
             {
                 if (textchange)
                 {
                     DialogResult dr = MessageBox.Show("处方或病历的内容已被修改，是否要保存？", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
-
+                    if (dr == DialogResult.Cancel)
+                    {
+                        return;
+                    }
                     if (dr == DialogResult.Yes)
                     {
                         // Saving here records the prescription as unpaid.
                         saveprescription(false);
+                        if (string.IsNullOrEmpty(this.prescriptionid))
+                        {
+                            return;
+                        }
                         this.prescriptionid = "";
                         this.Rptext.Text = string.Empty;
                         this.calculatePriceView.Rows.Clear();

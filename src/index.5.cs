@@ -93,9 +93,10 @@ namespace velvolio
                     for (int i = 0; i < str.Length - 1; i++)
                     {
 
-                        // IndexOf > 0 requires a "(" after at least one character; a "(" at
-                        // position 0 falls to the else branch and stays inside the drug text.
-                        if (str[i].IndexOf("(") > 0)
+                        // IndexOf > 0 requires a "(" after at least one character, closed by a
+                        // later ")"; a "(" at position 0, or an unclosed bracket, falls to the else
+                        // branch and stays inside the drug text.
+                        if (str[i].IndexOf("(") > 0 && str[i].IndexOf(")") > str[i].IndexOf("("))
                         {
                             //第一行下面的用法
                             string s1 = str[i].Substring(0, str[i].IndexOf("(")) + str[i].Substring(str[i].IndexOf(")") + 1, str[i].Length - 1 - str[i].IndexOf(")"));
@@ -845,10 +846,14 @@ namespace velvolio
                 // and that pass takes the normal branches.
                 medicineFee.Text = 0.ToString();
             }
+            // A fee that is not a number, such as a letter or a lone "-", leaves the total as it is.
+            decimal fee;
+            if ((otherFee.Text != "" && !decimal.TryParse(otherFee.Text, out fee)) || (medicineFee.Text != "" && !decimal.TryParse(medicineFee.Text, out fee)))
+            {
+                return;
+            }
             if (!string.IsNullOrEmpty(otherFee.Text) && !string.IsNullOrEmpty(medicineFee.Text))
             {
-                // Convert.ToDecimal throws on text that is not a number, such as letters typed
-                // into either fee field.
                 totalFee.Text = (Convert.ToDecimal(otherFee.Text) + Convert.ToDecimal(medicineFee.Text)).ToString();
             }
             else if (!string.IsNullOrEmpty(otherFee.Text))

@@ -631,9 +631,11 @@ namespace velvolio
             // The database read runs on a worker task so the form stays responsive. Invoke then
             // hands the table back to the UI thread, because
             // DoubleClickNodeAppedPrescriptionContent writes to Rptext and yclist.
+            // The node's id is read here, on the UI thread, before the task starts.
+            int prescriptionId = (int)sortTree.SelectedNode.Tag;
             Task.Factory.StartNew(() =>
             {
-                DataTable dataTable = GetPresciption((int)sortTree.SelectedNode.Tag);
+                DataTable dataTable = GetPresciption(prescriptionId);
 
                 treelist.Invoke(new DAppedPrescriptionContent(DoubleClickNodeAppedPrescriptionContent), dataTable);
             });

@@ -54,7 +54,8 @@ namespace velvolio.check
                 //如果得到系统时间成功
                 if (!GetLastInputInfo(ref vLastInputInfo)) return 0;
                 //相减 系统运行时间 - 最后一次输入的时间
-                return Environment.TickCount - (long)vLastInputInfo.dwTime;
+                // Both tick counts wrap together, so they are subtracted as unsigned 32-bit values.
+                return (uint)Environment.TickCount - vLastInputInfo.dwTime;
             }
             catch
             {
