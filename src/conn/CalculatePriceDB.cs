@@ -371,6 +371,7 @@ namespace velvolio.conn
                 calculatePriceList.Add(calculatePrice);
 
             }
+            reader.Close();
             sh.CloseConnection();
             return calculatePriceList;
         }

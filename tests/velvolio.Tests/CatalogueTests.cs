@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using System.Data.SQLite;
 using velvolio.conn;
 using velvolio.entity;
 using Xunit;
@@ -208,6 +209,16 @@ namespace velvolio.Tests
             });
             Add("黄芪配方颗粒", "党参配方颗粒", "黄芪配方颗粒");
             Assert.Equal("黄芪配方颗粒 1袋  \n\r党参配方颗粒 1袋  \n\r黄芪配方颗粒 1袋  \n\r\r\n\r\n", RpWhen(t => t.EndsWith("\r\n\r\n")));
+        }
+
+        [Fact]
+        public void CatalogueQueriesTakeTheirParameters()
+        {
+            Assert.Single(new DrugTypeDB().ExecuteDataTable("select * from drugType where id = ?", new SQLiteParameter("1", 1)).Rows);
+            Assert.NotEmpty(new UserCategoryDB().ExecuteDataTable("select * from userCategory where drugTypeID = ?", new SQLiteParameter("1", 1)).Rows);
+            Assert.NotEmpty(new UserMedicineHouseDB().ExecuteDataTable("select * from userMedicineHouse where drugTypeID = ?", new SQLiteParameter("1", 2)).Rows);
+            Assert.NotEmpty(new PrescriptionTreeDB().ExecuteDataTable("select * from prescriptionTree where categoryID = ?", new SQLiteParameter("1", 2)).Rows);
+            Assert.NotEqual(0L, new PrescriptionTreeDB().ExecuteScalar("select count(*) from prescriptionTree where categoryID = ?", new SQLiteParameter("1", 1)));
         }
     }
 }

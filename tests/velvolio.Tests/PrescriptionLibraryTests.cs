@@ -189,5 +189,87 @@ namespace velvolio.Tests
                 }
             });
         }
+
+        private static Prescriptions Formula(int folder)
+        {
+            Prescriptions p = new Prescriptions { categoryID = 2, templateName = Unique("排序"), pinYin = "PX", content = "", companyID = CompanyStatic.id, parentID = folder, userDataID = "医生甲" };
+            PrescriptionDB.insert(p);
+            return p;
+        }
+
+        [Fact]
+        public void RowsMoveWithinTheirFolderAndTheLastRowStaysLast()
+        {
+            clinic.Ui(() =>
+            {
+                int folder = new Random().Next(100000, 999999);
+                Prescriptions a1 = Formula(folder), a2 = Formula(folder), b1 = Formula(folder + 1);
+                Assert.Equal("医生甲", PrescriptionDB.findByParentID(2, new List<int> { folder }).First().userDataID);
+                PrescriptionDB.updateSortIndexById(a2.id, "2", a2.sortIndex);
+                PrescriptionDB.updateSortIndexById(b1.id, "2", b1.sortIndex);
+                Assert.Equal(new[] { a1.sortIndex, a2.sortIndex, b1.sortIndex }, new[] { a1, a2, b1 }.Select(p => PrescriptionDB.findById(p.id).sortIndex));
+                PrescriptionDB.updateSortIndexById(a1.id, "2", a1.sortIndex);
+                Assert.Equal(new[] { a2.sortIndex, a1.sortIndex }, new[] { a1, a2 }.Select(p => PrescriptionDB.findById(p.id).sortIndex));
+                foreach (Prescriptions p in new[] { a1, a2, b1 })
+                {
+                    PrescriptionDB.deleteById(p.id);
+                }
+            });
+
+            UserOrdinaryLanguageDB phrases = new UserOrdinaryLanguageDB();
+            UserOrdinaryLanguage phrase = new UserOrdinaryLanguage { name = Unique("末句"), content = "末句" };
+            phrases.insert(phrase);
+            Assert.Equal(phrase.sortNum, phrases.updateSortIndexById(phrase.id, "2", phrase.sortNum));
+            Assert.Equal(phrase.sortNum, phrases.listALL(null).Single(p => p.id == phrase.id).sortNum);
+            phrases.deleteById(phrase.id);
+
+            UserDiagnosisDB diagnoses = new UserDiagnosisDB();
+            UserDiagnosis diagnosis = new UserDiagnosis { diagnosisName = Unique("末诊断"), companyID = CompanyStatic.id };
+            diagnoses.insert(diagnosis);
+            Assert.Equal(diagnosis.sortNum, diagnoses.updateSortIndexById(diagnosis.id, "2", diagnosis.sortNum));
+            Assert.Equal(diagnosis.sortNum, diagnoses.findAll().Single(d => d.id == diagnosis.id).sortNum);
+            diagnoses.deleteById(diagnosis.id);
+
+            UserRecordComplainDB complaints = new UserRecordComplainDB();
+            UserRecordComplain complaint = new UserRecordComplain { name = Unique("末主诉"), content = "末主诉" };
+            complaints.insert(complaint);
+            Assert.Equal(complaint.sortNum, complaints.updateSortIndexById(complaint.id, "2", complaint.sortNum));
+            Assert.Equal(complaint.sortNum, complaints.listALL(null).Single(c => c.id == complaint.id).sortNum);
+            complaints.deleteById(complaint.id);
+        }
+
+        [Fact]
+        public void ListsTakeRowsWithEmptyColumnsAndLookupsGiveBackTheirTextIds()
+        {
+            UserAddressTemplteDB addresses = new UserAddressTemplteDB();
+            UserAddressTemplte address = new UserAddressTemplte { address = Unique("无拼音路"), companyID = CompanyStatic.id };
+            addresses.insert(address);
+            Assert.Contains(addresses.findAll(), a => a.id == address.id);
+            Assert.Contains(addresses.findSortIndex(""), a => a.id == address.id);
+            Assert.Equal(32, UserAddressTemplteDB.queryid().Length);
+            addresses.deleteById(address.id);
+
+            UserDiagnosisDB diagnoses = new UserDiagnosisDB();
+            UserDiagnosis diagnosis = new UserDiagnosis { diagnosisName = Unique("无拼音诊断"), companyID = CompanyStatic.id };
+            diagnoses.insert(diagnosis);
+            Assert.Contains(diagnoses.findAll(), d => d.id == diagnosis.id);
+            Assert.Contains(diagnoses.findSortIndex(""), d => d.id == diagnosis.id);
+            Assert.Equal(32, UserDiagnosisDB.queryid().Length);
+            diagnoses.deleteById(diagnosis.id);
+
+            UserOrdinaryLanguageDB phrases = new UserOrdinaryLanguageDB();
+            UserOrdinaryLanguage phrase = new UserOrdinaryLanguage { name = Unique("查句"), content = "查句" };
+            phrases.insert(phrase);
+            Assert.Equal(phrase.id, phrases.findByName(phrase.name));
+            Assert.Equal(32, UserOrdinaryLanguageDB.queryid().Length);
+            phrases.deleteById(phrase.id);
+
+            UserRecordComplainDB complaints = new UserRecordComplainDB();
+            UserRecordComplain complaint = new UserRecordComplain { name = Unique("查主诉"), content = "查主诉" };
+            complaints.insert(complaint);
+            Assert.Equal(complaint.id, complaints.findByName(complaint.name));
+            Assert.Equal(32, UserRecordComplainDB.queryid().Length);
+            complaints.deleteById(complaint.id);
+        }
     }
 }

@@ -157,6 +157,10 @@ namespace velvolio.Tests
             Assert.Contains("prescriptionType=中医", report);
             Assert.Contains("list: 党参10g | [先煎] | 白术10g |  |  |  |  | ", report);
             Assert.Contains("usageAndCharge=水煎服，每日一剂", report);
+
+            // A bracket left open stays part of the herb's text.
+            clinic.Ui(() => Set("Rptext", "党参(先煎 10g  \n\r白术 10g  \n\r水煎服，每日一剂"));
+            Assert.Contains("list: 党参(先煎10g |  | 白术10g |  |  |  |  | ", PrintPaid("Button28_Click").Single());
         }
 
         [Fact]

@@ -186,5 +186,17 @@ namespace velvolio.Tests
                 box.DroppedDown = false;
             });
         }
+
+        [Fact]
+        public void ATemplateWithNoNameStillListsAndLoads()
+        {
+            UserDiseaseTemplateDB templates = new UserDiseaseTemplateDB();
+            UserDiseaseTemplate template = new UserDiseaseTemplate { recordComplain = Unique("无名模板") };
+            templates.insert(template);
+            Assert.Contains(templates.listALL(new UserDiseaseTemplate()), t => t.id == template.id);
+            Assert.Equal(template.recordComplain, templates.findByID(template.id).recordComplain);
+            Assert.Equal(32, UserDiseaseTemplateDB.queryid().Length);
+            templates.deleteById(template.id);
+        }
     }
 }

@@ -82,5 +82,20 @@ namespace velvolio.Tests
                 Process.Start("pkill", "-f " + app).WaitForExit();
             }
         }
+
+        [Fact]
+        public void AFailedStatementOfTheDatabaseHelperReachesItsCaller()
+        {
+            SqliteHelper helper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => helper.ReadFullTable("noSuchTable"));
+                Assert.ThrowsAny<Exception>(() => helper.UpdateValues("noSuchTable", new[] { "name" }, new[] { "x" }, "id", "1", "="));
+            }
+            finally
+            {
+                helper.CloseConnection();
+            }
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -145,6 +146,15 @@ namespace velvolio.Tests
                 Assert.Equal(rows[0], string.Join(" | ", Enumerable.Range(1, 4).Select(c => sheet.Cells[2, c].Text)));
                 Assert.Null(sheet.Cells[3, 1].Value);
             }
+
+            // An empty cell becomes DBNull in the exported table.
+            clinic.Ui(() =>
+            {
+                DataGridView grid = new DataGridView();
+                grid.Columns.Add("name", "name");
+                grid.Rows.Add(new object[] { null });
+                Assert.Equal(DBNull.Value, grid.ToDataTable().Rows[0][0]);
+            });
         }
 
         [Fact]

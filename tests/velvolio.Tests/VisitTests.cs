@@ -106,6 +106,48 @@ namespace velvolio.Tests
                 Handle("Button20_Click");
             });
             Assert.Equal("姓名不能为空！", clinic.TakeMessages().First());
+
+            // A prescription emptied before a record-only save stores no medicine ids.
+            clinic.Ui(() => Handle("Button9_Click"));
+            AddMedicine("阿莫西林胶囊");
+            string recordOnly = "病历" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            clinic.Ui(() =>
+            {
+                Set("Rptext", "");
+                Set("txtPatientName", recordOnly);
+                Set("recordComplain", "咳嗽三天");
+                Handle("Button20_Click");
+            });
+            string visit = new SickPersonDB().findByCreatedDate(DateTime.Today, DateTime.Today.AddDays(1), recordOnly).Single().prescriptionRecordsID;
+            Assert.Equal("", new PrescriptionRecordsDB().findByID(visit).userMedicineHouseIDList);
+        }
+
+        [Fact]
+        public void ResetAndClearKeepTheFormOnCancelOrWhenTheSaveIsRefused()
+        {
+            foreach (DialogResult answer in new[] { DialogResult.Cancel, DialogResult.Yes })
+            {
+                clinic.Ui(() =>
+                {
+                    Handle("Button9_Click");
+                    // With Yes, the empty name makes the save refuse.
+                    Set("txtPatientName", answer == DialogResult.Cancel ? "留着" : "");
+                    Set("patientAddressPhonetextBox", "南门5号");
+                    Set("Rptext", "阿莫西林胶囊 0.25g×24粒 2盒");
+                    clinic.Answer = answer;
+                    try
+                    {
+                        Handle("Button8_Click");
+                        Handle("Button7_Click");
+                    }
+                    finally
+                    {
+                        clinic.Answer = DialogResult.OK;
+                    }
+                    Assert.Equal("阿莫西林胶囊 0.25g×24粒 2盒", Get<Control>("Rptext").Text);
+                    Assert.Equal("南门5号", Get<Control>("patientAddressPhonetextBox").Text);
+                });
+            }
         }
 
         [Fact]
@@ -198,6 +240,41 @@ namespace velvolio.Tests
                 Assert.Equal(2, PriceLines().Count);
             });
             Assert.Equal(2, new CalculatePriceDB().listDiagnosis(id, 1, 0).Count);
+
+            // A fee that is not a number leaves the total as it is.
+            clinic.Ui(() =>
+            {
+                string total = Get<Control>("totalFee").Text;
+                Set("medicineFee", "abc");
+                Set("otherFee", ".");
+                Assert.Equal(total, Get<Control>("totalFee").Text);
+            });
+        }
+
+        [Fact]
+        public void VisitsWithEmptyColumnsOrNoPatientStillLoadAndTheirIdsAreText()
+        {
+            SickPersonDB patients = new SickPersonDB();
+            PrescriptionRecordsDB records = new PrescriptionRecordsDB();
+            string name = "空列" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string allergy = "过敏" + name;
+            string patient = patients.insert(new SickPerson { patientName = name, patientSex = "女", sortIndex = name });
+            Assert.Equal(name, patients.findByID(patient).patientName);
+            string visit = records.insert(new PrescriptionRecords { sickPersonID = patient, visitTime = DateTime.Now, allergicHistory = allergy, companyID = CompanyStatic.id });
+            Assert.Equal(allergy, records.findByID(visit).allergicHistory);
+            Assert.Empty(records.listDiagnosis(null, allergy));
+            records.updateisDel(0, visit);
+            Assert.Contains(patients.recyclebin(), p => p.patientName == name);
+
+            string orphan = records.insert(new PrescriptionRecords { sickPersonID = "无此病人", visitTime = DateTime.Now, recordComplain = "头晕", companyID = CompanyStatic.id });
+            Assert.Equal("头晕", patients.findByCreatedDateid(orphan).recordComplain);
+
+            string code = "ID" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            string coded = patients.insert(new SickPerson { patientName = name, patientIDCode = code, sortIndex = name });
+            Assert.Equal(coded, patients.findByPatientIDCode(new SickPerson { patientIDCode = code }));
+            Assert.Equal(32, patients.findByName().Length);
+            Assert.Equal(32, records.queryid().Length);
+            records.deleteByID(orphan);
         }
 
         [Fact]
