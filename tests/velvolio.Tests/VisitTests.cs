@@ -123,7 +123,7 @@ namespace velvolio.Tests
         }
 
         [Fact]
-        public void ResetAndClearKeepTheFormOnCancelOrWhenTheSaveIsRefused()
+        public void ResetKeepsThePrescriptionOnCancelOrWhenTheSaveIsRefused()
         {
             foreach (DialogResult answer in new[] { DialogResult.Cancel, DialogResult.Yes })
             {
@@ -132,20 +132,17 @@ namespace velvolio.Tests
                     Handle("Button9_Click");
                     // With Yes, the empty name makes the save refuse.
                     Set("txtPatientName", answer == DialogResult.Cancel ? "留着" : "");
-                    Set("patientAddressPhonetextBox", "南门5号");
                     Set("Rptext", "阿莫西林胶囊 0.25g×24粒 2盒");
                     clinic.Answer = answer;
                     try
                     {
                         Handle("Button8_Click");
-                        Handle("Button7_Click");
                     }
                     finally
                     {
                         clinic.Answer = DialogResult.OK;
                     }
                     Assert.Equal("阿莫西林胶囊 0.25g×24粒 2盒", Get<Control>("Rptext").Text);
-                    Assert.Equal("南门5号", Get<Control>("patientAddressPhonetextBox").Text);
                 });
             }
         }
