@@ -88,9 +88,9 @@ namespace velvolio
             query.userCategoryID = comboBox2.SelectedValue as string;
             query.medicine_name = textBox1.Text.Trim();
             dataGridView1.Rows.Clear();
-            foreach (UserMedicineHouse home in userMedicineHouseDB.findByType(query))
+            foreach (UserMedicineHouse medicine in userMedicineHouseDB.findByType(query))
             {
-                dataGridView1.Rows.Add(home.id, home.medicine_name, home.standard, home.unit, home.price, home.dosage, home.bucket, home.category, home.userCategoryID);
+                dataGridView1.Rows.Add(medicine.id, medicine.medicine_name, medicine.standard, medicine.unit, medicine.price, medicine.dosage, medicine.bucket, medicine.category, medicine.userCategoryID);
             }
         }
 
@@ -131,33 +131,33 @@ namespace velvolio
                 MessageBox.Show("请选择分类！");
                 return null;
             }
-            UserMedicineHouse home = new UserMedicineHouse();
-            home.medicine_name = textBox2.Text.Trim();
-            home.standard = textBox3.Text.Trim();
-            home.unit = textBox4.Text.Trim();
-            home.price = price;
-            home.dosage = textBox6.Text.Trim();
-            home.bucket = textBox7.Text.Trim();
-            home.userCategoryID = comboBox3.SelectedValue.ToString();
-            home.drugTypeID = (int)comboBox1.SelectedValue;
-            home.alphabetic = new ChineseConvertPinyin().GetChineseSpell(home.medicine_name);
-            return home;
+            UserMedicineHouse medicine = new UserMedicineHouse();
+            medicine.medicine_name = textBox2.Text.Trim();
+            medicine.standard = textBox3.Text.Trim();
+            medicine.unit = textBox4.Text.Trim();
+            medicine.price = price;
+            medicine.dosage = textBox6.Text.Trim();
+            medicine.bucket = textBox7.Text.Trim();
+            medicine.userCategoryID = comboBox3.SelectedValue.ToString();
+            medicine.drugTypeID = (int)comboBox1.SelectedValue;
+            medicine.alphabetic = new ChineseConvertPinyin().GetChineseSpell(medicine.medicine_name);
+            return medicine;
         }
 
         //新增
         private void Button1_Click(object sender, EventArgs e)
         {
-            UserMedicineHouse home = readText();
-            if (home == null)
+            UserMedicineHouse medicine = readText();
+            if (medicine == null)
             {
                 return;
             }
-            if (userMedicineHouseDB.findByName(home).Count > 0)
+            if (userMedicineHouseDB.findByName(medicine).Count > 0)
             {
                 MessageBox.Show("该药品已存在！");
                 return;
             }
-            userMedicineHouseDB.insert(home);
+            userMedicineHouseDB.insert(medicine);
             refresh();
         }
 
@@ -169,13 +169,13 @@ namespace velvolio
                 MessageBox.Show("请先选择药品！");
                 return;
             }
-            UserMedicineHouse home = readText();
-            if (home == null)
+            UserMedicineHouse medicine = readText();
+            if (medicine == null)
             {
                 return;
             }
-            home.id = medicineId;
-            userMedicineHouseDB.updateById(home);
+            medicine.id = medicineId;
+            userMedicineHouseDB.updateById(medicine);
             refresh();
         }
 
@@ -191,9 +191,9 @@ namespace velvolio
             {
                 return;
             }
-            UserMedicineHouse home = new UserMedicineHouse();
-            home.id = medicineId;
-            userMedicineHouseDB.deleteId(home);
+            UserMedicineHouse medicine = new UserMedicineHouse();
+            medicine.id = medicineId;
+            userMedicineHouseDB.deleteId(medicine);
             refresh();
         }
 
