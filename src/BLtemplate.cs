@@ -9,7 +9,7 @@ namespace velvolio
     {
         private static BLtemplate instance;
 
-        public static BLtemplate GetBltemlate()
+        public static BLtemplate GetBltemplate()
         {
             if (instance == null || instance.IsDisposed)
             {

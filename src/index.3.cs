@@ -673,7 +673,7 @@ namespace velvolio
             // changing the selected one.
             if (this.userDiseaseTemplateid == "")
             {
-                BLtemplate.GetBltemlate().ShowDialog();
+                BLtemplate.GetBltemplate().ShowDialog();
 
             }
             else
@@ -690,7 +690,7 @@ namespace velvolio
                     if (dr == DialogResult.No)
                     {
                         this.userDiseaseTemplateid = "";
-                        BLtemplate.GetBltemlate().ShowDialog();
+                        BLtemplate.GetBltemplate().ShowDialog();
                     }
                 }
             }

@@ -40,7 +40,7 @@ namespace velvolio.Tests
             clinic.Ui(() =>
             {
                 clinic.TakeMessages();
-                SaveTemplateAs(BLtemplate.GetBltemlate(), name);
+                SaveTemplateAs(BLtemplate.GetBltemplate(), name);
                 Assert.Contains("新增成功", clinic.TakeMessages());
                 Assert.True(Lists(ClinicFixture.Field<DataGridView>(clinic.Main, "userDiseaseTemplateView"), 0, name));
             });
@@ -55,7 +55,7 @@ namespace velvolio.Tests
             {
                 int before = new UserDiseaseTemplateDB().listALL(new UserDiseaseTemplate()).Count;
                 clinic.TakeMessages();
-                BLtemplate dialog = BLtemplate.GetBltemlate();
+                BLtemplate dialog = BLtemplate.GetBltemplate();
                 SaveTemplateAs(dialog, "  ");
                 Assert.Equal(new[] { "模板名称不能为空！" }, clinic.TakeMessages());
                 Assert.True(dialog.Visible);
