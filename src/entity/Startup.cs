@@ -64,14 +64,14 @@ namespace velvolio.entity
                 // bound to that printer until the user changes it.
                 System.Drawing.Printing.PrintDocument pd = new System.Drawing.Printing.PrintDocument();
                 string defaultPrinterName = pd.PrinterSettings.PrinterName;
-                List<string> types1 = new List<string>();
+                List<string> templates = new List<string>();
                 // These five strings are the template keys that printConfig rows are stored under.
                 // One row is written per key.
-                types1.Add("prescriptionRecords");
-                types1.Add("seek");
-                types1.Add("injection");
-                types1.Add("prescription");
-                types1.Add("statistical");
+                templates.Add("prescriptionRecords");
+                templates.Add("seek");
+                templates.Add("injection");
+                templates.Add("prescription");
+                templates.Add("statistical");
                 DateTime now = DateTime.Now;
                 // All rows go in one transaction. A failed insert rolls back every row, so the
                 // table is either fully seeded or empty.
@@ -83,13 +83,13 @@ namespace velvolio.entity
                     cmd.Transaction = transaction;
                     try
                     {
-                        foreach (var i in types1)
+                        foreach (var template in templates)
                         {
                             cmd.CommandText = "insert into printConfig values (?,?,?,?,?)";
                             // A null id lets AUTOINCREMENT assign the key, for example 1 to 5 for
                             // the five rows.
                             cmd.Parameters.AddWithValue("1", null);
-                            cmd.Parameters.AddWithValue("2", i);
+                            cmd.Parameters.AddWithValue("2", template);
                             cmd.Parameters.AddWithValue("3", defaultPrinterName);
                             // All rows share one timestamp, and createDate equals editDate until a
                             // row is edited.
@@ -144,14 +144,14 @@ namespace velvolio.entity
                     // The server ID is written to both the primary key and the ID column. A
                     // duplicate ID in the response breaks the primary key, and the whole table is
                     // rolled back.
-                    List<UserCategory> categorys = Newtonsoft.Json.JsonConvert.DeserializeObject<List<UserCategory>>(authToken.sprbody);
+                    List<UserCategory> categories = Newtonsoft.Json.JsonConvert.DeserializeObject<List<UserCategory>>(authToken.sprbody);
                     using (var transaction = sh.dbConnection.BeginTransaction())
                     {
                         var cmd = sh.dbConnection.CreateCommand();
                         cmd.Transaction = transaction;
                         try
                         {
-                            foreach (UserCategory s in categorys)
+                            foreach (UserCategory s in categories)
                             {
                                 cmd.CommandText = "insert into userCategory values (?,?,?,?,?,?,?)";
                                 cmd.Parameters.AddWithValue("1", s.userCategoryID);
@@ -207,14 +207,14 @@ namespace velvolio.entity
                 // leaves the table empty.
                 if (authToken.errorCode.Equals("00"))
                 {
-                    List<PrescriptionTree> catlist = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PrescriptionTree>>(authToken.sprbody);
+                    List<PrescriptionTree> nodes = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PrescriptionTree>>(authToken.sprbody);
                     using (var transaction = sh.dbConnection.BeginTransaction())
                     {
                         var cmd = sh.dbConnection.CreateCommand();
                         cmd.Transaction = transaction;
                         try
                         {
-                            foreach (PrescriptionTree s in catlist)
+                            foreach (PrescriptionTree s in nodes)
                             {
                                 cmd.CommandText = "insert into prescriptionTree values (?,?,?,?,?,?,?,?,?)";
                                 cmd.Parameters.AddWithValue("1", s.prescriptionTreeID);
@@ -268,14 +268,14 @@ namespace velvolio.entity
                 // This step shows no message when the code is anything other than "00".
                 if (authToken.errorCode.Equals("00"))
                 {
-                    List<Prescriptions> catlist = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Prescriptions>>(authToken.sprbody);
+                    List<Prescriptions> templates = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Prescriptions>>(authToken.sprbody);
                     using (var transaction = sh.dbConnection.BeginTransaction())
                     {
                         var cmd = sh.dbConnection.CreateCommand();
                         cmd.Transaction = transaction;
                         try
                         {
-                            foreach (Prescriptions s in catlist)
+                            foreach (Prescriptions s in templates)
                             {
                                 cmd.CommandText = "insert into prescriptions values (?,?,?,?,?,?,?,?,?,?,?,?)";
                                 cmd.Parameters.AddWithValue("1", s.prescriptionsID);
@@ -331,14 +331,14 @@ namespace velvolio.entity
                 page.AuthToken<string> authToken = Newtonsoft.Json.JsonConvert.DeserializeObject<page.AuthToken<string>>(responseBody);
                 if (authToken.errorCode.Equals("00"))
                 {
-                    List<DrugType> users = Newtonsoft.Json.JsonConvert.DeserializeObject<List<DrugType>>(authToken.sprbody);
+                    List<DrugType> drugTypes = Newtonsoft.Json.JsonConvert.DeserializeObject<List<DrugType>>(authToken.sprbody);
                     using (var transaction = sh.dbConnection.BeginTransaction())
                     {
                         var cmd = sh.dbConnection.CreateCommand();
                         cmd.Transaction = transaction;
                         try
                         {
-                            foreach (DrugType u in users)
+                            foreach (DrugType u in drugTypes)
                             {
                                 cmd.CommandText = "insert into drugType values (?,?,?,?,?)";
                                 // An explicit id overrides AUTOINCREMENT, so drug type IDs match
@@ -516,14 +516,14 @@ namespace velvolio.entity
                 page.AuthToken<string> authToken = Newtonsoft.Json.JsonConvert.DeserializeObject<page.AuthToken<string>>(responseBody);
                 if (authToken.errorCode.Equals("00"))
                 {
-                    List<PrescriptionRecords> catlist = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PrescriptionRecords>>(authToken.sprbody);
+                    List<PrescriptionRecords> records = Newtonsoft.Json.JsonConvert.DeserializeObject<List<PrescriptionRecords>>(authToken.sprbody);
                     using (var transaction = sh.dbConnection.BeginTransaction())
                     {
                         var cmd = sh.dbConnection.CreateCommand();
                         cmd.Transaction = transaction;
                         try
                         {
-                            foreach (PrescriptionRecords s in catlist)
+                            foreach (PrescriptionRecords s in records)
                             {
                                 cmd.CommandText = "insert into prescriptionRecords values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
                                 cmd.Parameters.AddWithValue("1", s.prescriptionRecordsID);
@@ -606,14 +606,14 @@ namespace velvolio.entity
                 page.AuthToken<string> authToken = Newtonsoft.Json.JsonConvert.DeserializeObject<page.AuthToken<string>>(responseBody);
                 if (authToken.errorCode.Equals("00"))
                 {
-                    List<SickPerson> sickPeoples = Newtonsoft.Json.JsonConvert.DeserializeObject<List<SickPerson>>(authToken.sprbody);
+                    List<SickPerson> sickPersons = Newtonsoft.Json.JsonConvert.DeserializeObject<List<SickPerson>>(authToken.sprbody);
                     using (var transaction = sh.dbConnection.BeginTransaction())
                     {
                         var cmd = sh.dbConnection.CreateCommand();
                         cmd.Transaction = transaction;
                         try
                         {
-                            foreach (SickPerson s in sickPeoples)
+                            foreach (SickPerson s in sickPersons)
                             {
                                 cmd.CommandText = "insert into sickPerson values (?,?,?,?,?,?,?,?,?,?)";
                                 cmd.Parameters.AddWithValue("1", s.sickPersonID);
@@ -740,14 +740,14 @@ namespace velvolio.entity
                 page.AuthToken<string> authToken = Newtonsoft.Json.JsonConvert.DeserializeObject<page.AuthToken<string>>(responseBody);
                 if (authToken.errorCode.Equals("00"))
                 {
-                    List<UserOrdinaryLanguage> users = Newtonsoft.Json.JsonConvert.DeserializeObject<List<UserOrdinaryLanguage>>(authToken.sprbody);
+                    List<UserOrdinaryLanguage> phrases = Newtonsoft.Json.JsonConvert.DeserializeObject<List<UserOrdinaryLanguage>>(authToken.sprbody);
                     using (var transaction = sh.dbConnection.BeginTransaction())
                     {
                         var cmd = sh.dbConnection.CreateCommand();
                         cmd.Transaction = transaction;
                         try
                         {
-                            foreach (UserOrdinaryLanguage u in users)
+                            foreach (UserOrdinaryLanguage u in phrases)
                             {
                                 cmd.CommandText = "insert into userOrdinaryLanguage values (?,?,?,?,?,?,?,?,?)";
                                 cmd.Parameters.AddWithValue("1", u.userOrdinaryLanguageID);
@@ -800,14 +800,14 @@ namespace velvolio.entity
                 page.AuthToken<string> authToken = Newtonsoft.Json.JsonConvert.DeserializeObject<page.AuthToken<string>>(responseBody);
                 if (authToken.errorCode.Equals("00"))
                 {
-                    List<UserDiseaseTemplate> users = Newtonsoft.Json.JsonConvert.DeserializeObject<List<UserDiseaseTemplate>>(authToken.sprbody);
+                    List<UserDiseaseTemplate> templates = Newtonsoft.Json.JsonConvert.DeserializeObject<List<UserDiseaseTemplate>>(authToken.sprbody);
                     using (var transaction = sh.dbConnection.BeginTransaction())
                     {
                         var cmd = sh.dbConnection.CreateCommand();
                         cmd.Transaction = transaction;
                         try
                         {
-                            foreach (UserDiseaseTemplate s in users)
+                            foreach (UserDiseaseTemplate s in templates)
                             {
                                 cmd.CommandText = "insert into userDiseaseTemplate values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
                                 cmd.Parameters.AddWithValue("1", s.userDiseaseTemplateID);
@@ -871,14 +871,14 @@ namespace velvolio.entity
                 page.AuthToken<string> authToken = Newtonsoft.Json.JsonConvert.DeserializeObject<page.AuthToken<string>>(responseBody);
                 if (authToken.errorCode.Equals("00"))
                 {
-                    List<UserRecordComplain> users = Newtonsoft.Json.JsonConvert.DeserializeObject<List<UserRecordComplain>>(authToken.sprbody);
+                    List<UserRecordComplain> complaints = Newtonsoft.Json.JsonConvert.DeserializeObject<List<UserRecordComplain>>(authToken.sprbody);
                     using (var transaction = sh.dbConnection.BeginTransaction())
                     {
                         var cmd = sh.dbConnection.CreateCommand();
                         cmd.Transaction = transaction;
                         try
                         {
-                            foreach (UserRecordComplain u in users)
+                            foreach (UserRecordComplain u in complaints)
                             {
                                 cmd.CommandText = "insert into userRecordComplain values (?,?,?,?,?,?,?,?,?)";
                                 cmd.Parameters.AddWithValue("1", u.userRecordComplainID);
@@ -931,14 +931,14 @@ namespace velvolio.entity
                 page.AuthToken<string> authToken = Newtonsoft.Json.JsonConvert.DeserializeObject<page.AuthToken<string>>(responseBody);
                 if (authToken.errorCode.Equals("00"))
                 {
-                    List<UserAddressTemplte> users = Newtonsoft.Json.JsonConvert.DeserializeObject<List<UserAddressTemplte>>(authToken.sprbody);
+                    List<UserAddressTemplte> addresses = Newtonsoft.Json.JsonConvert.DeserializeObject<List<UserAddressTemplte>>(authToken.sprbody);
                     using (var transaction = sh.dbConnection.BeginTransaction())
                     {
                         var cmd = sh.dbConnection.CreateCommand();
                         cmd.Transaction = transaction;
                         try
                         {
-                            foreach (UserAddressTemplte u in users)
+                            foreach (UserAddressTemplte u in addresses)
                             {
                                 cmd.CommandText = "insert into userAddressTemplte values (?,?,?,?,?,?,?,?,?)";
                                 cmd.Parameters.AddWithValue("1", u.userAddressTemplteID);
@@ -992,14 +992,14 @@ namespace velvolio.entity
                 page.AuthToken<string> authToken = Newtonsoft.Json.JsonConvert.DeserializeObject<page.AuthToken<string>>(responseBody);
                 if (authToken.errorCode.Equals("00"))
                 {
-                    List<UserDiagnosis> users = Newtonsoft.Json.JsonConvert.DeserializeObject<List<UserDiagnosis>>(authToken.sprbody);
+                    List<UserDiagnosis> diagnoses = Newtonsoft.Json.JsonConvert.DeserializeObject<List<UserDiagnosis>>(authToken.sprbody);
                     using (var transaction = sh.dbConnection.BeginTransaction())
                     {
                         var cmd = sh.dbConnection.CreateCommand();
                         cmd.Transaction = transaction;
                         try
                         {
-                            foreach (UserDiagnosis u in users)
+                            foreach (UserDiagnosis u in diagnoses)
                             {
                                 cmd.CommandText = "insert into userDiagnosis values (?,?,?,?,?,?,?,?,?)";
                                 cmd.Parameters.AddWithValue("1", u.userDiagnosisID);
