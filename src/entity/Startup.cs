@@ -30,8 +30,8 @@ namespace velvolio.entity
             // This step runs first and needs no server call, so print settings exist even when the
             // server requests below fail.
             printConfig();
-            UserCategory();
-            UserMedicineHouse();
+            userCategory();
+            userMedicineHouse();
             drugType();
             prescriptions();
             prescriptionTree();
@@ -110,7 +110,7 @@ namespace velvolio.entity
         }
 
         //处方分类
-        public static void UserCategory()
+        public static void userCategory()
         {
             // Fetches the company's drug categories when the local table is empty. The server ID
             // becomes the local primary key.
@@ -366,7 +366,7 @@ namespace velvolio.entity
             }
         }
         //药品模块
-        public static void UserMedicineHouse()
+        public static void userMedicineHouse()
         {
             // Loads the drugs in the company's medicine list. This request uses the
             // listByUserDataID endpoint, not listAll.
