@@ -20,8 +20,7 @@ namespace velvolio.jsonSerialization
         {
             // Uses JavaScriptSerializer, not Json.NET, so the date format written by json() is not
             // applied when reading back.
-            JavaScriptSerializer jsInput = new JavaScriptSerializer();
-            return jsInput.Deserialize<T>(input);
+            return new JavaScriptSerializer().Deserialize<T>(input);
         }
         /// <summary>
         /// The object serialized into a JSON string (object to JSON string)
@@ -37,8 +36,7 @@ namespace velvolio.jsonSerialization
             //Here is the custom format date format
             timeConverter.DateTimeFormat = "yyyy-MM-dd HH:mm:ss";
             // Formatting.None keeps the output on one line with no indentation.
-            string jsonResult = JsonConvert.SerializeObject(obj, Formatting.None, timeConverter);
-            return jsonResult;
+            return JsonConvert.SerializeObject(obj, Formatting.None, timeConverter);
         }
     }
 }
