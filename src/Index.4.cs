@@ -345,7 +345,7 @@ namespace velvolio
                 // prescriptionid is set to the loaded record, so later edits are no longer treated
                 // as an unsaved new record.
                 prescriptionid = prescriptionID;
-                PrescriptionRecords obj = sickPersonDB.findByCreatedDateid(prescriptionID);
+                PrescriptionRecords obj = sickPersonDB.findPrescriptionRecordsByID(prescriptionID);
                 if (obj.prescriptionType == 1)
                 {
                     prescriptionType.Text = "普通";

@@ -104,11 +104,11 @@ namespace velvolio
             this.queryfindByCompanyIDAndCategoryID(button.Name, null, null);
             this.color(button.Name);
             int.TryParse(button.Name, out int cteid);
-            int myUserCategoryID = userCategoryDB.findByID(button.Name);
+            int myUserCategoryID = userCategoryDB.findDrugTypeIDByUserCategoryID(button.Name);
             this.isHideZhusheka(myUserCategoryID);
 
             //判断是否要清空草药药方面板
-            int drugID = userCategoryDB.findByID(this.userCategoryID.ToString());
+            int drugID = userCategoryDB.findDrugTypeIDByUserCategoryID(this.userCategoryID.ToString());
             // The herbal panel is cleared only when switching into or out of category 16, and only
             // when neither the old nor the new drug type is 3 or 4.
             if (((cteid == 16 && this.userCategoryID != 16 && drugID != 3 && drugID != 4)
@@ -878,7 +878,7 @@ namespace velvolio
         /// </summary>
         public void queyrCalculatePrice(string id, int bucketCal)
         {
-            List<CalculatePrice> list = calculatePriceDB.listDiagnosis(id, 1, bucketCal);
+            List<CalculatePrice> list = calculatePriceDB.listByPrescriptionRecords(id, 1, bucketCal);
             listPrint = list;
             calculatePriceView.Rows.Clear();
             double sums = 0;

@@ -84,7 +84,7 @@ namespace velvolio.conn
 
             // The live lines have to be read before the delete, because their ids are needed for
             // the sync records afterwards.
-            List<CalculatePrice> calculatePriceList = this.listDiagnosis(prescriptionRecords, 1, 0);
+            List<CalculatePrice> calculatePriceList = this.listByPrescriptionRecords(prescriptionRecords, 1, 0);
 
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sh.dbConnection;
@@ -159,7 +159,7 @@ namespace velvolio.conn
         /// bucket descending, 2 by bucket ascending, and any other value leaves the order to
         /// SQLite. Only id, name, quantity, unit, unitPrice, price and bucket are filled.
         /// </summary>
-        public List<CalculatePrice> listDiagnosis(string prescriptionRecords2, int isDel2, int bucketCal)
+        public List<CalculatePrice> listByPrescriptionRecords(string prescriptionRecords2, int isDel2, int bucketCal)
         {
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sh.dbConnection;
@@ -233,7 +233,7 @@ namespace velvolio.conn
         /// Reads every line of calculatePrice2.prescriptionRecords whatever its isDel, and also
         /// fills userMedicineHouseID and drugTypeID, but not id.
         /// </summary>
-        public List<CalculatePrice> listDiagnosis2(CalculatePrice calculatePrice2)
+        public List<CalculatePrice> listAllByPrescriptionRecords(CalculatePrice calculatePrice2)
         {
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sh.dbConnection;

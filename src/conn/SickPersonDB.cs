@@ -159,7 +159,7 @@ namespace velvolio.conn
         /**
          根据id查找
          * */
-        public PrescriptionRecords findByCreatedDateid(String id) {
+        public PrescriptionRecords findPrescriptionRecordsByID(String id) {
 
 
 
@@ -600,7 +600,7 @@ namespace velvolio.conn
         /**
          查找最大id
          * */
-        public string findByName()
+        public string queryid()
         {
             SqliteHelper sqliteHelper;
             sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);

@@ -88,28 +88,26 @@ namespace velvolio.conn
         /// <summary>
         /// 根据 id 查询对象品种数据
         /// </summary>
-        /// <param name="id">UserCategory.id</param>
+        /// <param name="userCategoryID">UserCategory.userCategoryID</param>
         /// <returns></returns>
-        public int findByID(string id)
+        public int findDrugTypeIDByUserCategoryID(string userCategoryID)
         {
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sh.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
-            // This filters on userCategoryID, not on the id column that the parameter name
-            // suggests.
             cmd.CommandText = "select * from userCategory where userCategoryID=?";
-            cmd.Parameters.AddWithValue("1", id);
+            cmd.Parameters.AddWithValue("1", userCategoryID);
 
             SQLiteDataReader dr = cmd.ExecuteReader();
             // Returns 0 when no row matches. When several rows match, the loop leaves the
             // drugTypeID of the last row read.
-            int i = 0;
+            int drugTypeID = 0;
             while (dr.Read())
             {
-                i = dr.GetInt32(dr.GetOrdinal("drugTypeID"));
+                drugTypeID = dr.GetInt32(dr.GetOrdinal("drugTypeID"));
             }
             sh.CloseConnection();
-            return i;
+            return drugTypeID;
         }
 
         /// <summary>

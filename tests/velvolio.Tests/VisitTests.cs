@@ -97,7 +97,7 @@ namespace velvolio.Tests
             });
             SickPerson stored = new SickPersonDB().findByCreatedDate(DateTime.Today, DateTime.Today.AddDays(1), name).Single();
             Assert.Equal("北京路1号", stored.patientAddressPhone);
-            Assert.Equal("头痛两天", new SickPersonDB().findByCreatedDateid(stored.prescriptionRecordsID).recordComplain);
+            Assert.Equal("头痛两天", new SickPersonDB().findPrescriptionRecordsByID(stored.prescriptionRecordsID).recordComplain);
             Assert.Equal(new[] { "处方和病历已保存，是否创建新的处方和病历？" }, clinic.TakeMessages());
 
             clinic.Ui(() =>
@@ -208,7 +208,7 @@ namespace velvolio.Tests
                 id = Get<string>("prescriptionid");
                 Assert.Equal(new[] { "布洛芬缓释胶囊", "阿莫西林胶囊" }, PriceLines().Select(l => l.Split(' ')[0]));
             });
-            PrescriptionRecords stored = new SickPersonDB().findByCreatedDateid(id);
+            PrescriptionRecords stored = new SickPersonDB().findPrescriptionRecordsByID(id);
             Assert.Equal(20.4m, stored.medicineFee);
             Assert.Equal(0m, stored.otherFee);
             Assert.Equal(20.4m, stored.totalFee);
@@ -230,13 +230,13 @@ namespace velvolio.Tests
                 ClinicFixture.Call(clinic.Main, "UserDiseaseTemplatetable_CellClick", Visits, new DataGridViewCellEventArgs(1, 0));
                 Handle("Button19_Click");
             });
-            Assert.Empty(new CalculatePriceDB().listDiagnosis(id, 1, 0));
+            Assert.Empty(new CalculatePriceDB().listByPrescriptionRecords(id, 1, 0));
             clinic.Ui(() =>
             {
                 Handle("Button10_Click");
                 Assert.Equal(2, PriceLines().Count);
             });
-            Assert.Equal(2, new CalculatePriceDB().listDiagnosis(id, 1, 0).Count);
+            Assert.Equal(2, new CalculatePriceDB().listByPrescriptionRecords(id, 1, 0).Count);
 
             // A fee that is not a number leaves the total as it is.
             clinic.Ui(() =>
@@ -264,12 +264,12 @@ namespace velvolio.Tests
             Assert.Contains(patients.recyclebin(), p => p.patientName == name);
 
             string orphan = records.insert(new PrescriptionRecords { sickPersonID = "无此病人", visitTime = DateTime.Now, recordComplain = "头晕", companyID = CompanyStatic.id });
-            Assert.Equal("头晕", patients.findByCreatedDateid(orphan).recordComplain);
+            Assert.Equal("头晕", patients.findPrescriptionRecordsByID(orphan).recordComplain);
 
             string code = "ID" + Guid.NewGuid().ToString("N").Substring(0, 10);
             string coded = patients.insert(new SickPerson { patientName = name, patientIDCode = code, sortIndex = name });
             Assert.Equal(coded, patients.findByPatientIDCode(new SickPerson { patientIDCode = code }));
-            Assert.Equal(32, patients.findByName().Length);
+            Assert.Equal(32, patients.queryid().Length);
             Assert.Equal(32, records.queryid().Length);
             records.deleteByID(orphan);
         }
