@@ -61,9 +61,9 @@ namespace velvolio.conn
                 calculatePrice.createDate = time;
                 calculatePrice.id = guid;
                 calculatePrice.isDel = 1;
-                String AJson = JsonHelper.json(calculatePrice);
+                String json = JsonHelper.json(calculatePrice);
                 SyncRecording syncRecording = new SyncRecording();
-                syncRecording.syncjson = AJson;
+                syncRecording.syncjson = json;
                 syncRecording.operation = 1;
                 syncRecording.tableName = "calculatePrice";
                 syncRecordingDB.insert(syncRecording);
@@ -108,9 +108,9 @@ namespace velvolio.conn
                     calculatePrice2.id = calculatePrice.id;
                     calculatePrice2.companyID = CompanyStatic.id;
                     //syncjson json字符串
-                    string BJson = JsonHelper.json(calculatePrice2);
+                    string json = JsonHelper.json(calculatePrice2);
                     SyncRecording syncRecording = new SyncRecording();
-                    syncRecording.syncjson = BJson;
+                    syncRecording.syncjson = json;
                     syncRecording.operation = 3;
                     syncRecording.tableName = "calculatePrice";
                     syncRecordingDB.insert(syncRecording);
@@ -387,16 +387,16 @@ namespace velvolio.conn
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
             SQLiteDataReader reader = cmd.ExecuteReader();
-            string i = "";
+            string id = "";
             while (reader.Read())
             {
                 if (reader.GetValue(reader.GetOrdinal("id")) != null && reader.GetValue(reader.GetOrdinal("id")) != DBNull.Value)
                 {
-                    i = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
+                    id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
                 }
             }
             sh.CloseConnection();
-            return i;
+            return id;
         }
         SyncRecordingDB syncRecordingDB = new SyncRecordingDB();
     }

@@ -256,9 +256,9 @@ namespace velvolio.conn
                 String Injection = "";
                 int prescriptionType = 0;
                 // No column feeds this value, so userMedicineHouseID is always 0 from this method.
-                // The list column is read into userMediceHouseGUID instead.
+                // The list column is read into userMedicineHouseIDList instead.
                 int userMedicineHouseID = 0;
-                String userMediceHouseGUID = "";
+                String userMedicineHouseIDList = "";
 
                
                 String recordId = reader.GetString(reader.GetOrdinal("id"));
@@ -358,7 +358,7 @@ namespace velvolio.conn
                     // This column goes through GetValue().ToString() rather than GetString, so a
                     // non-text stored value is turned into its text form instead of being
                     // rejected.
-                    userMediceHouseGUID = reader.GetValue(reader.GetOrdinal("userMedicineHouseIDList")).ToString();
+                    userMedicineHouseIDList = reader.GetValue(reader.GetOrdinal("userMedicineHouseIDList")).ToString();
                 }
 
              
@@ -390,7 +390,7 @@ namespace velvolio.conn
                 prescriptionRecords.injection = Injection;
                 prescriptionRecords.prescriptionType = prescriptionType;
                 prescriptionRecords.userMedicineHouseID = userMedicineHouseID;
-                prescriptionRecords.userMedicineHouseIDList = userMediceHouseGUID;
+                prescriptionRecords.userMedicineHouseIDList = userMedicineHouseIDList;
                 prescriptionRecords.sickPerson = sickPerson2;
 
 
@@ -643,18 +643,18 @@ namespace velvolio.conn
             sqlite_cmd.Parameters.AddWithValue("1", sickPerson.patientIDCode);
             sqlite_cmd.CommandText = CommandText;
             SQLiteDataReader reader = sqlite_cmd.ExecuteReader();
-            string max_id = "";
+            string id = "";
             while (reader.Read())
             {
                 if (reader.GetValue(reader.GetOrdinal("id")) != DBNull.Value)
                 {
-                    max_id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
+                    id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
                 }
 
             }
             sqliteHelper.CloseConnection();
 
-            return max_id;
+            return id;
         }
 
 
@@ -815,18 +815,18 @@ namespace velvolio.conn
             SQLiteDataReader reader = sqlite_cmd.ExecuteReader();
             // The empty string is the "not found" value that callers must test for. The id is
             // returned as text, unlike findByPatientIDCode.
-            String max_id = "";
+            String id = "";
             while (reader.Read())
             {
                 if (reader.GetValue(reader.GetOrdinal("id")) != null)
                 {
-                    max_id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
+                    id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
                 }
 
             }
             sqliteHelper.CloseConnection();
 
-            return max_id;
+            return id;
         }
 
         /// <summary>
@@ -852,7 +852,7 @@ namespace velvolio.conn
                 String name = "";
                 String sex = "";
                 String IDCode = "";
-                String addrssphone = "";
+                String addressPhone = "";
                 int age = 0;
                 String ageUnit = "";
 
@@ -880,7 +880,7 @@ namespace velvolio.conn
 
                 if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
-                    addrssphone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
+                    addressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
@@ -902,7 +902,7 @@ namespace velvolio.conn
                 sickPerson.patientName = name;
                 sickPerson.patientSex = sex;
                 sickPerson.patientIDCode = IDCode;
-                sickPerson.patientAddressPhone = addrssphone;
+                sickPerson.patientAddressPhone = addressPhone;
                 sickPerson.patientAge = age;
                 sickPerson.ageUnit = ageUnit;
                 sickPerson.sortIndex = searchIndex;

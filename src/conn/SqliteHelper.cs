@@ -11,7 +11,7 @@ namespace velvolio.conn
         /// <summary>
         /// Set after the first successful open in this process.
         /// </summary>
-        private static bool flg = false;
+        private static bool opened = false;
         public System.Data.SQLite.SQLiteConnection dbConnection;
 
         //Sqlite command we will use as needed
@@ -33,7 +33,7 @@ namespace velvolio.conn
             {
                 // With a null or empty password or company id, neither branch runs and
                 // dbConnection stays null, so callers that use it at once will throw.
-                if (!string.IsNullOrEmpty(sqliteDatabasePwd) && !string.IsNullOrEmpty(CompanyStatic.id) && !flg)
+                if (!string.IsNullOrEmpty(sqliteDatabasePwd) && !string.IsNullOrEmpty(CompanyStatic.id) && !opened)
                 {
                     dbConnection = new System.Data.SQLite.SQLiteConnection(); 
                     dbConnectionstr = new System.Data.SQLite.SQLiteConnectionStringBuilder();
@@ -56,11 +56,11 @@ namespace velvolio.conn
                     dbConnectionstr.Password = sqliteDatabasePwd;
                     dbConnection.ConnectionString = dbConnectionstr.ToString();
                     dbConnection.Open();
-                    flg = true;
+                    opened = true;
                 }
                 else if
 
-               (!string.IsNullOrEmpty(sqliteDatabasePwd) && !string.IsNullOrEmpty(CompanyStatic.id) && (flg))
+               (!string.IsNullOrEmpty(sqliteDatabasePwd) && !string.IsNullOrEmpty(CompanyStatic.id) && (opened))
                 {
                     dbConnection = new System.Data.SQLite.SQLiteConnection();
                     dbConnectionstr = new System.Data.SQLite.SQLiteConnectionStringBuilder();
@@ -84,7 +84,7 @@ namespace velvolio.conn
             catch (Exception ex)
             {
                 // Any failure in either branch lands here and reopens with the password in the
-                // connection string, then sets flg so later calls take the second branch. An
+                // connection string, then sets opened so later calls take the second branch. An
                 // exception thrown here is not caught and reaches the caller.
                 dbConnection = new System.Data.SQLite.SQLiteConnection();
                 dbConnectionstr = new System.Data.SQLite.SQLiteConnectionStringBuilder();
@@ -102,7 +102,7 @@ namespace velvolio.conn
                 dbConnectionstr.Password = sqliteDatabasePwd;
                 dbConnection.ConnectionString = dbConnectionstr.ToString();
                 dbConnection.Open();
-                flg = true;
+                opened = true;
                 Log(ex.ToString());
             }
         }

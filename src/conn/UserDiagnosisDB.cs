@@ -206,7 +206,7 @@ namespace velvolio.conn
                     cmd.Transaction = tran;
                     cmd.CommandText = sqlText;
                     cmd.CommandTimeout = 3000;
-                    DateTime crateDate = DateTime.Now;
+                    DateTime createDate = DateTime.Now;
                     String id = "";
                     try
                     {
@@ -220,7 +220,7 @@ namespace velvolio.conn
                         cmd.Parameters.AddWithValue("6", 1);
                         cmd.Parameters.AddWithValue("7", ud.companyID);
                         cmd.Parameters.AddWithValue("8", ud.userDataID);
-                        cmd.Parameters.AddWithValue("9", crateDate);
+                        cmd.Parameters.AddWithValue("9", createDate);
 
                         cmd.ExecuteNonQuery();// 返回受影响的行数
                         tran.Commit();
@@ -237,7 +237,7 @@ namespace velvolio.conn
                     // A rolled-back insert rethrows above, so the sync log gets no entry for it.
                     // The caller's object is filled in with the stored values, so the logged
                     // JSON matches the new row.
-                    ud.createDate = crateDate;
+                    ud.createDate = createDate;
                     ud.id = id;
                     ud.isDel = 1;
                     ud.sortNum = maxSortNum;

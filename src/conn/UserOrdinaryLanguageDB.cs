@@ -368,16 +368,16 @@ namespace velvolio.conn
             cmd.CommandText = sql;
             cmd.Parameters.AddWithValue("1", sortIndex);
             SQLiteDataReader reader = cmd.ExecuteReader();
-            UserOrdinaryLanguage list = new UserOrdinaryLanguage();
+            UserOrdinaryLanguage userOrdinaryLanguage = new UserOrdinaryLanguage();
             while (reader.Read())
             {
                 string id = reader.GetString(reader.GetOrdinal("id"));
-                int sortv = reader.GetInt32(reader.GetOrdinal("sortNum"));
-                list.id = id;
-                list.sortNum = sortv;
+                int sortNum = reader.GetInt32(reader.GetOrdinal("sortNum"));
+                userOrdinaryLanguage.id = id;
+                userOrdinaryLanguage.sortNum = sortNum;
             }
             dbdriver.CloseConnection();
-            return list;
+            return userOrdinaryLanguage;
         }
 
         /// <summary>
@@ -394,16 +394,16 @@ namespace velvolio.conn
             cmd.CommandText = sql;
             cmd.Parameters.AddWithValue("1", sortIndex);
             SQLiteDataReader reader = cmd.ExecuteReader();
-            UserOrdinaryLanguage list = new UserOrdinaryLanguage();
+            UserOrdinaryLanguage userOrdinaryLanguage = new UserOrdinaryLanguage();
             while (reader.Read())
             {
                 string id = reader.GetString(reader.GetOrdinal("id"));
-                int sortv = reader.GetInt32(reader.GetOrdinal("sortNum"));
-                list.id = id;
-                list.sortNum = sortv;
+                int sortNum = reader.GetInt32(reader.GetOrdinal("sortNum"));
+                userOrdinaryLanguage.id = id;
+                userOrdinaryLanguage.sortNum = sortNum;
             }
             dbdriver.CloseConnection();
-            return list;
+            return userOrdinaryLanguage;
         }
 
 

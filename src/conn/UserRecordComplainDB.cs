@@ -354,13 +354,13 @@ namespace velvolio.conn
         {
             // When no row has a higher sortNum, the neighbour comes back with a null id and the
             // selected row stays where it is.
-            UserRecordComplain oldJiJianMing = findBySortIndexDown(sortIndex);
-            if (oldJiJianMing.id == null) return sortIndex;
-            int sortNumTmp = oldJiJianMing.sortNum;
+            UserRecordComplain neighbour = findBySortIndexDown(sortIndex);
+            if (neighbour.id == null) return sortIndex;
+            int sortNumTmp = neighbour.sortNum;
             // The two updates run in separate transactions, so a failure between them leaves both
             // rows with the same sortNum.
             updateSortNumById(selectID, sortNumTmp);
-            updateSortNumById(oldJiJianMing.id, sortIndex);
+            updateSortNumById(neighbour.id, sortIndex);
             return sortNumTmp;
         }
         /// <summary>
@@ -395,11 +395,11 @@ namespace velvolio.conn
         /// </summary>
         private int moveUp(string selectID, int sortIndex)
         {
-            UserRecordComplain oldJiJianMing = findBySortIndexUp(sortIndex);
-            if (oldJiJianMing.id == null) return sortIndex;
-            int sortNumTmp = oldJiJianMing.sortNum;
+            UserRecordComplain neighbour = findBySortIndexUp(sortIndex);
+            if (neighbour.id == null) return sortIndex;
+            int sortNumTmp = neighbour.sortNum;
             updateSortNumById(selectID, sortNumTmp);
-            updateSortNumById(oldJiJianMing.id, sortIndex);
+            updateSortNumById(neighbour.id, sortIndex);
             return sortNumTmp;
         }
         /// <summary>
