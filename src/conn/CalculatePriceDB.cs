@@ -259,7 +259,7 @@ namespace velvolio.conn
                 int drugTypeID = 0;
                 if (reader.GetValue(reader.GetOrdinal("name")) != DBNull.Value)
                 {
-                    name = reader.GetString(reader.GetOrdinal("name")).ToString();
+                    name = reader.GetString(reader.GetOrdinal("name"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("quantity")) != DBNull.Value)
                 {

@@ -29,7 +29,7 @@ namespace velvolio.conn
             while (reader.Read())
             {
                 int id = reader.GetInt32(reader.GetOrdinal("id"));
-                string drugType = reader.GetString(reader.GetOrdinal("drugType")).ToString();
+                string drugType = reader.GetString(reader.GetOrdinal("drugType"));
                 int state = reader.GetInt32(reader.GetOrdinal("state"));
                 DateTime createDate = reader.GetDateTime(reader.GetOrdinal("createDate"));
                 DrugType drugType2 = new DrugType();

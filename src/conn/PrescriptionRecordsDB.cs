@@ -329,7 +329,7 @@ namespace velvolio.conn
                 string diagnosis = "";
                 if (reader.GetValue(reader.GetOrdinal("diagnosis")) != DBNull.Value)
                 {
-                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis")).ToString();
+                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis"));
 
                     PrescriptionRecords prescriptionRecords = new PrescriptionRecords();
                     prescriptionRecords.diagnosis = diagnosis;
@@ -480,7 +480,7 @@ namespace velvolio.conn
 
                 if (reader.GetValue(reader.GetOrdinal("diagnosis")) != DBNull.Value)
                 {
-                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis")).ToString();
+                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("id")) != null)
                 {
@@ -494,19 +494,19 @@ namespace velvolio.conn
                 }
                 if (reader.GetValue(reader.GetOrdinal("department")) != DBNull.Value)
                 {
-                    department = reader.GetString(reader.GetOrdinal("department")).ToString();
+                    department = reader.GetString(reader.GetOrdinal("department"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("allergicHistory")) != DBNull.Value)
                 {
-                    allergicHistory = reader.GetString(reader.GetOrdinal("allergicHistory")).ToString();
+                    allergicHistory = reader.GetString(reader.GetOrdinal("allergicHistory"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("prescription")) != DBNull.Value)
                 {
-                    prescription = reader.GetString(reader.GetOrdinal("prescription")).ToString();
+                    prescription = reader.GetString(reader.GetOrdinal("prescription"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("doctor")) != DBNull.Value)
                 {
-                    doctor = reader.GetString(reader.GetOrdinal("doctor")).ToString();
+                    doctor = reader.GetString(reader.GetOrdinal("doctor"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("pharmacist")) != DBNull.Value)
                 {

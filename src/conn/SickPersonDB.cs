@@ -198,16 +198,16 @@ namespace velvolio.conn
 
                 if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
-                    patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
+                    patientName = reader.GetString(reader.GetOrdinal("patientName"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
-                    patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
+                    patientSex = reader.GetString(reader.GetOrdinal("patientSex"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
-                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
+                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
@@ -218,11 +218,11 @@ namespace velvolio.conn
                 
                 if (reader.GetValue(reader.GetOrdinal("ageUnit")) != DBNull.Value)
                 {
-                    ageUnit = reader.GetString(reader.GetOrdinal("ageUnit")).ToString();
+                    ageUnit = reader.GetString(reader.GetOrdinal("ageUnit"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != DBNull.Value)
                 {
-                    patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode")).ToString();
+                    patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode"));
                 }
 
 
@@ -267,25 +267,25 @@ namespace velvolio.conn
                 DateTime visitTime = reader.GetDateTime(reader.GetOrdinal("visitTime"));
                 if (reader.GetValue(reader.GetOrdinal("department")) != DBNull.Value)
                 {
-                    department = reader.GetString(reader.GetOrdinal("department")).ToString();
+                    department = reader.GetString(reader.GetOrdinal("department"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("diagnosis")) != DBNull.Value)
                 {
-                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis")).ToString();
+                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("allergicHistory")) != DBNull.Value)
                 {
-                    allergicHistory = reader.GetString(reader.GetOrdinal("allergicHistory")).ToString();
+                    allergicHistory = reader.GetString(reader.GetOrdinal("allergicHistory"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("prescription")) != DBNull.Value)
                 {
-                    prescription = reader.GetString(reader.GetOrdinal("prescription")).ToString();
+                    prescription = reader.GetString(reader.GetOrdinal("prescription"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("doctor")) != DBNull.Value)
                 {
-                    doctor = reader.GetString(reader.GetOrdinal("doctor")).ToString();
+                    doctor = reader.GetString(reader.GetOrdinal("doctor"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("pharmacist")) != DBNull.Value)
                 {
@@ -436,20 +436,20 @@ namespace velvolio.conn
                 String id = reader.GetString(reader.GetOrdinal("id"));
                 if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
-                    patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
+                    patientName = reader.GetString(reader.GetOrdinal("patientName"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
-                    patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
+                    patientSex = reader.GetString(reader.GetOrdinal("patientSex"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("diagnosis")) != DBNull.Value)
                 {
-                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis")).ToString();
+                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
-                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
+                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
@@ -542,20 +542,20 @@ namespace velvolio.conn
                 String id = reader.GetString(reader.GetOrdinal("id"));
                 if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
-                    patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
+                    patientName = reader.GetString(reader.GetOrdinal("patientName"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
-                    patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
+                    patientSex = reader.GetString(reader.GetOrdinal("patientSex"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("diagnosis")) != DBNull.Value)
                 {
-                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis")).ToString();
+                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
-                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
+                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
@@ -570,7 +570,7 @@ namespace velvolio.conn
 
                 if (reader.GetValue(reader.GetOrdinal("ageUnit")) != DBNull.Value)
                 {
-                    ageUnit = reader.GetString(reader.GetOrdinal("ageUnit")).ToString();
+                    ageUnit = reader.GetString(reader.GetOrdinal("ageUnit"));
                 }
                 // This is the same culture-dependent string parse as in the recycle bin query.
                 DateTime visitTime = Convert.ToDateTime( reader.GetString(reader.GetOrdinal("visitTime")));
@@ -690,20 +690,20 @@ namespace velvolio.conn
                 String id = reader.GetString(reader.GetOrdinal("id"));
                 if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
-                    patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
+                    patientName = reader.GetString(reader.GetOrdinal("patientName"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
-                    patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
+                    patientSex = reader.GetString(reader.GetOrdinal("patientSex"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != DBNull.Value)
                 {
-                    patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode")).ToString();
+                    patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
-                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
+                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
@@ -760,21 +760,21 @@ namespace velvolio.conn
                 String id = reader.GetString(reader.GetOrdinal("id"));
                 if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
-                    patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
+                    patientName = reader.GetString(reader.GetOrdinal("patientName"));
                 }
                 Console.WriteLine(reader.GetValue(reader.GetOrdinal("patientSex")) != null);
                 if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
-                    patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
+                    patientSex = reader.GetString(reader.GetOrdinal("patientSex"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != DBNull.Value)
                 {
-                    patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode")).ToString();
+                    patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
-                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
+                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
@@ -867,20 +867,20 @@ namespace velvolio.conn
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
-                    name = reader.GetString(reader.GetOrdinal("patientName")).ToString();
+                    name = reader.GetString(reader.GetOrdinal("patientName"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
-                    sex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
+                    sex = reader.GetString(reader.GetOrdinal("patientSex"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != DBNull.Value)
                 {
-                    IDCode = reader.GetString(reader.GetOrdinal("patientIDCode")).ToString();
+                    IDCode = reader.GetString(reader.GetOrdinal("patientIDCode"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
-                    addressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
+                    addressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
@@ -890,7 +890,7 @@ namespace velvolio.conn
 
                 if (reader.GetValue(reader.GetOrdinal("ageUnit")) != DBNull.Value)
                 {
-                    ageUnit = reader.GetString(reader.GetOrdinal("ageUnit")).ToString();
+                    ageUnit = reader.GetString(reader.GetOrdinal("ageUnit"));
                 }
 
 

@@ -33,15 +33,15 @@ namespace velvolio.conn
                 int sortNum = 0;
                 if (reader.GetValue(reader.GetOrdinal("address")) != DBNull.Value)
                 {
-                    address = reader.GetString(reader.GetOrdinal("address")).ToString();
+                    address = reader.GetString(reader.GetOrdinal("address"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("PinYin")) != DBNull.Value)
                 {
-                    PinYin = reader.GetString(reader.GetOrdinal("PinYin")).ToString();
+                    PinYin = reader.GetString(reader.GetOrdinal("PinYin"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("sortIndex")) != DBNull.Value)
                 {
-                    sortIndex = reader.GetString(reader.GetOrdinal("sortIndex")).ToString();
+                    sortIndex = reader.GetString(reader.GetOrdinal("sortIndex"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("sortNum")) != DBNull.Value)
                 {
@@ -85,15 +85,15 @@ namespace velvolio.conn
                 int sortNum = 0;
                 if (reader.GetValue(reader.GetOrdinal("address")) != DBNull.Value)
                 {
-                    address = reader.GetString(reader.GetOrdinal("address")).ToString();
+                    address = reader.GetString(reader.GetOrdinal("address"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("PinYin")) != DBNull.Value)
                 {
-                    PinYin = reader.GetString(reader.GetOrdinal("PinYin")).ToString();
+                    PinYin = reader.GetString(reader.GetOrdinal("PinYin"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("sortIndex")) != DBNull.Value)
                 {
-                    sortIndex = reader.GetString(reader.GetOrdinal("sortIndex")).ToString();
+                    sortIndex = reader.GetString(reader.GetOrdinal("sortIndex"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("sortNum")) != DBNull.Value)
                 {

@@ -34,9 +34,9 @@ namespace velvolio.conn
             {
                 string id          = dr.GetString(dr.GetOrdinal("id"));
                 string userCategoryID = dr.GetString(dr.GetOrdinal("userCategoryID"));
-                string labelName     = dr.GetString(dr.GetOrdinal("labelName")).ToString();
+                string labelName     = dr.GetString(dr.GetOrdinal("labelName"));
                 int drugTypeID      = dr.GetInt32(dr.GetOrdinal("drugTypeID"));
-                string companyID     = dr.GetString(dr.GetOrdinal("companyID")).ToString();
+                string companyID     = dr.GetString(dr.GetOrdinal("companyID"));
                 UserCategory ul = new UserCategory();
                 ul.id            = id;
                 ul.userCategoryID = userCategoryID;
@@ -70,9 +70,9 @@ namespace velvolio.conn
             {
                 string id = dr.GetString(dr.GetOrdinal("id"));
                 string userCategoryID = dr.GetString(dr.GetOrdinal("userCategoryID"));
-                string labelName = dr.GetString(dr.GetOrdinal("labelName")).ToString();
+                string labelName = dr.GetString(dr.GetOrdinal("labelName"));
                 int drugTypeID = dr.GetInt32(dr.GetOrdinal("drugTypeID"));
-                string companyID = dr.GetString(dr.GetOrdinal("companyID")).ToString();
+                string companyID = dr.GetString(dr.GetOrdinal("companyID"));
                 UserCategory ul = new UserCategory();
                 ul.id = id;
                 ul.userCategoryID = userCategoryID;
@@ -158,9 +158,9 @@ namespace velvolio.conn
             {
                 string id = dr.GetString(dr.GetOrdinal("id"));
                 string userCategoryID = dr.GetString(dr.GetOrdinal("userCategoryID"));
-                string labelName = dr.GetString(dr.GetOrdinal("labelName")).ToString();
+                string labelName = dr.GetString(dr.GetOrdinal("labelName"));
                 int drugTypeID = dr.GetInt32(dr.GetOrdinal("drugTypeID"));
-                string companyID = dr.GetString(dr.GetOrdinal("companyID")).ToString();
+                string companyID = dr.GetString(dr.GetOrdinal("companyID"));
 
                 ul.id = id;
                 ul.userCategoryID = userCategoryID;

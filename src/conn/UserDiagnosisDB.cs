@@ -52,15 +52,15 @@ namespace velvolio.conn
                 // skipped before the GetString call.
                 if (dr.GetValue(dr.GetOrdinal("diagnosisName")) != DBNull.Value)
                 {
-                    diagnosisName = dr.GetString(dr.GetOrdinal("diagnosisName")).ToString();
+                    diagnosisName = dr.GetString(dr.GetOrdinal("diagnosisName"));
                 }
                 if (dr.GetValue(dr.GetOrdinal("PinYin")) != DBNull.Value)
                 {
-                    pinYin = dr.GetString(dr.GetOrdinal("PinYin")).ToString();
+                    pinYin = dr.GetString(dr.GetOrdinal("PinYin"));
                 }
                 if (dr.GetValue(dr.GetOrdinal("sortIndex")) != DBNull.Value)
                 {
-                    sortIndex = dr.GetString(dr.GetOrdinal("sortIndex")).ToString();
+                    sortIndex = dr.GetString(dr.GetOrdinal("sortIndex"));
                 }
                 if (dr.GetValue(dr.GetOrdinal("sortNum")) != DBNull.Value)
                 {
@@ -124,15 +124,15 @@ namespace velvolio.conn
 
                 if (dr.GetValue(dr.GetOrdinal("diagnosisName")) != DBNull.Value)
                 {
-                    diagnosisName = dr.GetString(dr.GetOrdinal("diagnosisName")).ToString();
+                    diagnosisName = dr.GetString(dr.GetOrdinal("diagnosisName"));
                 }
                 if (dr.GetValue(dr.GetOrdinal("PinYin")) != DBNull.Value)
                 {
-                    pinYin = dr.GetString(dr.GetOrdinal("PinYin")).ToString();
+                    pinYin = dr.GetString(dr.GetOrdinal("PinYin"));
                 }
                 if (dr.GetValue(dr.GetOrdinal("sortIndex")) != DBNull.Value)
                 {
-                    sortIndex = dr.GetString(dr.GetOrdinal("sortIndex")).ToString();
+                    sortIndex = dr.GetString(dr.GetOrdinal("sortIndex"));
                 }
                 if (dr.GetValue(dr.GetOrdinal("sortNum")) != DBNull.Value)
                 {

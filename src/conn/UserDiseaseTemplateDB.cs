@@ -58,7 +58,7 @@ namespace velvolio.conn
                 string recordAllergicHistory = "";
                 if (reader.GetValue(reader.GetOrdinal("diseaseTemplateName")) != DBNull.Value)
                 {
-                    diseaseTemplateName = reader.GetString(reader.GetOrdinal("diseaseTemplateName")).ToString();
+                    diseaseTemplateName = reader.GetString(reader.GetOrdinal("diseaseTemplateName"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("recordComplain")) != null)
                 {
@@ -172,7 +172,7 @@ namespace velvolio.conn
                 DateTime createDate = reader.GetDateTime(reader.GetOrdinal("createDate"));
                 if (reader.GetValue(reader.GetOrdinal("diseaseTemplateName")) != DBNull.Value)
                 {
-                    diseaseTemplateName = reader.GetString(reader.GetOrdinal("diseaseTemplateName")).ToString();
+                    diseaseTemplateName = reader.GetString(reader.GetOrdinal("diseaseTemplateName"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("recordComplain")) != null)
                 {

@@ -101,7 +101,7 @@ namespace velvolio.conn
                 string unit = "";
                 String userCategoryID = "";
                 // Trim removes leading and trailing spaces from stored names before display.
-                medicine_name = reader.GetString(reader.GetOrdinal("medicine_name")).Trim().ToString();
+                medicine_name = reader.GetString(reader.GetOrdinal("medicine_name")).Trim();
                 if (reader.GetValue(reader.GetOrdinal("standard")) != null)
                 {
                     standard = reader.GetValue(reader.GetOrdinal("standard")).ToString();
@@ -206,7 +206,7 @@ namespace velvolio.conn
                 String userCategoryID = "";
                 string id = "";
                 string alphabetic = "";
-                medicine_name = reader.GetString(reader.GetOrdinal("medicine_name")).Trim().ToString();
+                medicine_name = reader.GetString(reader.GetOrdinal("medicine_name")).Trim();
                 if (reader.GetValue(reader.GetOrdinal("standard")) != null)
                 {
                     standard = reader.GetValue(reader.GetOrdinal("standard")).ToString();
@@ -334,7 +334,7 @@ namespace velvolio.conn
                 String userCategoryID = "";
                 String id = "";
                 String alphabetic = "";
-                medicine_name = reader.GetString(reader.GetOrdinal("medicine_name")).Trim().ToString();
+                medicine_name = reader.GetString(reader.GetOrdinal("medicine_name")).Trim();
                 if (reader.GetValue(reader.GetOrdinal("standard")) != null)
                 {
                     standard = reader.GetValue(reader.GetOrdinal("standard")).ToString();
@@ -412,7 +412,7 @@ namespace velvolio.conn
                 int drugTypeID = 0;
                 string checkAlphabetic = "";
                 string companyID = "";
-                medicine_name = reader.GetString(reader.GetOrdinal("medicine_name")).Trim().ToString();
+                medicine_name = reader.GetString(reader.GetOrdinal("medicine_name")).Trim();
                 if (reader.GetValue(reader.GetOrdinal("standard")) != null)
                 {
                     standard = reader.GetValue(reader.GetOrdinal("standard")).ToString();
@@ -658,7 +658,7 @@ namespace velvolio.conn
                 String unit = "";
                 String userCategoryID1 = "";
                 String id = "";
-                String medicine_name = reader.GetString(reader.GetOrdinal("medicine_name")).Trim().ToString();
+                String medicine_name = reader.GetString(reader.GetOrdinal("medicine_name")).Trim();
                 if (reader.GetValue(reader.GetOrdinal("userCategoryID")) != null)
                 {
                     userCategoryID1 = (String)reader.GetValue(reader.GetOrdinal("userCategoryID"));

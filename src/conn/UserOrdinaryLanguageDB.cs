@@ -59,7 +59,7 @@ namespace velvolio.conn
                 // A NULL column reads back as DBNull rather than null, and is skipped.
                 if (dataReader.GetValue(dataReader.GetOrdinal("name")) != DBNull.Value)
                 {
-                    name1 = dataReader.GetString(dataReader.GetOrdinal("name")).ToString();
+                    name1 = dataReader.GetString(dataReader.GetOrdinal("name"));
                 }
                 if (dataReader.GetValue(dataReader.GetOrdinal("content")) != null)
                 {
