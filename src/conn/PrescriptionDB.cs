@@ -114,8 +114,7 @@ namespace velvolio.conn
 
                 // The scalar is parsed from its text form. A NULL result, no rows or non-numeric
                 // text all fall through to the catch and give 0.
-                int o = int.Parse(cmd.ExecuteScalar().ToString());
-                return o;
+                return int.Parse(cmd.ExecuteScalar().ToString());
             }
             catch
             {

@@ -87,8 +87,7 @@ namespace velvolio.conn
                 comm.CommandTimeout = 3000;
                 // If there are no rows, ExecuteScalar returns null and ToString throws. The catch
                 // then turns that into 0.
-                int obj = int.Parse(comm.ExecuteScalar().ToString());
-                return obj;
+                return int.Parse(comm.ExecuteScalar().ToString());
             }
             catch
             {

@@ -166,8 +166,7 @@ namespace velvolio.conn
             {
                 cmd.CommandText = strSql;
                 cmd.CommandTimeout = 3000;
-                int maxSortNum = int.Parse(cmd.ExecuteScalar().ToString());
-                return maxSortNum;
+                return int.Parse(cmd.ExecuteScalar().ToString());
             }
             catch 
             {
@@ -519,8 +518,8 @@ namespace velvolio.conn
                 }
 
                 userd.id = id;
-                userd.sortIndex = sortIndex; ;
-                userd.diagnosisName = diagnosisName; ;
+                userd.sortIndex = sortIndex;
+                userd.diagnosisName = diagnosisName;
                 userd.PinYin = pinYin;
                 userd.isDel = isDel;
                 userd.companyID = companyID;

@@ -262,7 +262,7 @@ namespace velvolio.conn
         {
             String sql = "delete from userOrdinaryLanguage where id =?";
 
-            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd); ;
+            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = dbdriver.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             //使用事务
@@ -362,7 +362,7 @@ namespace velvolio.conn
             // sortNum is never picked.
             String sql = "select * from userOrdinaryLanguage where sortNum < ? order by sortNum desc limit 1";
 
-            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd); ;
+            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = dbdriver.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
@@ -388,7 +388,7 @@ namespace velvolio.conn
 
             String sql = "select * from userOrdinaryLanguage where sortNum > ? order by sortNum asc limit 1";
 
-            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd); ;
+            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = dbdriver.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
@@ -416,7 +416,7 @@ namespace velvolio.conn
         {
             String sql = "update  userOrdinaryLanguage set sortNum=?  where id=?";
 
-            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd); ;
+            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = dbdriver.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             //使用事务
@@ -452,7 +452,7 @@ namespace velvolio.conn
         {
             // When no row matches, this returns an empty object with a null id.
             String sql = "select * from userOrdinaryLanguage where id =?";
-            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd); ;
+            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = dbdriver.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;

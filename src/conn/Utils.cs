@@ -18,7 +18,7 @@ namespace velvolio.conn
         {
             // The rows are read in column index order, so the DataTable columns line up one-to-one
             // with the grid columns.
-            DataGridView gridView = (DataGridView)dataGridView;
+            DataGridView gridView = dataGridView;
             DataTable dt = new DataTable(tableName);
 
             for (int count = 0; count < gridView.Columns.Count; count++)
