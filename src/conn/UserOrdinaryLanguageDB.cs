@@ -82,14 +82,14 @@ namespace velvolio.conn
                     sortNum = Convert.ToInt32(dataReader.GetValue(dataReader.GetOrdinal("sortNum")));
                 }
 
-                UserOrdinaryLanguage temp = new UserOrdinaryLanguage();
-                temp.name = name1;
-                temp.content = content;
-                temp.sortIndex = sortIndex;
-                temp.pinYin = pinYin;
-                temp.id = id;
-                temp.sortNum = sortNum;
-                list.Add(temp);
+                UserOrdinaryLanguage userOrdinaryLanguage = new UserOrdinaryLanguage();
+                userOrdinaryLanguage.name = name1;
+                userOrdinaryLanguage.content = content;
+                userOrdinaryLanguage.sortIndex = sortIndex;
+                userOrdinaryLanguage.pinYin = pinYin;
+                userOrdinaryLanguage.id = id;
+                userOrdinaryLanguage.sortNum = sortNum;
+                list.Add(userOrdinaryLanguage);
             }
             helper.CloseConnection();
             return list;

@@ -57,13 +57,13 @@ namespace velvolio.conn
                 {
                     id = Convert.ToString(sReader.GetValue(sReader.GetOrdinal("id")));
                 }
-                UserRecordComplain ss = new UserRecordComplain();
-                ss.name = name;
-                ss.content = content;
-                ss.sortIndex = sortIndex;
-                ss.pinYin = pinYin;
-                ss.id = id;
-                userRecordComplain = ss;
+                UserRecordComplain complain = new UserRecordComplain();
+                complain.name = name;
+                complain.content = content;
+                complain.sortIndex = sortIndex;
+                complain.pinYin = pinYin;
+                complain.id = id;
+                userRecordComplain = complain;
             }
             sList.CloseConnection();
             return userRecordComplain;
