@@ -21,10 +21,10 @@ namespace velvolio.conn
         public void updateById(Company c)
         {
             string sql = @"update company set companyTitle=?,doctors=?,pharmacist=?,reviewPerson=?,paymentMethods=?,divisions=?,numbers=? where id =?";
-            SqliteHelper sqliteHer = new SqliteHelper(Startup.dbName,Startup.dbPwd);
-            SQLiteConnection conn = sqliteHer.dbConnection;
+            SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName,Startup.dbPwd);
+            SQLiteConnection conn = sqliteHelper.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
-            SQLiteTransaction tr = sqliteHer.dbConnection.BeginTransaction();
+            SQLiteTransaction tr = sqliteHelper.dbConnection.BeginTransaction();
             cmd.Transaction = tr;
             cmd.CommandText = sql;
             // CommandTimeout is in seconds, so a value of 3000 allows fifty minutes.
@@ -51,7 +51,7 @@ namespace velvolio.conn
             }
             finally
             {
-                sqliteHer.CloseConnection();
+                sqliteHelper.CloseConnection();
             }
             // This runs only after a commit, as the catch rethrows. findById opens its own
             // connection to read the row as it is stored.
@@ -70,10 +70,10 @@ namespace velvolio.conn
           public void updatePasswordById(Company c)
         {
             string sql = @"update company set password=? where id =?";
-            SqliteHelper sqliteHer = new SqliteHelper(Startup.dbName,Startup.dbPwd);
-            SQLiteConnection conn = sqliteHer.dbConnection;
+            SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName,Startup.dbPwd);
+            SQLiteConnection conn = sqliteHelper.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
-            SQLiteTransaction tr = sqliteHer.dbConnection.BeginTransaction();
+            SQLiteTransaction tr = sqliteHelper.dbConnection.BeginTransaction();
             cmd.Transaction = tr;
             cmd.CommandText = sql;
             cmd.CommandTimeout = 3000;
@@ -91,7 +91,7 @@ namespace velvolio.conn
             }
             finally
             {
-                sqliteHer.CloseConnection();
+                sqliteHelper.CloseConnection();
             }
             // The password is left in this copy on purpose: the queued JSON must carry the new
             // password for the change to be synchronised.
@@ -110,8 +110,8 @@ namespace velvolio.conn
           private static Company findById(String selectID)
           {
               string sql = @"select * from company where id =?";
-              SqliteHelper sqliteHer = new SqliteHelper(Startup.dbName,Startup.dbPwd);
-              SQLiteConnection conn = sqliteHer.dbConnection;
+              SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName,Startup.dbPwd);
+              SQLiteConnection conn = sqliteHelper.dbConnection;
               SQLiteCommand cmd = conn.CreateCommand();
               cmd.CommandText = sql;
               cmd.Parameters.AddWithValue("1", selectID);
@@ -215,7 +215,7 @@ namespace velvolio.conn
               }
               // The reader is not closed explicitly; the whole connection is closed once the loop
               // has consumed every row.
-              sqliteHer.CloseConnection();
+              sqliteHelper.CloseConnection();
               return c;
           }
     }
