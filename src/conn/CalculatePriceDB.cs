@@ -61,9 +61,9 @@ namespace velvolio.conn
                 calculatePrice.createDate = time;
                 calculatePrice.id = guid;
                 calculatePrice.isDel = 1;
-                String AJson = JsonHelper.json(calculatePrice);
+                String json = JsonHelper.json(calculatePrice);
                 SyncRecording syncRecording = new SyncRecording();
-                syncRecording.syncjson = AJson;
+                syncRecording.syncjson = json;
                 syncRecording.operation = 1;
                 syncRecording.tableName = "calculatePrice";
                 syncRecordingDB.insert(syncRecording);
@@ -84,7 +84,7 @@ namespace velvolio.conn
 
             // The live lines have to be read before the delete, because their ids are needed for
             // the sync records afterwards.
-            List<CalculatePrice> calculatePriceList = this.listDiagnosis(prescriptionRecords, 1, 0);
+            List<CalculatePrice> calculatePriceList = this.listByPrescriptionRecords(prescriptionRecords, 1, 0);
 
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sh.dbConnection;
@@ -108,9 +108,9 @@ namespace velvolio.conn
                     calculatePrice2.id = calculatePrice.id;
                     calculatePrice2.companyID = CompanyStatic.id;
                     //syncjson json字符串
-                    string BJson = JsonHelper.json(calculatePrice2);
+                    string json = JsonHelper.json(calculatePrice2);
                     SyncRecording syncRecording = new SyncRecording();
-                    syncRecording.syncjson = BJson;
+                    syncRecording.syncjson = json;
                     syncRecording.operation = 3;
                     syncRecording.tableName = "calculatePrice";
                     syncRecordingDB.insert(syncRecording);
@@ -159,7 +159,7 @@ namespace velvolio.conn
         /// bucket descending, 2 by bucket ascending, and any other value leaves the order to
         /// SQLite. Only id, name, quantity, unit, unitPrice, price and bucket are filled.
         /// </summary>
-        public List<CalculatePrice> listDiagnosis(string prescriptionRecords2, int isDel2, int bucketCal)
+        public List<CalculatePrice> listByPrescriptionRecords(string prescriptionRecords2, int isDel2, int bucketCal)
         {
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sh.dbConnection;
@@ -233,7 +233,7 @@ namespace velvolio.conn
         /// Reads every line of calculatePrice2.prescriptionRecords whatever its isDel, and also
         /// fills userMedicineHouseID and drugTypeID, but not id.
         /// </summary>
-        public List<CalculatePrice> listDiagnosis2(CalculatePrice calculatePrice2)
+        public List<CalculatePrice> listAllByPrescriptionRecords(CalculatePrice calculatePrice2)
         {
             SqliteHelper sh = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = sh.dbConnection;
@@ -259,7 +259,7 @@ namespace velvolio.conn
                 int drugTypeID = 0;
                 if (reader.GetValue(reader.GetOrdinal("name")) != DBNull.Value)
                 {
-                    name = reader.GetString(reader.GetOrdinal("name")).ToString();
+                    name = reader.GetString(reader.GetOrdinal("name"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("quantity")) != DBNull.Value)
                 {
@@ -387,16 +387,16 @@ namespace velvolio.conn
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
             SQLiteDataReader reader = cmd.ExecuteReader();
-            string i = "";
+            string id = "";
             while (reader.Read())
             {
                 if (reader.GetValue(reader.GetOrdinal("id")) != null && reader.GetValue(reader.GetOrdinal("id")) != DBNull.Value)
                 {
-                    i = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
+                    id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
                 }
             }
             sh.CloseConnection();
-            return i;
+            return id;
         }
         SyncRecordingDB syncRecordingDB = new SyncRecordingDB();
     }

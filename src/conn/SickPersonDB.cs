@@ -159,7 +159,7 @@ namespace velvolio.conn
         /**
          根据id查找
          * */
-        public PrescriptionRecords findByCreatedDateid(String id) {
+        public PrescriptionRecords findPrescriptionRecordsByID(String id) {
 
 
 
@@ -198,16 +198,16 @@ namespace velvolio.conn
 
                 if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
-                    patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
+                    patientName = reader.GetString(reader.GetOrdinal("patientName"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
-                    patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
+                    patientSex = reader.GetString(reader.GetOrdinal("patientSex"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
-                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
+                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
@@ -218,11 +218,11 @@ namespace velvolio.conn
                 
                 if (reader.GetValue(reader.GetOrdinal("ageUnit")) != DBNull.Value)
                 {
-                    ageUnit = reader.GetString(reader.GetOrdinal("ageUnit")).ToString();
+                    ageUnit = reader.GetString(reader.GetOrdinal("ageUnit"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != DBNull.Value)
                 {
-                    patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode")).ToString();
+                    patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode"));
                 }
 
 
@@ -256,9 +256,9 @@ namespace velvolio.conn
                 String Injection = "";
                 int prescriptionType = 0;
                 // No column feeds this value, so userMedicineHouseID is always 0 from this method.
-                // The list column is read into userMediceHouseGUID instead.
+                // The list column is read into userMedicineHouseIDList instead.
                 int userMedicineHouseID = 0;
-                String userMediceHouseGUID = "";
+                String userMedicineHouseIDList = "";
 
                
                 String recordId = reader.GetString(reader.GetOrdinal("id"));
@@ -267,25 +267,25 @@ namespace velvolio.conn
                 DateTime visitTime = reader.GetDateTime(reader.GetOrdinal("visitTime"));
                 if (reader.GetValue(reader.GetOrdinal("department")) != DBNull.Value)
                 {
-                    department = reader.GetString(reader.GetOrdinal("department")).ToString();
+                    department = reader.GetString(reader.GetOrdinal("department"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("diagnosis")) != DBNull.Value)
                 {
-                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis")).ToString();
+                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("allergicHistory")) != DBNull.Value)
                 {
-                    allergicHistory = reader.GetString(reader.GetOrdinal("allergicHistory")).ToString();
+                    allergicHistory = reader.GetString(reader.GetOrdinal("allergicHistory"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("prescription")) != DBNull.Value)
                 {
-                    prescription = reader.GetString(reader.GetOrdinal("prescription")).ToString();
+                    prescription = reader.GetString(reader.GetOrdinal("prescription"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("doctor")) != DBNull.Value)
                 {
-                    doctor = reader.GetString(reader.GetOrdinal("doctor")).ToString();
+                    doctor = reader.GetString(reader.GetOrdinal("doctor"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("pharmacist")) != DBNull.Value)
                 {
@@ -358,7 +358,7 @@ namespace velvolio.conn
                     // This column goes through GetValue().ToString() rather than GetString, so a
                     // non-text stored value is turned into its text form instead of being
                     // rejected.
-                    userMediceHouseGUID = reader.GetValue(reader.GetOrdinal("userMedicineHouseIDList")).ToString();
+                    userMedicineHouseIDList = reader.GetValue(reader.GetOrdinal("userMedicineHouseIDList")).ToString();
                 }
 
              
@@ -390,7 +390,7 @@ namespace velvolio.conn
                 prescriptionRecords.injection = Injection;
                 prescriptionRecords.prescriptionType = prescriptionType;
                 prescriptionRecords.userMedicineHouseID = userMedicineHouseID;
-                prescriptionRecords.userMedicineHouseIDList = userMediceHouseGUID;
+                prescriptionRecords.userMedicineHouseIDList = userMedicineHouseIDList;
                 prescriptionRecords.sickPerson = sickPerson2;
 
 
@@ -436,20 +436,20 @@ namespace velvolio.conn
                 String id = reader.GetString(reader.GetOrdinal("id"));
                 if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
-                    patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
+                    patientName = reader.GetString(reader.GetOrdinal("patientName"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
-                    patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
+                    patientSex = reader.GetString(reader.GetOrdinal("patientSex"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("diagnosis")) != DBNull.Value)
                 {
-                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis")).ToString();
+                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
-                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
+                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
@@ -542,20 +542,20 @@ namespace velvolio.conn
                 String id = reader.GetString(reader.GetOrdinal("id"));
                 if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
-                    patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
+                    patientName = reader.GetString(reader.GetOrdinal("patientName"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
-                    patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
+                    patientSex = reader.GetString(reader.GetOrdinal("patientSex"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("diagnosis")) != DBNull.Value)
                 {
-                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis")).ToString();
+                    diagnosis = reader.GetString(reader.GetOrdinal("diagnosis"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
-                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
+                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
@@ -570,7 +570,7 @@ namespace velvolio.conn
 
                 if (reader.GetValue(reader.GetOrdinal("ageUnit")) != DBNull.Value)
                 {
-                    ageUnit = reader.GetString(reader.GetOrdinal("ageUnit")).ToString();
+                    ageUnit = reader.GetString(reader.GetOrdinal("ageUnit"));
                 }
                 // This is the same culture-dependent string parse as in the recycle bin query.
                 DateTime visitTime = Convert.ToDateTime( reader.GetString(reader.GetOrdinal("visitTime")));
@@ -600,7 +600,7 @@ namespace velvolio.conn
         /**
          查找最大id
          * */
-        public string findByName()
+        public string queryid()
         {
             SqliteHelper sqliteHelper;
             sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
@@ -643,18 +643,18 @@ namespace velvolio.conn
             sqlite_cmd.Parameters.AddWithValue("1", sickPerson.patientIDCode);
             sqlite_cmd.CommandText = CommandText;
             SQLiteDataReader reader = sqlite_cmd.ExecuteReader();
-            string max_id = "";
+            string id = "";
             while (reader.Read())
             {
                 if (reader.GetValue(reader.GetOrdinal("id")) != DBNull.Value)
                 {
-                    max_id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
+                    id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
                 }
 
             }
             sqliteHelper.CloseConnection();
 
-            return max_id;
+            return id;
         }
 
 
@@ -690,20 +690,20 @@ namespace velvolio.conn
                 String id = reader.GetString(reader.GetOrdinal("id"));
                 if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
-                    patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
+                    patientName = reader.GetString(reader.GetOrdinal("patientName"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
-                    patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
+                    patientSex = reader.GetString(reader.GetOrdinal("patientSex"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != DBNull.Value)
                 {
-                    patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode")).ToString();
+                    patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
-                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
+                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
@@ -760,21 +760,21 @@ namespace velvolio.conn
                 String id = reader.GetString(reader.GetOrdinal("id"));
                 if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
-                    patientName = reader.GetString(reader.GetOrdinal("patientName")).ToString();
+                    patientName = reader.GetString(reader.GetOrdinal("patientName"));
                 }
                 Console.WriteLine(reader.GetValue(reader.GetOrdinal("patientSex")) != null);
                 if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
-                    patientSex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
+                    patientSex = reader.GetString(reader.GetOrdinal("patientSex"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != DBNull.Value)
                 {
-                    patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode")).ToString();
+                    patientIDCode = reader.GetString(reader.GetOrdinal("patientIDCode"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
-                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
+                    patientAddressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
@@ -815,18 +815,18 @@ namespace velvolio.conn
             SQLiteDataReader reader = sqlite_cmd.ExecuteReader();
             // The empty string is the "not found" value that callers must test for. The id is
             // returned as text, unlike findByPatientIDCode.
-            String max_id = "";
+            String id = "";
             while (reader.Read())
             {
                 if (reader.GetValue(reader.GetOrdinal("id")) != null)
                 {
-                    max_id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
+                    id = Convert.ToString(reader.GetValue(reader.GetOrdinal("id")));
                 }
 
             }
             sqliteHelper.CloseConnection();
 
-            return max_id;
+            return id;
         }
 
         /// <summary>
@@ -852,7 +852,7 @@ namespace velvolio.conn
                 String name = "";
                 String sex = "";
                 String IDCode = "";
-                String addrssphone = "";
+                String addressPhone = "";
                 int age = 0;
                 String ageUnit = "";
 
@@ -867,20 +867,20 @@ namespace velvolio.conn
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientName")) != DBNull.Value)
                 {
-                    name = reader.GetString(reader.GetOrdinal("patientName")).ToString();
+                    name = reader.GetString(reader.GetOrdinal("patientName"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientSex")) != DBNull.Value)
                 {
-                    sex = reader.GetString(reader.GetOrdinal("patientSex")).ToString();
+                    sex = reader.GetString(reader.GetOrdinal("patientSex"));
                 }
                 if (reader.GetValue(reader.GetOrdinal("patientIDCode")) != DBNull.Value)
                 {
-                    IDCode = reader.GetString(reader.GetOrdinal("patientIDCode")).ToString();
+                    IDCode = reader.GetString(reader.GetOrdinal("patientIDCode"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAddressPhone")) != DBNull.Value)
                 {
-                    addrssphone = reader.GetString(reader.GetOrdinal("patientAddressPhone")).ToString();
+                    addressPhone = reader.GetString(reader.GetOrdinal("patientAddressPhone"));
                 }
 
                 if (reader.GetValue(reader.GetOrdinal("patientAge")) != DBNull.Value)
@@ -890,7 +890,7 @@ namespace velvolio.conn
 
                 if (reader.GetValue(reader.GetOrdinal("ageUnit")) != DBNull.Value)
                 {
-                    ageUnit = reader.GetString(reader.GetOrdinal("ageUnit")).ToString();
+                    ageUnit = reader.GetString(reader.GetOrdinal("ageUnit"));
                 }
 
 
@@ -902,7 +902,7 @@ namespace velvolio.conn
                 sickPerson.patientName = name;
                 sickPerson.patientSex = sex;
                 sickPerson.patientIDCode = IDCode;
-                sickPerson.patientAddressPhone = addrssphone;
+                sickPerson.patientAddressPhone = addressPhone;
                 sickPerson.patientAge = age;
                 sickPerson.ageUnit = ageUnit;
                 sickPerson.sortIndex = searchIndex;

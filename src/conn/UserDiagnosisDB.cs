@@ -52,15 +52,15 @@ namespace velvolio.conn
                 // skipped before the GetString call.
                 if (dr.GetValue(dr.GetOrdinal("diagnosisName")) != DBNull.Value)
                 {
-                    diagnosisName = dr.GetString(dr.GetOrdinal("diagnosisName")).ToString();
+                    diagnosisName = dr.GetString(dr.GetOrdinal("diagnosisName"));
                 }
                 if (dr.GetValue(dr.GetOrdinal("PinYin")) != DBNull.Value)
                 {
-                    pinYin = dr.GetString(dr.GetOrdinal("PinYin")).ToString();
+                    pinYin = dr.GetString(dr.GetOrdinal("PinYin"));
                 }
                 if (dr.GetValue(dr.GetOrdinal("sortIndex")) != DBNull.Value)
                 {
-                    sortIndex = dr.GetString(dr.GetOrdinal("sortIndex")).ToString();
+                    sortIndex = dr.GetString(dr.GetOrdinal("sortIndex"));
                 }
                 if (dr.GetValue(dr.GetOrdinal("sortNum")) != DBNull.Value)
                 {
@@ -124,15 +124,15 @@ namespace velvolio.conn
 
                 if (dr.GetValue(dr.GetOrdinal("diagnosisName")) != DBNull.Value)
                 {
-                    diagnosisName = dr.GetString(dr.GetOrdinal("diagnosisName")).ToString();
+                    diagnosisName = dr.GetString(dr.GetOrdinal("diagnosisName"));
                 }
                 if (dr.GetValue(dr.GetOrdinal("PinYin")) != DBNull.Value)
                 {
-                    pinYin = dr.GetString(dr.GetOrdinal("PinYin")).ToString();
+                    pinYin = dr.GetString(dr.GetOrdinal("PinYin"));
                 }
                 if (dr.GetValue(dr.GetOrdinal("sortIndex")) != DBNull.Value)
                 {
-                    sortIndex = dr.GetString(dr.GetOrdinal("sortIndex")).ToString();
+                    sortIndex = dr.GetString(dr.GetOrdinal("sortIndex"));
                 }
                 if (dr.GetValue(dr.GetOrdinal("sortNum")) != DBNull.Value)
                 {
@@ -166,8 +166,7 @@ namespace velvolio.conn
             {
                 cmd.CommandText = strSql;
                 cmd.CommandTimeout = 3000;
-                int maxSortNum = int.Parse(cmd.ExecuteScalar().ToString());
-                return maxSortNum;
+                return int.Parse(cmd.ExecuteScalar().ToString());
             }
             catch 
             {
@@ -206,7 +205,7 @@ namespace velvolio.conn
                     cmd.Transaction = tran;
                     cmd.CommandText = sqlText;
                     cmd.CommandTimeout = 3000;
-                    DateTime crateDate = DateTime.Now;
+                    DateTime createDate = DateTime.Now;
                     String id = "";
                     try
                     {
@@ -220,7 +219,7 @@ namespace velvolio.conn
                         cmd.Parameters.AddWithValue("6", 1);
                         cmd.Parameters.AddWithValue("7", ud.companyID);
                         cmd.Parameters.AddWithValue("8", ud.userDataID);
-                        cmd.Parameters.AddWithValue("9", crateDate);
+                        cmd.Parameters.AddWithValue("9", createDate);
 
                         cmd.ExecuteNonQuery();// 返回受影响的行数
                         tran.Commit();
@@ -237,7 +236,7 @@ namespace velvolio.conn
                     // A rolled-back insert rethrows above, so the sync log gets no entry for it.
                     // The caller's object is filled in with the stored values, so the logged
                     // JSON matches the new row.
-                    ud.createDate = crateDate;
+                    ud.createDate = createDate;
                     ud.id = id;
                     ud.isDel = 1;
                     ud.sortNum = maxSortNum;
@@ -519,8 +518,8 @@ namespace velvolio.conn
                 }
 
                 userd.id = id;
-                userd.sortIndex = sortIndex; ;
-                userd.diagnosisName = diagnosisName; ;
+                userd.sortIndex = sortIndex;
+                userd.diagnosisName = diagnosisName;
                 userd.PinYin = pinYin;
                 userd.isDel = isDel;
                 userd.companyID = companyID;

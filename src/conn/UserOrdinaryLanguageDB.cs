@@ -59,7 +59,7 @@ namespace velvolio.conn
                 // A NULL column reads back as DBNull rather than null, and is skipped.
                 if (dataReader.GetValue(dataReader.GetOrdinal("name")) != DBNull.Value)
                 {
-                    name1 = dataReader.GetString(dataReader.GetOrdinal("name")).ToString();
+                    name1 = dataReader.GetString(dataReader.GetOrdinal("name"));
                 }
                 if (dataReader.GetValue(dataReader.GetOrdinal("content")) != null)
                 {
@@ -82,14 +82,14 @@ namespace velvolio.conn
                     sortNum = Convert.ToInt32(dataReader.GetValue(dataReader.GetOrdinal("sortNum")));
                 }
 
-                UserOrdinaryLanguage temp = new UserOrdinaryLanguage();
-                temp.name = name1;
-                temp.content = content;
-                temp.sortIndex = sortIndex;
-                temp.pinYin = pinYin;
-                temp.id = id;
-                temp.sortNum = sortNum;
-                list.Add(temp);
+                UserOrdinaryLanguage userOrdinaryLanguage = new UserOrdinaryLanguage();
+                userOrdinaryLanguage.name = name1;
+                userOrdinaryLanguage.content = content;
+                userOrdinaryLanguage.sortIndex = sortIndex;
+                userOrdinaryLanguage.pinYin = pinYin;
+                userOrdinaryLanguage.id = id;
+                userOrdinaryLanguage.sortNum = sortNum;
+                list.Add(userOrdinaryLanguage);
             }
             helper.CloseConnection();
             return list;
@@ -262,7 +262,7 @@ namespace velvolio.conn
         {
             String sql = "delete from userOrdinaryLanguage where id =?";
 
-            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd); ;
+            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = dbdriver.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             //使用事务
@@ -362,22 +362,22 @@ namespace velvolio.conn
             // sortNum is never picked.
             String sql = "select * from userOrdinaryLanguage where sortNum < ? order by sortNum desc limit 1";
 
-            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd); ;
+            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = dbdriver.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
             cmd.Parameters.AddWithValue("1", sortIndex);
             SQLiteDataReader reader = cmd.ExecuteReader();
-            UserOrdinaryLanguage list = new UserOrdinaryLanguage();
+            UserOrdinaryLanguage userOrdinaryLanguage = new UserOrdinaryLanguage();
             while (reader.Read())
             {
                 string id = reader.GetString(reader.GetOrdinal("id"));
-                int sortv = reader.GetInt32(reader.GetOrdinal("sortNum"));
-                list.id = id;
-                list.sortNum = sortv;
+                int sortNum = reader.GetInt32(reader.GetOrdinal("sortNum"));
+                userOrdinaryLanguage.id = id;
+                userOrdinaryLanguage.sortNum = sortNum;
             }
             dbdriver.CloseConnection();
-            return list;
+            return userOrdinaryLanguage;
         }
 
         /// <summary>
@@ -388,22 +388,22 @@ namespace velvolio.conn
 
             String sql = "select * from userOrdinaryLanguage where sortNum > ? order by sortNum asc limit 1";
 
-            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd); ;
+            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = dbdriver.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
             cmd.Parameters.AddWithValue("1", sortIndex);
             SQLiteDataReader reader = cmd.ExecuteReader();
-            UserOrdinaryLanguage list = new UserOrdinaryLanguage();
+            UserOrdinaryLanguage userOrdinaryLanguage = new UserOrdinaryLanguage();
             while (reader.Read())
             {
                 string id = reader.GetString(reader.GetOrdinal("id"));
-                int sortv = reader.GetInt32(reader.GetOrdinal("sortNum"));
-                list.id = id;
-                list.sortNum = sortv;
+                int sortNum = reader.GetInt32(reader.GetOrdinal("sortNum"));
+                userOrdinaryLanguage.id = id;
+                userOrdinaryLanguage.sortNum = sortNum;
             }
             dbdriver.CloseConnection();
-            return list;
+            return userOrdinaryLanguage;
         }
 
 
@@ -416,7 +416,7 @@ namespace velvolio.conn
         {
             String sql = "update  userOrdinaryLanguage set sortNum=?  where id=?";
 
-            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd); ;
+            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = dbdriver.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             //使用事务
@@ -452,7 +452,7 @@ namespace velvolio.conn
         {
             // When no row matches, this returns an empty object with a null id.
             String sql = "select * from userOrdinaryLanguage where id =?";
-            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd); ;
+            SqliteHelper dbdriver = new SqliteHelper(Startup.dbName, Startup.dbPwd);
             SQLiteConnection conn = dbdriver.dbConnection;
             SQLiteCommand cmd = conn.CreateCommand();
             cmd.CommandText = sql;
