@@ -12,11 +12,11 @@ namespace velvolio
         [STAThread]
         private static void Main(string[] Args)
         {
-            bool flag_shunli;
+            bool createdNew;
             // Holding the named mutex for the life of Main makes a second launch see created=false
             // and only show the already-running message.
-            Mutex mutex = new Mutex(true, "velvolio", out flag_shunli);
-            if (flag_shunli)
+            Mutex mutex = new Mutex(true, "velvolio", out createdNew);
+            if (createdNew)
             {
                 WindowsIdentity windowsIdentity = WindowsIdentity.GetCurrent();
                 Application.EnableVisualStyles();
@@ -33,8 +33,8 @@ namespace velvolio
                     string password = System.Configuration.ConfigurationManager.AppSettings["ftpPassword"];
                     // mustUpdate is 1, so a newer server version starts the updater without
                     // asking, and an error during the check returns false and blocks login.
-                    bool flag_1 = Autoupdate.AutoUpdateMainProcess(application, mustUpdate, ftpHost, username, password);
-                    if (flag_1)
+                    bool canStart = Autoupdate.AutoUpdateMainProcess(application, mustUpdate, ftpHost, username, password);
+                    if (canStart)
                     {
                         Application.EnableVisualStyles();
                         Application.SetCompatibleTextRenderingDefault(false);
