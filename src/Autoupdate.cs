@@ -43,8 +43,8 @@ namespace velvolio
                     {
                         if (MessageBox.Show($"发现新程序，版本号为：{lastVesion}，需关闭主程序进行更新，否则不进行更新继续使用更新前版本。", "自动更新", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                         {
-                            bool flag = StartUpgradeUpdater(applicationName, ftpHost, userName, passWord, lastVesion);
-                            if (!flag)
+                            bool started = StartUpgradeUpdater(applicationName, ftpHost, userName, passWord, lastVesion);
+                            if (!started)
                             {
                                 Logger.WriteLog("==>启动Autoupdter.exe失败");
                                 return false;
@@ -53,8 +53,8 @@ namespace velvolio
                     }
                     else
                     {
-                        bool flag = StartUpgradeUpdater(applicationName, ftpHost, userName, passWord, lastVesion);
-                        if (!flag)
+                        bool started = StartUpgradeUpdater(applicationName, ftpHost, userName, passWord, lastVesion);
+                        if (!started)
                         {
                             Logger.WriteLog("==>启动Autoupdter.exe失败");
                             return false;
