@@ -17,7 +17,7 @@ namespace velvolio.check
             // Description is passed by value, so the connection flags are never read back; only
             // the boolean result is used.
             int Description = 0;
-            return InternetGetConnectedState(Description, 0); ;
+            return InternetGetConnectedState(Description, 0);
         }
     }
 }

@@ -5,7 +5,7 @@ using System.Timers;
 
 namespace velvolio.check
 {
-    class CheckUserActivite
+    class CheckUserActivity
     {
         //锁屏时间
         private double lockTime = 1;
@@ -83,7 +83,7 @@ namespace velvolio.check
             {
                 lockLimit = this.GetIdleTick();
                 Console.WriteLine(lockLimit);
-                bool flag = CheckConn.IsConnectInternet();
+                CheckConn.IsConnectInternet();
 
                 // With lockTime set to 1, the limit is 1 * 10 * 1000 = 10000 ms, so ten seconds
                 // without input stops the timer for good.
