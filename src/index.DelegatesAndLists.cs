@@ -13,7 +13,7 @@ namespace velvolio
         /// <summary>
         /// Static, so one value is shared across every index instance rather than held per window.
         /// </summary>
-        private static index inUi = null;
+        private static index instance = null;
         /// <summary>
         /// Static list shared by all index instances; entries persist until code clears them.
         /// </summary>

@@ -312,11 +312,11 @@ namespace velvolio
         /// </summary>
         public static index getIn()
         {
-            if (inUi == null)
+            if (instance == null)
             {
-                inUi = new index();
+                instance = new index();
             }
-            return inUi;
+            return instance;
 
         }
 
@@ -635,7 +635,7 @@ namespace velvolio
             int prescriptionId = (int)sortTree.SelectedNode.Tag;
             Task.Factory.StartNew(() =>
             {
-                DataTable dataTable = GetPresciption(prescriptionId);
+                DataTable dataTable = GetPrescription(prescriptionId);
 
                 treelist.Invoke(new DAppedPrescriptionContent(DoubleClickNodeAppedPrescriptionContent), dataTable);
             });
@@ -646,15 +646,15 @@ namespace velvolio
         /// <summary>
         /// 双击事件处理组套中的数据
         /// </summary>
-        /// <param name="ds"></param>
+        /// <param name="table"></param>
 
-        private void DoubleClickNodeAppedPrescriptionContent(DataTable ds)
+        private void DoubleClickNodeAppedPrescriptionContent(DataTable table)
         {
           
             // An empty result, such as an unknown id, leaves the prescription unchanged.
-            if (ds.Rows.Count > 0)
+            if (table.Rows.Count > 0)
             {
-                foreach (DataRow r in ds.Rows)
+                foreach (DataRow r in table.Rows)
                 {
                     //判断处方类别
                     if (Convert.ToInt32(r["categoryID"]) == 1)
@@ -667,12 +667,12 @@ namespace velvolio
                     }
                     // userMedicineHouseID holds comma-separated IDs. Empty pieces are skipped, so
                     // "3,5," yields the IDs 3 and 5.
-                    string[] strArr = r["userMedicineHouseID"].ToString().Split(new string[] { "," }, StringSplitOptions.None);
-                    for (int i = 0; i < strArr.Length; i++)
+                    string[] ids = r["userMedicineHouseID"].ToString().Split(new string[] { "," }, StringSplitOptions.None);
+                    for (int i = 0; i < ids.Length; i++)
                     {
-                        if (!String.IsNullOrEmpty(strArr[i]))
+                        if (!String.IsNullOrEmpty(ids[i]))
                         {
-                            UserMedicineHouse medicineHouse = userMedicineHouseDB.findByID(Convert.ToString(strArr[i]));
+                            UserMedicineHouse medicineHouse = userMedicineHouseDB.findByID(ids[i]);
                             // drugTypeID ends up as the type of the last medicine in the list.
                             // This overrides the value just derived from categoryID. It keeps the
                             // categoryID value only when the ID list has no usable entries.
@@ -695,7 +695,7 @@ namespace velvolio
         /// <summary>
         /// This returns the saved set row for one tree node id, or an empty table if none matches.
         /// </summary>
-        private DataTable GetPresciption(int id)
+        private DataTable GetPrescription(int id)
         {
             string sql = "select p.* from prescriptions p where p.id=" + id;
             return pd.ExecuteDataTable(sql);
@@ -786,7 +786,6 @@ namespace velvolio
                 treeNode.Tag = Convert.ToInt32(dr["id"]);
                 treeNode.Name = "内容";
                 treeNode.Text = dr["templateName"].ToString();
-                TreeNode parentNode = FindParentNode(treelist, Convert.ToInt32(dr["parentID"]));
                 foreach (TreeNode item in treelist.Nodes)
                 {
                     // A set whose parent is a top-level folder is attached there directly.
