@@ -345,54 +345,54 @@ namespace velvolio
                 // prescriptionid is set to the loaded record, so later edits are no longer treated
                 // as an unsaved new record.
                 prescriptionid = prescriptionID;
-                PrescriptionRecords obj = sickPersonDB.findByCreatedDateid(prescriptionID);
-                if (obj.prescriptionType == 1)
+                PrescriptionRecords record = sickPersonDB.findByCreatedDateid(prescriptionID);
+                if (record.prescriptionType == 1)
                 {
                     prescriptionType.Text = "普通";
                     isHideZhusheka(1);
                 }
-                else if (obj.prescriptionType == 2)
+                else if (record.prescriptionType == 2)
                 {
                     prescriptionType.Text = "中医";
                     isHideZhusheka(2);
                 }
-                comboBox1.Text = (string)obj.sickPerson.ageUnit;
-                txtPatientName.Text = (string)obj.sickPerson.patientName;
-                patientSex.Text = (string)obj.sickPerson.patientSex;
-                patientIDCode.Text = (string)obj.sickPerson.patientIDCode;
-                patientAddressPhonetextBox.Text = (string)obj.sickPerson.patientAddressPhone;
-                patientAge.Text = obj.sickPerson.patientAge.ToString();
-                department.Text = obj.department;
-                visitTimePicker.Value = (DateTime)obj.visitTime;
-                diagnosisTextBox.Text = (string)obj.diagnosis;
-                allergicHistory.Text = (string)obj.allergicHistory;
-                Rptext.Text = (string)obj.prescription;
-                doctor.Text = (string)obj.doctor;
-                pharmacist.Text = (string)obj.pharmacist;
-                reviewPerson.Text = (string)obj.reviewPerson;
-                otherFee.Text = obj.otherFee.ToString();
-                totalFee.Text = obj.totalFee.ToString();
-                recordComplain.Text = (string)obj.recordComplain;
-                recordMedicalHistory.Text = (string)obj.recordMedicalHistory;
-                recordOldMedicalHistory.Text = (string)obj.recordOldMedicalHistory;
-                recordPersonalHistory.Text = (string)obj.recordPersonalHistory;
-                recordAllergicHistory.Text = (string)obj.recordAllergicHistory;
-                recordHealthCheck.Text = (string)obj.recordHealthCheck;
-                recordAccessoryHealthCheck.Text = (string)obj.recordAccessoryHealthCheck;
-                recordRecordDiagnosis.Text = (string)obj.recordRecordDiagnosis;
-                recordTreat.Text = (string)obj.recordTreat;
-                InfusionInjectionCardtext.Text = (string)obj.injection;
-                numbers.Text = obj.numbers.ToString();
-                medicineFee.Text = obj.medicineFee.ToString();
+                comboBox1.Text = record.sickPerson.ageUnit;
+                txtPatientName.Text = record.sickPerson.patientName;
+                patientSex.Text = record.sickPerson.patientSex;
+                patientIDCode.Text = record.sickPerson.patientIDCode;
+                patientAddressPhonetextBox.Text = record.sickPerson.patientAddressPhone;
+                patientAge.Text = record.sickPerson.patientAge.ToString();
+                department.Text = record.department;
+                visitTimePicker.Value = (DateTime)record.visitTime;
+                diagnosisTextBox.Text = record.diagnosis;
+                allergicHistory.Text = record.allergicHistory;
+                Rptext.Text = record.prescription;
+                doctor.Text = record.doctor;
+                pharmacist.Text = record.pharmacist;
+                reviewPerson.Text = record.reviewPerson;
+                otherFee.Text = record.otherFee.ToString();
+                totalFee.Text = record.totalFee.ToString();
+                recordComplain.Text = record.recordComplain;
+                recordMedicalHistory.Text = record.recordMedicalHistory;
+                recordOldMedicalHistory.Text = record.recordOldMedicalHistory;
+                recordPersonalHistory.Text = record.recordPersonalHistory;
+                recordAllergicHistory.Text = record.recordAllergicHistory;
+                recordHealthCheck.Text = record.recordHealthCheck;
+                recordAccessoryHealthCheck.Text = record.recordAccessoryHealthCheck;
+                recordRecordDiagnosis.Text = record.recordRecordDiagnosis;
+                recordTreat.Text = record.recordTreat;
+                InfusionInjectionCardtext.Text = record.injection;
+                numbers.Text = record.numbers.ToString();
+                medicineFee.Text = record.medicineFee.ToString();
                 lvAddress.Visible = false;
                 lvNamelistView.Visible = false;
                 lvDiagosis.Visible = false;
                 // The stored medicine ids are comma separated; items are appended to yclist, which
                 // is not cleared here.
-                string[] userMedicineHouseIDList = obj.userMedicineHouseIDList.Split(new string[] { "," }, StringSplitOptions.None);
+                string[] userMedicineHouseIDList = record.userMedicineHouseIDList.Split(new string[] { "," }, StringSplitOptions.None);
                 for (int i = 0; i < userMedicineHouseIDList.Length; i++)
                 {
-                    UserMedicineHouse umh = userMedicineHouseDB.findByID(Convert.ToString(userMedicineHouseIDList[i]));
+                    UserMedicineHouse umh = userMedicineHouseDB.findByID(userMedicineHouseIDList[i]);
                     // For drug types 3 and 4 the current type is taken from the first entry
                     // already in yclist, so that list has to be non-empty at this point.
                     if (umh.drugTypeID == 3 || umh.drugTypeID == 4)
@@ -495,8 +495,8 @@ namespace velvolio
 
             // Every keystroke reruns the lookup and rebuilds the dropdown from the typed text;
             // entries without a name are skipped.
-            List<UserRecordComplain> obj = userRecordComplainDB.listALL(userRecordComplainBox.Text);
-            foreach (UserRecordComplain utc in obj)
+            List<UserRecordComplain> complains = userRecordComplainDB.listALL(userRecordComplainBox.Text);
+            foreach (UserRecordComplain utc in complains)
             {
                 if (utc.name != null)
                 {
@@ -508,7 +508,7 @@ namespace velvolio
             //保持鼠标指针原来状态  
             this.Cursor = Cursors.Default;
             // The list opens only when there are matches, so an empty result leaves it closed.
-            if (obj.Count > 0)
+            if (complains.Count > 0)
             {
                 userRecordComplainBox.DroppedDown = true;
             }
@@ -811,19 +811,19 @@ namespace velvolio
 
                 // Column 1 holds the template id; applying a template overwrites every record
                 // field, including ones already filled in.
-                string userdiseaseTemplatetableid = userDiseaseTemplateView.Rows[e.RowIndex].Cells[1].Value.ToString();
-                userDiseaseTemplateid = userdiseaseTemplatetableid;
-                UserDiseaseTemplate obj = userDiseaseTemplateDB.findByID(userdiseaseTemplatetableid);
-                diseaseTemplateName = obj.diseaseTemplateName;
-                recordComplain.Text = (string)obj.recordComplain;
-                recordMedicalHistory.Text = (string)obj.recordMedicalHistory;
-                recordOldMedicalHistory.Text = (string)obj.recordOldMedicalHistory;
-                recordPersonalHistory.Text = (string)obj.recordPersonalHistory;
-                recordHealthCheck.Text = (string)obj.recordHealthCheck;
-                recordAccessoryHealthCheck.Text = (string)obj.recordAccessoryHealthCheck;
-                recordRecordDiagnosis.Text = (string)obj.recordRecordDiagnosis;
-                recordTreat.Text = (string)obj.recordTreat;
-                recordAllergicHistory.Text = (string)obj.recordAllergicHistory;
+                string templateID = userDiseaseTemplateView.Rows[e.RowIndex].Cells[1].Value.ToString();
+                userDiseaseTemplateid = templateID;
+                UserDiseaseTemplate template = userDiseaseTemplateDB.findByID(templateID);
+                diseaseTemplateName = template.diseaseTemplateName;
+                recordComplain.Text = template.recordComplain;
+                recordMedicalHistory.Text = template.recordMedicalHistory;
+                recordOldMedicalHistory.Text = template.recordOldMedicalHistory;
+                recordPersonalHistory.Text = template.recordPersonalHistory;
+                recordHealthCheck.Text = template.recordHealthCheck;
+                recordAccessoryHealthCheck.Text = template.recordAccessoryHealthCheck;
+                recordRecordDiagnosis.Text = template.recordRecordDiagnosis;
+                recordTreat.Text = template.recordTreat;
+                recordAllergicHistory.Text = template.recordAllergicHistory;
             }
         }
     }
