@@ -162,7 +162,7 @@ namespace velvolio
             {
                 if (c != null)
                 {
-                    if (((Button)c).Name.Equals(butid.ToString()))
+                    if (((Button)c).Name.Equals(butid))
                     {
                         ((Button)c).BackColor = Color.FromArgb(255, 255, 255, 255);
                         ((Button)c).ForeColor = Color.FromArgb(255, 50, 68, 89);
@@ -584,8 +584,8 @@ namespace velvolio
                 // splits are computed, but only one is used, depending on drugTypeID.
                 string[] tabcontrol2 = Rptext.Text.Split(new string[] { "  \n\r" }, StringSplitOptions.None);
 
-                decimal decimal_bai_medicineFee = 0;
-                decimal decimal_bai_otherFee = 0;
+                decimal medicineFeeSum = 0;
+                decimal otherFeeSum = 0;
 
                 if (drugTypeID == 2)//草药
                 {
@@ -600,7 +600,7 @@ namespace velvolio
                             var userHome = unitlistUserMedicineHouse.GroupBy(c => c.unit).Select(c => c.First());
                             foreach (UserMedicineHouse home in userHome)
                             {
-                                string trim = home.unit;
+                                string unit = home.unit;
                                 if (string.IsNullOrEmpty(tabcontrol2Str))
                                 {
                                     continue;
@@ -609,14 +609,13 @@ namespace velvolio
                                 // the distinct catalogue units. Each unit is checked once, because
                                 // of the GroupBy above.
                                 string substring = tabcontrol2Str.Substring(tabcontrol2Str.Length - 1, 1);
-                                if (trim.Equals(substring))
+                                if (unit.Equals(substring))
                                 {
                                     // Token [1] holds the quantity with the unit as a suffix. An
                                     // entry with no space throws here, because the herbal branch
                                     // has no length check like the western one.
                                     string str = tabcontrol2Str.Split(new string[] { " " }, StringSplitOptions.None)[1];
-                                    string str2 = tabcontrol2Str.Split(new string[] { " " }, StringSplitOptions.None)[1];
-                                    string str3 = tabcontrol2Str.Split(new string[] { " " }, StringSplitOptions.None)[0];
+                                    string name = tabcontrol2Str.Split(new string[] { " " }, StringSplitOptions.None)[0];
                                    
                                     // The token is reversed so that the trailing digits can be
                                     // read from the end. For "12g", str becomes "g21", and the
@@ -680,9 +679,9 @@ namespace velvolio
                                         {
                                             break;
                                         }
-                                        if (house.medicine_name.Equals(str3))
+                                        if (house.medicine_name.Equals(name))
                                         {
-                                            currentName = str3;
+                                            currentName = name;
                                             UserMedicineHouse ummyHouse = userMedicineHouseDB.findByID(house.id);
 
                                             CalculatePrice calcul = new CalculatePrice();
@@ -714,11 +713,11 @@ namespace velvolio
                                             // through leaves a partial set of rows.
                                             if(house.drugTypeID==3 || house.drugTypeID == 4)
                                             {
-                                                decimal_bai_otherFee += ummyHouse.price * charge;
+                                                otherFeeSum += ummyHouse.price * charge;
                                             }
                                             else
                                             {
-                                                decimal_bai_medicineFee += ummyHouse.price * charge;
+                                                medicineFeeSum += ummyHouse.price * charge;
                                             }
                                             calculatePriceDB.insert(calcul);
                                         }
@@ -738,12 +737,12 @@ namespace velvolio
                             var group = unitlistUserMedicineHouse.GroupBy(c => c.unit).Select(c => c.First());
                             foreach (UserMedicineHouse home in group)
                             {
-                                string trim = home.unit;
+                                string unit = home.unit;
                                 // Substring throws if the line is empty, but such lines are
                                 // skipped above. A line whose last character is not a unit is
                                 // ignored.
                                 string substring = tabcontrolString.Substring(tabcontrolString.Length - 1, 1);
-                                if (trim.Equals(substring))
+                                if (unit.Equals(substring))
                                 {
                                     // A line with no space has no quantity token, so it is
                                     // skipped.
@@ -752,8 +751,7 @@ namespace velvolio
                                         continue;
                                     }
                                     string str = tabcontrolString.Split(new string[] { " " }, StringSplitOptions.None)[1];
-                                    string str2 = tabcontrolString.Split(new string[] { " " }, StringSplitOptions.None)[1];
-                                    string str3 = tabcontrolString.Split(new string[] { " " }, StringSplitOptions.None)[0];
+                                    string name = tabcontrolString.Split(new string[] { " " }, StringSplitOptions.None)[0];
                                     str = new string(str.ToCharArray().Reverse().ToArray());
                                     bool flg = true;
                                     string quantityStr = "";
@@ -797,9 +795,9 @@ namespace velvolio
                                         {
                                             break;
                                         }
-                                        if (house.medicine_name.Equals(str3))
+                                        if (house.medicine_name.Equals(name))
                                         {
-                                            currentName = str3;
+                                            currentName = name;
                                             UserMedicineHouse ummyHouse = userMedicineHouseDB.findByID(house.id);
 
                                             CalculatePrice calcul = new CalculatePrice();
@@ -820,11 +818,11 @@ namespace velvolio
                                             //计算
                                             if(house.drugTypeID==3 || house.drugTypeID == 4)
                                             {
-                                                decimal_bai_otherFee += ummyHouse.price *charge;
+                                                otherFeeSum += ummyHouse.price *charge;
                                             }
                                             else
                                             {
-                                                decimal_bai_medicineFee += ummyHouse.price * charge;
+                                                medicineFeeSum += ummyHouse.price * charge;
                                             }
                                             //保存数据
                                             calculatePriceDB.insert(calcul);
@@ -837,8 +835,8 @@ namespace velvolio
                 }
                 // Both fee fields are always set from decimals here, so the "else" branch below is
                 // not reached from this path.
-                medicineFee.Text = decimal_bai_medicineFee.ToString();
-                otherFee.Text = decimal_bai_otherFee.ToString();
+                medicineFee.Text = medicineFeeSum.ToString();
+                otherFee.Text = otherFeeSum.ToString();
                 if (!string.IsNullOrEmpty(otherFee.Text))
                 {
                     totalFee.Text = (Convert.ToDecimal(otherFee.Text) + Convert.ToDecimal(medicineFee.Text)).ToString();
