@@ -416,14 +416,14 @@ namespace velvolio
                 // in yclist whose names still appear in the text, and saveprescription stores
                 // these ids as a comma list.
                 this.textyclist.Clear();
-                string[] str1 = Rptext.Text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                string[] lines = Rptext.Text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
                 // The text is split two ways because entries are delimited by "\r\n" for most drug
                 // types and by "  \n\r" for type 2. Which split is used depends on the drugTypeID
                 // recorded when the last medicine was double-clicked.
-                string[] str2 = Rptext.Text.Split(new string[] { "  \n\r" }, StringSplitOptions.None);
+                string[] entries = Rptext.Text.Split(new string[] { "  \n\r" }, StringSplitOptions.None);
                 if (this.drugTypeID == 2)
                 {
-                    foreach (string t in str2)
+                    foreach (string t in entries)
                     {
                         if (t != string.Empty)
                         {
@@ -452,9 +452,7 @@ namespace velvolio
                                     {
                                         continue;
                                     }
-                                    String yiyonger = tempstr.Split(new string[] { " " }, StringSplitOptions.None)[1];
-                                    String tempyiyong = tempstr.Split(new string[] { " " }, StringSplitOptions.None)[1];
-                                    string tempstr3 = tempstr.Split(new string[] { " " }, StringSplitOptions.None)[0];
+                                    string name = tempstr.Split(new string[] { " " }, StringSplitOptions.None)[0];
 
                                     string pretemp = "";
                                     // pretemp stops the scan at the first yclist entry that
@@ -462,17 +460,17 @@ namespace velvolio
                                     // is not counted twice for the same text line.
                                     foreach (UserMedicineHouse u in this.yclist)
                                     {
-                                        string temperpanduan = u.medicine_name;
+                                        string medicineName = u.medicine_name;
                                         if (!string.IsNullOrEmpty(pretemp))
                                         {
-                                            if (pretemp.Equals(temperpanduan))
+                                            if (pretemp.Equals(medicineName))
                                             {
                                                 break;
                                             }
                                         }
-                                        if (u.medicine_name.Equals(tempstr3))
+                                        if (u.medicine_name.Equals(name))
                                         {
-                                            pretemp = tempstr3;
+                                            pretemp = name;
                                             UserMedicineHouse use = new UserMedicineHouse();
                                             use.id = u.id;
                                             this.textyclist.Add(use);
@@ -486,7 +484,7 @@ namespace velvolio
                 }
                 else
                 {
-                    foreach (string t in str1)
+                    foreach (string t in lines)
                     {
                         if (t != string.Empty)
                         {
@@ -503,23 +501,21 @@ namespace velvolio
                                     {
                                         continue;
                                     }
-                                    String yiyonger = t.Split(new string[] { " " }, StringSplitOptions.None)[1];
-                                    String tempyiyong = t.Split(new string[] { " " }, StringSplitOptions.None)[1];
-                                    string tempstr3 = t.Split(new string[] { " " }, StringSplitOptions.None)[0];
+                                    string name = t.Split(new string[] { " " }, StringSplitOptions.None)[0];
                                     string pretemp = "";
                                     foreach (UserMedicineHouse u in this.yclist)
                                     {
-                                        string temperpanduan = u.medicine_name;
+                                        string medicineName = u.medicine_name;
                                         if (!string.IsNullOrEmpty(pretemp))
                                         {
-                                            if (pretemp.Equals(temperpanduan))
+                                            if (pretemp.Equals(medicineName))
                                             {
                                                 break;
                                             }
                                         }
-                                        if (u.medicine_name != null && u.medicine_name.Equals(tempstr3))
+                                        if (u.medicine_name != null && u.medicine_name.Equals(name))
                                         {
-                                            pretemp = tempstr3;
+                                            pretemp = name;
                                             UserMedicineHouse use = new UserMedicineHouse();
                                             use.id = u.id;
                                             this.textyclist.Add(use);
