@@ -56,15 +56,15 @@ namespace velvolio
 
             // The lookup returns an existing patient's id, or an empty value. On a match the
             // patient row is updated in place rather than duplicated, and its id is reused.
-            String isSickPersonname = sickPersonDB.findByNameandIDCode(sickPerson);
-            if (string.IsNullOrEmpty(isSickPersonname))
+            String existingSickPersonID = sickPersonDB.findByNameandIDCode(sickPerson);
+            if (string.IsNullOrEmpty(existingSickPersonID))
             {
                 String sickPersonid = sickPersonDB.insert(sickPerson);
                 this.sickPersonID = sickPersonid;
             }
             else
             {
-                this.sickPersonID = isSickPersonname;
+                this.sickPersonID = existingSickPersonID;
                 sickPerson.id = this.sickPersonID;
                 sickPersonDB.update(sickPerson);
             }
