@@ -376,7 +376,7 @@ namespace velvolio
             // Writing Text here fires this handler again once.
             if (string.IsNullOrEmpty(this.otherFee.Text))
             {
-                this.otherFee.Text = 0.ToString();
+                this.otherFee.Text = "0";
             }
             // A fee that is not a number, such as a lone "." while typing, leaves the total as it
             // is.

@@ -186,7 +186,6 @@ namespace velvolio
                     // For granules the same split is used, but pieces are joined with single
                     // spaces into one parameter instead of a table.
                     string[] str = Rptext.Text.Split(new string[] { "  \n\r" }, StringSplitOptions.None);
-                    int a = 1;
                     StringBuilder value = new StringBuilder();
                     foreach (string s in str)
                     {
@@ -212,8 +211,8 @@ namespace velvolio
                 PrintConfigDB printConfigDB = new PrintConfigDB();
                 // The target printer is looked up by template name, so each report type can go to
                 // its own printer.
-                String typename = printConfigDB.findByTemplateName("prescriptionRecords");
-                report1.PrintSettings.Printer = typename;
+                String printer = printConfigDB.findByTemplateName("prescriptionRecords");
+                report1.PrintSettings.Printer = printer;
                 // Any print failure is reported as a printer connection problem; the report has
                 // already been prepared at this point.
                 try
@@ -284,8 +283,8 @@ namespace velvolio
                 report1.PrintPrepared();
                 report1.Report.Prepare();
                 PrintConfigDB printConfigDB = new PrintConfigDB();
-                String typename = printConfigDB.findByTemplateName("seek");
-                report1.PrintSettings.Printer = typename;
+                String printer = printConfigDB.findByTemplateName("seek");
+                report1.PrintSettings.Printer = printer;
                 try
                 {
                     report1.Print();
@@ -362,8 +361,8 @@ namespace velvolio
                 report1.PrintPrepared();
                 report1.Report.Prepare();
                 PrintConfigDB printConfigDB = new PrintConfigDB();
-                String typename = printConfigDB.findByTemplateName("prescription");
-                report1.PrintSettings.Printer = typename;
+                String printer = printConfigDB.findByTemplateName("prescription");
+                report1.PrintSettings.Printer = printer;
                 try
                 {
                     report1.Print();
@@ -413,7 +412,6 @@ namespace velvolio
                 report1.Load(templateStorage);
                 DataTable dt = new DataTable();
                 dt.Columns.Add(new DataColumn("drugAndDosage", typeof(string)));
-                double jiage = 0.0;//总价
                 foreach (string s in listInjection)
                 {
                     dt.Rows.Add(s);
@@ -430,8 +428,8 @@ namespace velvolio
                 report1.PrintPrepared();
                 report1.Report.Prepare();
                 PrintConfigDB printConfigDB = new PrintConfigDB();
-                String typename = printConfigDB.findByTemplateName("injection");
-                report1.PrintSettings.Printer = typename;
+                String printer = printConfigDB.findByTemplateName("injection");
+                report1.PrintSettings.Printer = printer;
                 try
                 {
                     report1.Print();
@@ -844,7 +842,7 @@ namespace velvolio
             {
                 // An empty field is reset to "0"; this assignment fires this handler once more,
                 // and that pass takes the normal branches.
-                medicineFee.Text = 0.ToString();
+                medicineFee.Text = "0";
             }
             // A fee that is not a number, such as a letter or a lone "-", leaves the total as it is.
             decimal fee;
