@@ -28,46 +28,46 @@ namespace velvolio
             }
             if (ret == "00")
             {
-                FastReport.Report observeTemplate = new FastReport.Report();
+                FastReport.Report report = new FastReport.Report();
                 // This path is built from the process's current working directory, which may
                 // differ from the executable's folder.
                 string filename = Environment.CurrentDirectory + "\\report\\seek.frx";
-                observeTemplate.Load(filename);
-                observeTemplate.SetParameterValue("companyTitle", CompanyStatic.companyTitle);
-                observeTemplate.SetParameterValue("patientName", this.txtPatientName.Text);
-                observeTemplate.SetParameterValue("patientSex", this.patientSex.Text);
-                observeTemplate.SetParameterValue("patientAge", this.patientAge.Text);
-                observeTemplate.SetParameterValue("divisions", this.department.Text);
-                observeTemplate.SetParameterValue("patientIDCode", this.patientIDCode.Text);
+                report.Load(filename);
+                report.SetParameterValue("companyTitle", CompanyStatic.companyTitle);
+                report.SetParameterValue("patientName", this.txtPatientName.Text);
+                report.SetParameterValue("patientSex", this.patientSex.Text);
+                report.SetParameterValue("patientAge", this.patientAge.Text);
+                report.SetParameterValue("divisions", this.department.Text);
+                report.SetParameterValue("patientIDCode", this.patientIDCode.Text);
                 // This passes the picker's DateTime rather than its text, so the template sets the
                 // date format.
-                observeTemplate.SetParameterValue("visitTime", this.visitTimePicker.Value);
-                observeTemplate.SetParameterValue("patientAddressPhone", this.patientAddressPhonetextBox.Text);
-                observeTemplate.SetParameterValue("recordComplain", this.recordComplain.Text);
-                observeTemplate.SetParameterValue("recordMedicalHistory", this.recordMedicalHistory.Text);
-                observeTemplate.SetParameterValue("recordOldMedicalHistory", this.recordOldMedicalHistory.Text);
-                observeTemplate.SetParameterValue("recordPersonalHistory", this.recordPersonalHistory.Text);
-                observeTemplate.SetParameterValue("recordAllergicHistory", this.recordAllergicHistory.Text);
-                observeTemplate.SetParameterValue("recordHealthCheck", this.recordHealthCheck.Text);
-                observeTemplate.SetParameterValue("recordAccessoryHealthCheck", this.recordAccessoryHealthCheck.Text);
-                observeTemplate.SetParameterValue("recordRecordDiagnosis", this.recordRecordDiagnosis.Text);
-                observeTemplate.SetParameterValue("recordTreat", this.recordTreat.Text);
-                observeTemplate.SetParameterValue("doctor", this.doctor.Text);
+                report.SetParameterValue("visitTime", this.visitTimePicker.Value);
+                report.SetParameterValue("patientAddressPhone", this.patientAddressPhonetextBox.Text);
+                report.SetParameterValue("recordComplain", this.recordComplain.Text);
+                report.SetParameterValue("recordMedicalHistory", this.recordMedicalHistory.Text);
+                report.SetParameterValue("recordOldMedicalHistory", this.recordOldMedicalHistory.Text);
+                report.SetParameterValue("recordPersonalHistory", this.recordPersonalHistory.Text);
+                report.SetParameterValue("recordAllergicHistory", this.recordAllergicHistory.Text);
+                report.SetParameterValue("recordHealthCheck", this.recordHealthCheck.Text);
+                report.SetParameterValue("recordAccessoryHealthCheck", this.recordAccessoryHealthCheck.Text);
+                report.SetParameterValue("recordRecordDiagnosis", this.recordRecordDiagnosis.Text);
+                report.SetParameterValue("recordTreat", this.recordTreat.Text);
+                report.SetParameterValue("doctor", this.doctor.Text);
 
                 // With the dialog off, the printer comes only from the configuration set below.
-                observeTemplate.PrintSettings.ShowDialog = false;
-                observeTemplate.PrintPrepared();
-                observeTemplate.Prepare();
+                report.PrintSettings.ShowDialog = false;
+                report.PrintPrepared();
+                report.Prepare();
                 PrintConfigDB printConfigDB = new PrintConfigDB();
                 // The lookup key matches the template file name "seek.frx".
                 string printer = printConfigDB.findByTemplateName("seek");
-                observeTemplate.PrintSettings.Printer = printer;
+                report.PrintSettings.Printer = printer;
 
                 // Only the print call is guarded; errors from loading or preparing are not caught
                 // here.
                 try
                 {
-                    observeTemplate.Print();
+                    report.Print();
                 }
                 catch (Exception)
                 {
