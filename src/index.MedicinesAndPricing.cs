@@ -322,25 +322,25 @@ namespace velvolio
         /// </summary>
         private bool FindNode(TreeNode node, string searchString)
         {
-            foreach (TreeNode cildNode in node.Nodes)
+            foreach (TreeNode childNode in node.Nodes)
             {
-                if (cildNode.Nodes.Count > 0)//如果有自己节点，递归
+                if (childNode.Nodes.Count > 0)//如果有自己节点，递归
                 {
-                    if (FindNode(cildNode, searchString))
+                    if (FindNode(childNode, searchString))
                     {
                         return true;
                     }                 
                 }
                 else//否则直接查找
                 {
-                    if (cildNode.Text.Contains(searchString))
+                    if (childNode.Text.Contains(searchString))
                     {
-                        if (searchNode.Exists(o => o.Item1 == cildNode.Tag.ToString() && o.Item2 == cildNode.Text))
+                        if (searchNode.Exists(o => o.Item1 == childNode.Tag.ToString() && o.Item2 == childNode.Text))
                         {
                             continue;
                         }
-                        searchNode.Add(Tuple.Create(cildNode.Tag.ToString(), cildNode.Text));
-                        SetSelectNode(cildNode);
+                        searchNode.Add(Tuple.Create(childNode.Tag.ToString(), childNode.Text));
+                        SetSelectNode(childNode);
                         return true;
                     }
                 }
