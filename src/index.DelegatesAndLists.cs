@@ -9,7 +9,7 @@ namespace velvolio
     {
         private delegate void DAppedPrescriptionContent(DataTable dt);
         private delegate void DeleIsHideZhuSheKa(int i);
-        private delegate void RpttextContentAppend(int drugtype, int id2, string templateName1, string cells2Value);
+        private delegate void RpttextContentAppend(int drugtype, int id, string medicineText, string dosage);
         /// <summary>
         /// Static, so one value is shared across every index instance rather than held per window.
         /// </summary>

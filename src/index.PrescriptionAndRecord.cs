@@ -243,18 +243,18 @@ namespace velvolio
             use.drugTypeID = id;
             yclist.Add(use);
             //显示药品信息
-            string templateName1 = rows.Cells[e.ColumnIndex].Value.ToString();
-            string cells2Value = rows.Cells[2].Value.ToString();
+            string medicineText = rows.Cells[e.ColumnIndex].Value.ToString();
+            string dosage = rows.Cells[2].Value.ToString();
             // The append is marshalled back through Invoke, so Rptext is only touched on the UI
             // thread. By then drugtype, id and both cell strings have been copied into locals, so
             // later grid changes do not affect what gets appended.
             Task.Factory.StartNew(() =>
             {
-                this.Rptext.Invoke(new RpttextContentAppend(InvokeRpttextContentAppend), drugtype, id, templateName1, cells2Value);
+                this.Rptext.Invoke(new RpttextContentAppend(InvokeRpttextContentAppend), drugtype, id, medicineText, dosage);
             });
             ComputerUtils.ClearMemory();
         }
-        private void InvokeRpttextContentAppend(int drugtype, int id, string templateName1, string cells2Value)
+        private void InvokeRpttextContentAppend(int drugtype, int id, string medicineText, string dosage)
         {
             // A drug type 2 session where the clicked row's own type is 3 or 4 starts a new block
             // below the existing items, preceded by blank lines, and is not reflowed into the item
@@ -263,7 +263,7 @@ namespace velvolio
             {
                 this.Rptext.TextAlign = HorizontalAlignment.Left;
                 this.Rptext.AppendText("  \n\r\r\n\r\n");
-                this.Rptext.AppendText(templateName1);
+                this.Rptext.AppendText(medicineText);
                 this.Rptext.AppendText("  \n\r");
             }
             else
@@ -271,7 +271,7 @@ namespace velvolio
                 if (drugtype == 2)
                 {
                     this.Rptext.TextAlign = HorizontalAlignment.Left;
-                    this.Rptext.AppendText(templateName1);
+                    this.Rptext.AppendText(medicineText);
                     this.Rptext.AppendText("  \n\r");
 
                     // Western-medicine (type 2) entries are separated by the two-space "\n\r"
@@ -332,7 +332,7 @@ namespace velvolio
                 else
                 {
                     StringBuilder s = new StringBuilder();
-                    s.Append(templateName1).Append("\r\n").Append(cells2Value);
+                    s.Append(medicineText).Append("\r\n").Append(dosage);
                     s.Append("\r\n\r\n");
                     this.Rptext.AppendText(s.ToString());
                 }
