@@ -141,12 +141,12 @@ namespace velvolio
 
                 string path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Application.ProductName);
                 path = path + "\\" + CompanyStatic.id;
-                var Path1 = System.IO.Path.Combine(path, Startup.dbName);
+                var databasePath = System.IO.Path.Combine(path, Startup.dbName);
                 // The backup name is the local time to the second, for example 20240105143007.db;
                 // overwrite is false, so a second backup in the same second into the same folder
                 // throws.
-                var Path2 = System.IO.Path.Combine(outputPath, DateTime.Now.ToString("yyyyMMddHHmmss") + ".db");
-                File.Copy(Path1, Path2);
+                var backupPath = System.IO.Path.Combine(outputPath, DateTime.Now.ToString("yyyyMMddHHmmss") + ".db");
+                File.Copy(databasePath, backupPath);
             }
         }
 
