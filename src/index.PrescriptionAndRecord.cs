@@ -56,15 +56,15 @@ namespace velvolio
 
             // The lookup returns an existing patient's id, or an empty value. On a match the
             // patient row is updated in place rather than duplicated, and its id is reused.
-            String isSickPersonname = sickPersonDB.findByNameandIDCode(sickPerson);
-            if (string.IsNullOrEmpty(isSickPersonname))
+            String existingSickPersonID = sickPersonDB.findByNameandIDCode(sickPerson);
+            if (string.IsNullOrEmpty(existingSickPersonID))
             {
                 String sickPersonid = sickPersonDB.insert(sickPerson);
                 this.sickPersonID = sickPersonid;
             }
             else
             {
-                this.sickPersonID = isSickPersonname;
+                this.sickPersonID = existingSickPersonID;
                 sickPerson.id = this.sickPersonID;
                 sickPersonDB.update(sickPerson);
             }
@@ -243,18 +243,18 @@ namespace velvolio
             use.drugTypeID = id;
             yclist.Add(use);
             //显示药品信息
-            string templateName1 = rows.Cells[e.ColumnIndex].Value.ToString();
-            string cells2Value = rows.Cells[2].Value.ToString();
+            string medicineText = rows.Cells[e.ColumnIndex].Value.ToString();
+            string dosage = rows.Cells[2].Value.ToString();
             // The append is marshalled back through Invoke, so Rptext is only touched on the UI
             // thread. By then drugtype, id and both cell strings have been copied into locals, so
             // later grid changes do not affect what gets appended.
             Task.Factory.StartNew(() =>
             {
-                this.Rptext.Invoke(new RpttextContentAppend(InvokeRpttextContentAppend), drugtype, id, templateName1, cells2Value);
+                this.Rptext.Invoke(new RpttextContentAppend(InvokeRpttextContentAppend), drugtype, id, medicineText, dosage);
             });
             ComputerUtils.ClearMemory();
         }
-        private void InvokeRpttextContentAppend(int drugtype, int id, string templateName1, string cells2Value)
+        private void InvokeRpttextContentAppend(int drugtype, int id, string medicineText, string dosage)
         {
             // A drug type 2 session where the clicked row's own type is 3 or 4 starts a new block
             // below the existing items, preceded by blank lines, and is not reflowed into the item
@@ -263,7 +263,7 @@ namespace velvolio
             {
                 this.Rptext.TextAlign = HorizontalAlignment.Left;
                 this.Rptext.AppendText("  \n\r\r\n\r\n");
-                this.Rptext.AppendText(templateName1);
+                this.Rptext.AppendText(medicineText);
                 this.Rptext.AppendText("  \n\r");
             }
             else
@@ -271,7 +271,7 @@ namespace velvolio
                 if (drugtype == 2)
                 {
                     this.Rptext.TextAlign = HorizontalAlignment.Left;
-                    this.Rptext.AppendText(templateName1);
+                    this.Rptext.AppendText(medicineText);
                     this.Rptext.AppendText("  \n\r");
 
                     // Western-medicine (type 2) entries are separated by the two-space "\n\r"
@@ -332,7 +332,7 @@ namespace velvolio
                 else
                 {
                     StringBuilder s = new StringBuilder();
-                    s.Append(templateName1).Append("\r\n").Append(cells2Value);
+                    s.Append(medicineText).Append("\r\n").Append(dosage);
                     s.Append("\r\n\r\n");
                     this.Rptext.AppendText(s.ToString());
                 }
@@ -376,7 +376,7 @@ namespace velvolio
             // Writing Text here fires this handler again once.
             if (string.IsNullOrEmpty(this.otherFee.Text))
             {
-                this.otherFee.Text = 0.ToString();
+                this.otherFee.Text = "0";
             }
             // A fee that is not a number, such as a lone "." while typing, leaves the total as it
             // is.
@@ -416,14 +416,14 @@ namespace velvolio
                 // in yclist whose names still appear in the text, and saveprescription stores
                 // these ids as a comma list.
                 this.textyclist.Clear();
-                string[] str1 = Rptext.Text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                string[] lines = Rptext.Text.Split(new string[] { "\r\n" }, StringSplitOptions.None);
                 // The text is split two ways because entries are delimited by "\r\n" for most drug
                 // types and by "  \n\r" for type 2. Which split is used depends on the drugTypeID
                 // recorded when the last medicine was double-clicked.
-                string[] str2 = Rptext.Text.Split(new string[] { "  \n\r" }, StringSplitOptions.None);
+                string[] entries = Rptext.Text.Split(new string[] { "  \n\r" }, StringSplitOptions.None);
                 if (this.drugTypeID == 2)
                 {
-                    foreach (string t in str2)
+                    foreach (string t in entries)
                     {
                         if (t != string.Empty)
                         {
@@ -452,9 +452,7 @@ namespace velvolio
                                     {
                                         continue;
                                     }
-                                    String yiyonger = tempstr.Split(new string[] { " " }, StringSplitOptions.None)[1];
-                                    String tempyiyong = tempstr.Split(new string[] { " " }, StringSplitOptions.None)[1];
-                                    string tempstr3 = tempstr.Split(new string[] { " " }, StringSplitOptions.None)[0];
+                                    string name = tempstr.Split(new string[] { " " }, StringSplitOptions.None)[0];
 
                                     string pretemp = "";
                                     // pretemp stops the scan at the first yclist entry that
@@ -462,17 +460,17 @@ namespace velvolio
                                     // is not counted twice for the same text line.
                                     foreach (UserMedicineHouse u in this.yclist)
                                     {
-                                        string temperpanduan = u.medicine_name;
+                                        string medicineName = u.medicine_name;
                                         if (!string.IsNullOrEmpty(pretemp))
                                         {
-                                            if (pretemp.Equals(temperpanduan))
+                                            if (pretemp.Equals(medicineName))
                                             {
                                                 break;
                                             }
                                         }
-                                        if (u.medicine_name.Equals(tempstr3))
+                                        if (u.medicine_name.Equals(name))
                                         {
-                                            pretemp = tempstr3;
+                                            pretemp = name;
                                             UserMedicineHouse use = new UserMedicineHouse();
                                             use.id = u.id;
                                             this.textyclist.Add(use);
@@ -486,7 +484,7 @@ namespace velvolio
                 }
                 else
                 {
-                    foreach (string t in str1)
+                    foreach (string t in lines)
                     {
                         if (t != string.Empty)
                         {
@@ -503,23 +501,21 @@ namespace velvolio
                                     {
                                         continue;
                                     }
-                                    String yiyonger = t.Split(new string[] { " " }, StringSplitOptions.None)[1];
-                                    String tempyiyong = t.Split(new string[] { " " }, StringSplitOptions.None)[1];
-                                    string tempstr3 = t.Split(new string[] { " " }, StringSplitOptions.None)[0];
+                                    string name = t.Split(new string[] { " " }, StringSplitOptions.None)[0];
                                     string pretemp = "";
                                     foreach (UserMedicineHouse u in this.yclist)
                                     {
-                                        string temperpanduan = u.medicine_name;
+                                        string medicineName = u.medicine_name;
                                         if (!string.IsNullOrEmpty(pretemp))
                                         {
-                                            if (pretemp.Equals(temperpanduan))
+                                            if (pretemp.Equals(medicineName))
                                             {
                                                 break;
                                             }
                                         }
-                                        if (u.medicine_name != null && u.medicine_name.Equals(tempstr3))
+                                        if (u.medicine_name != null && u.medicine_name.Equals(name))
                                         {
-                                            pretemp = tempstr3;
+                                            pretemp = name;
                                             UserMedicineHouse use = new UserMedicineHouse();
                                             use.id = u.id;
                                             this.textyclist.Add(use);
