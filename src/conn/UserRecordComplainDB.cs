@@ -21,8 +21,8 @@ namespace velvolio.conn
         /// </summary>
         public UserRecordComplain findByNameobj(String name2)
         {
-            SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
-            SQLiteConnection con = sList.dbConnection;
+            SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
+            SQLiteConnection con = sqliteHelper.dbConnection;
             String sql = "select * from userRecordComplain where name=?";
             SQLiteCommand cmd = con.CreateCommand();
             cmd.Parameters.AddWithValue("1", name2);
@@ -65,7 +65,7 @@ namespace velvolio.conn
                 complain.id = id;
                 userRecordComplain = complain;
             }
-            sList.CloseConnection();
+            sqliteHelper.CloseConnection();
             return userRecordComplain;
         }
         /// <summary>
@@ -74,8 +74,8 @@ namespace velvolio.conn
         /// </summary>
         public List<UserRecordComplain> listALL(String name1)
         {
-            SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
-            SQLiteConnection con = sList.dbConnection;
+            SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
+            SQLiteConnection con = sqliteHelper.dbConnection;
             SQLiteCommand cmd = con.CreateCommand();
             String sql = "select * from userRecordComplain order by sortNum asc";
             // The filtered query has no order by clause, so its rows do not follow sortNum.
@@ -128,7 +128,7 @@ namespace velvolio.conn
                 userRecordComplain.sortNum = sortNum;
                 userRecordComplainList.Add(userRecordComplain);
             }
-            sList.CloseConnection();
+            sqliteHelper.CloseConnection();
             return userRecordComplainList;
         }
         /// <summary>
@@ -147,10 +147,10 @@ namespace velvolio.conn
                 // sortNum 1. If the current highest sortNum is 7, the new row gets 8. This read
                 // happens outside the insert transaction.
                 int sortNum = count("select sortNum from userRecordComplain order by sortNum desc limit 1") + 1;
-                SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
-                SQLiteConnection con = sList.dbConnection;
+                SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
+                SQLiteConnection con = sqliteHelper.dbConnection;
                 SQLiteTransaction myTrans = con.BeginTransaction();
-                SQLiteCommand cmd = sList.dbConnection.CreateCommand();
+                SQLiteCommand cmd = sqliteHelper.dbConnection.CreateCommand();
                 cmd.Transaction = myTrans;
                 try
                 {
@@ -172,7 +172,7 @@ namespace velvolio.conn
                     myTrans.Commit();
                     // The connection closes before the sync row is written, because
                     // syncRecordingDB.insert works through its own connection.
-                    sList.CloseConnection();
+                    sqliteHelper.CloseConnection();
                     //处理  后续同步操作
                     userRecordComplain.companyID = CompanyStatic.id;
                     userRecordComplain.createDate = createDate;
@@ -201,10 +201,10 @@ namespace velvolio.conn
         /// </summary>
         public void update(UserRecordComplain userRecordComplain)
         {
-            SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
-            SQLiteConnection con = sList.dbConnection;
-            SQLiteTransaction myTrans = sList.dbConnection.BeginTransaction();
-            SQLiteCommand cmd = sList.dbConnection.CreateCommand();
+            SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
+            SQLiteConnection con = sqliteHelper.dbConnection;
+            SQLiteTransaction myTrans = sqliteHelper.dbConnection.BeginTransaction();
+            SQLiteCommand cmd = sqliteHelper.dbConnection.CreateCommand();
             cmd.Transaction = myTrans;
             try
             {
@@ -217,7 +217,7 @@ namespace velvolio.conn
                 cmd.CommandText = sql;
                 cmd.ExecuteNonQuery();
                 myTrans.Commit();
-                sList.CloseConnection();
+                sqliteHelper.CloseConnection();
                 //处理   后续同步操作
                 UserRecordComplain newUserRecordComplain = findById(userRecordComplain.id);
                 String userRecordComplainjson = JsonHelper.json(newUserRecordComplain);
@@ -238,8 +238,8 @@ namespace velvolio.conn
         /// </summary>
         public string findByName(String name)
         {
-            SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
-            SQLiteConnection con = sList.dbConnection;
+            SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
+            SQLiteConnection con = sqliteHelper.dbConnection;
             String sql = "select * from userRecordComplain where name=?";
             SQLiteCommand cmd = con.CreateCommand();
             cmd.Parameters.AddWithValue("1", name);
@@ -253,7 +253,7 @@ namespace velvolio.conn
                     id = Convert.ToString(sReader.GetValue(sReader.GetOrdinal("id")));
                 }
             }
-            sList.CloseConnection();
+            sqliteHelper.CloseConnection();
             return id;
         }
         /// <summary>
@@ -263,10 +263,10 @@ namespace velvolio.conn
         public void deleteById(String id)
         {
             String sql = "delete from userRecordComplain where id =?";
-            SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
-            SQLiteConnection con = sList.dbConnection;
+            SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
+            SQLiteConnection con = sqliteHelper.dbConnection;
             SQLiteCommand cmd = con.CreateCommand();
-            SQLiteTransaction myTrans = sList.dbConnection.BeginTransaction();
+            SQLiteTransaction myTrans = sqliteHelper.dbConnection.BeginTransaction();
             cmd.Transaction = myTrans;
             cmd.CommandText = sql;
             cmd.CommandTimeout = 3000;
@@ -285,7 +285,7 @@ namespace velvolio.conn
             }
             finally
             {
-                sList.CloseConnection();
+                sqliteHelper.CloseConnection();
             }
             // The delete sync row is queued only once the delete committed.
             //处理 后续同步操作
@@ -306,8 +306,8 @@ namespace velvolio.conn
         /// </summary>
         public static int count(String strSql)
         {
-            SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
-            SQLiteConnection con = sList.dbConnection;
+            SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
+            SQLiteConnection con = sqliteHelper.dbConnection;
             SQLiteCommand cmd = con.CreateCommand();
             cmd.CommandText = strSql;
             try
@@ -323,7 +323,7 @@ namespace velvolio.conn
             }
             finally
             {
-                sList.CloseConnection();
+                sqliteHelper.CloseConnection();
             }
         }
         private SyncRecordingDB syncRecordingDB = new SyncRecordingDB();
@@ -370,8 +370,8 @@ namespace velvolio.conn
         private UserRecordComplain findBySortIndexDown(int sortIndex)
         {
             String sql = "select * from userRecordComplain where sortNum > ? order by sortNum asc limit 1";
-            SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
-            SQLiteConnection con = sList.dbConnection;
+            SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
+            SQLiteConnection con = sqliteHelper.dbConnection;
             SQLiteCommand cmd = con.CreateCommand();
             cmd.CommandText = sql;
             cmd.Parameters.AddWithValue("1", sortIndex);
@@ -386,7 +386,7 @@ namespace velvolio.conn
                 userRecordComplain.id = id;
                 userRecordComplain.sortNum = sortNum;
             }
-            sList.CloseConnection();
+            sqliteHelper.CloseConnection();
             return userRecordComplain;
         }
         /// <summary>
@@ -409,10 +409,10 @@ namespace velvolio.conn
         private void updateSortNumById(string id, int sortIndex2)
         {
             string sql = "update  userRecordComplain set sortNum=?  where id=?";
-            SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
-            SQLiteConnection con = sList.dbConnection;
+            SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
+            SQLiteConnection con = sqliteHelper.dbConnection;
             SQLiteCommand cmd = con.CreateCommand();
-            SQLiteTransaction myTrans = sList.dbConnection.BeginTransaction();
+            SQLiteTransaction myTrans = sqliteHelper.dbConnection.BeginTransaction();
             cmd.Transaction = myTrans;
             try
             {
@@ -429,7 +429,7 @@ namespace velvolio.conn
             }
             finally
             {
-                sList.CloseConnection();
+                sqliteHelper.CloseConnection();
             }
         }
         /// <summary>
@@ -439,8 +439,8 @@ namespace velvolio.conn
         private static UserRecordComplain findBySortIndexUp(int sortIndex)
         {
             String sql = "select * from userRecordComplain where sortNum < ? order by sortNum desc limit 1";
-            SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
-            SQLiteConnection con = sList.dbConnection;
+            SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
+            SQLiteConnection con = sqliteHelper.dbConnection;
             SQLiteCommand cmd = con.CreateCommand();
             cmd.CommandText = sql;
             cmd.Parameters.AddWithValue("1", sortIndex);
@@ -453,7 +453,7 @@ namespace velvolio.conn
                 userRecordComplain.id = id;
                 userRecordComplain.sortNum = sortNum;
             }
-            sList.CloseConnection();
+            sqliteHelper.CloseConnection();
             return userRecordComplain;
         }
         /// <summary>
@@ -462,8 +462,8 @@ namespace velvolio.conn
         private static UserRecordComplain findById(String selectID)
         {
             String sql = "select * from userRecordComplain where id =?";
-            SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
-            SQLiteConnection con = sList.dbConnection;
+            SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
+            SQLiteConnection con = sqliteHelper.dbConnection;
             SQLiteCommand cmd = con.CreateCommand();
             cmd.CommandText = sql;
             cmd.Parameters.AddWithValue("1", selectID);
@@ -514,7 +514,7 @@ namespace velvolio.conn
                 userRecordComplain.createDate = createDate;
                 userRecordComplain.sortNum = sortNum;
             }
-            sList.CloseConnection();
+            sqliteHelper.CloseConnection();
             return userRecordComplain;
         }
         /// <summary>
@@ -523,8 +523,8 @@ namespace velvolio.conn
         /// <returns></returns>
         public static string queryid()
         {
-            SqliteHelper sList = new SqliteHelper(Startup.dbName, Startup.dbPwd);
-            SQLiteConnection con = sList.dbConnection;
+            SqliteHelper sqliteHelper = new SqliteHelper(Startup.dbName, Startup.dbPwd);
+            SQLiteConnection con = sqliteHelper.dbConnection;
             String sql = "select max(id) as id from userRecordComplain";
             SQLiteCommand cmd = con.CreateCommand();
             cmd.CommandText = sql;
@@ -539,7 +539,7 @@ namespace velvolio.conn
                     id = Convert.ToString(sReader.GetValue(sReader.GetOrdinal("id")));
                 }
             }
-            sList.CloseConnection();
+            sqliteHelper.CloseConnection();
             return id;
         }
     }
