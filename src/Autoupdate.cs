@@ -31,19 +31,19 @@ namespace velvolio
             // result is then true only when the update is optional.
             try
             {
-                string lastVesion = String.Empty;
+                string lastVersion = String.Empty;
                 Logger.WriteLog("==>比较版本号");
                 // 需要更新
-                if (IsNeedUpdate(applicationName, ftpHost, userName, passWord, out lastVesion))
+                if (IsNeedUpdate(applicationName, ftpHost, userName, passWord, out lastVersion))
                 {
                     Logger.WriteLog("==>本地程序不是最新，需要更新");
                     // With an optional update, choosing Cancel falls through to return true, so
                     // the old version keeps running.
                     if (!mustUpdate.Equals(1))
                     {
-                        if (MessageBox.Show($"发现新程序，版本号为：{lastVesion}，需关闭主程序进行更新，否则不进行更新继续使用更新前版本。", "自动更新", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+                        if (MessageBox.Show($"发现新程序，版本号为：{lastVersion}，需关闭主程序进行更新，否则不进行更新继续使用更新前版本。", "自动更新", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                         {
-                            bool started = StartUpgradeUpdater(applicationName, ftpHost, userName, passWord, lastVesion);
+                            bool started = StartUpgradeUpdater(applicationName, ftpHost, userName, passWord, lastVersion);
                             if (!started)
                             {
                                 Logger.WriteLog("==>启动Autoupdter.exe失败");
@@ -53,7 +53,7 @@ namespace velvolio
                     }
                     else
                     {
-                        bool started = StartUpgradeUpdater(applicationName, ftpHost, userName, passWord, lastVesion);
+                        bool started = StartUpgradeUpdater(applicationName, ftpHost, userName, passWord, lastVersion);
                         if (!started)
                         {
                             Logger.WriteLog("==>启动Autoupdter.exe失败");
@@ -83,9 +83,9 @@ namespace velvolio
         /// <param name="ftpHost">ftp远程路径</param>
         /// <param name="userName">对应ftp连接用户名</param>
         /// <param name="passWord">对应ftp连接密码</param>
-        /// <param name="lastVesion">输出对应ftp服务器版本号</param>
+        /// <param name="lastVersion">输出对应ftp服务器版本号</param>
         /// <returns>是否需要升级</returns>
-        private static bool IsNeedUpdate(string applicationName, string ftpHost, string userName, string passWord, out string lastVesion)
+        private static bool IsNeedUpdate(string applicationName, string ftpHost, string userName, string passWord, out string lastVersion)
         {
             // The ini is named after the application and lives beside the executable; a missing
             // file is created empty, which yields an empty local version.
@@ -98,8 +98,8 @@ namespace velvolio
                 Logger.WriteLog("=>创建本地版本号配置文件");
             }
 
-            string currentVesion = iniHelper.IniReadValue(applicationName, "Version").Trim();
-            Logger.WriteLog("=>获取本地当前版本号：" + currentVesion);
+            string currentVersion = iniHelper.IniReadValue(applicationName, "Version").Trim();
+            Logger.WriteLog("=>获取本地当前版本号：" + currentVersion);
 
             List<string> info = new List<string>();
             using (WebClient client = new WebClient())
@@ -123,11 +123,11 @@ namespace velvolio
             }
             // A server file without a version line gives an empty string, and the check below then
             // reports no update needed.
-            lastVesion = info.Exists(a=>a.Contains("version=")) ? info.Find(t => t.Contains("version=")).Replace("version=", "").Trim() : string.Empty;
-            Logger.WriteLog("=>获取服务器版本号：" + lastVesion);
+            lastVersion = info.Exists(a=>a.Contains("version=")) ? info.Find(t => t.Contains("version=")).Replace("version=", "").Trim() : string.Empty;
+            Logger.WriteLog("=>获取服务器版本号：" + lastVersion);
             // Versions are compared as text, not ordered: "2.0" against local "2.1" still counts
             // as an update, and an empty local version always does.
-            return lastVesion != currentVesion && !String.IsNullOrEmpty(lastVesion);
+            return lastVersion != currentVersion && !String.IsNullOrEmpty(lastVersion);
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace velvolio
         /// </summary>
         /// <param name="applicationName">应用程序名称</param>
         /// <returns>返回版本号</returns>
-        public static string GetCurrentVesion(string applicationName)
+        public static string GetCurrentVersion(string applicationName)
         {
             string ini = Path.Combine(Application.StartupPath, applicationName + ".ini");
             IniHelper iniHelper = new IniHelper(ini);
@@ -156,9 +156,9 @@ namespace velvolio
         /// <param name="ftpHost">ftp远程路径</param>
         /// <param name="userName">对应ftp连接用户名</param>
         /// <param name="passWord">对应ftp连接密码</param>
-        /// <param name="lastVesion">服务器版本号</param>
+        /// <param name="lastVersion">服务器版本号</param>
         /// <returns>启动更新器是否成功</returns>
-        private static bool StartUpgradeUpdater(string applicationName, string ftpHost, string userName, string passWord, string lastVesion)
+        private static bool StartUpgradeUpdater(string applicationName, string ftpHost, string userName, string passWord, string lastVersion)
         {
             try
             {
@@ -173,10 +173,10 @@ namespace velvolio
                     MessageBox.Show("缺少文件[AutoUpdater.exe],请联系管理员");
                     return false;
                 }
-                string arguments = $"{QuoteArgument(applicationName)} {QuoteArgument(ftpHost)} {QuoteArgument(userName)} {QuoteArgument(passWord)} {QuoteArgument(lastVesion)}";
+                string arguments = $"{QuoteArgument(applicationName)} {QuoteArgument(ftpHost)} {QuoteArgument(userName)} {QuoteArgument(passWord)} {QuoteArgument(lastVersion)}";
                 // The password is masked only in the logged copy; the real one is passed to the
                 // updater.
-                string logArguments = $"{QuoteArgument(applicationName)} {QuoteArgument(ftpHost)} {QuoteArgument(userName)} \"******\" {QuoteArgument(lastVesion)}";
+                string logArguments = $"{QuoteArgument(applicationName)} {QuoteArgument(ftpHost)} {QuoteArgument(userName)} \"******\" {QuoteArgument(lastVersion)}";
 
                 ProcessStartInfo startInfo = new ProcessStartInfo(fullPath, arguments)
                 {

@@ -326,7 +326,7 @@ namespace velvolio
             // The static index1 always points to the most recently constructed form.
             index1 = this;
             // The window title gets the current version and the company code appended.
-            this.Text += Autoupdate.GetCurrentVesion(Application.ProductName);
+            this.Text += Autoupdate.GetCurrentVersion(Application.ProductName);
             this.Text += "(" + CompanyStatic.companyCode + ")";
             DataGridViewCss.dataGridView(userMedicineHouselist);
             DataGridViewCss.dataGridView(calculatePriceView);
