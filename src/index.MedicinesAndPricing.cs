@@ -86,7 +86,7 @@ namespace velvolio
 
         /// <summary>
         /// Handler for the main category buttons. The button's Name is the category id, and
-        /// findByID maps it to a drug type.
+        /// findDrugTypeIDByUserCategoryID maps it to a drug type.
         /// </summary>
         private void MyClick(object sender, EventArgs e)  //大分类方法
         {
