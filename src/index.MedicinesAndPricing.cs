@@ -902,6 +902,11 @@ namespace velvolio
             // The save runs before the prompt, so choosing Cancel still keeps the saved
             // prescription. Choosing OK clears the form.
             saveprescription(false);
+            // A save that its checks refuse asks nothing and keeps the form.
+            if (prescriptionid == "")
+            {
+                return;
+            }
             DialogResult result = MessageBox.Show("处方和病历已保存，是否创建新的处方和病历？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
             if (result == DialogResult.OK)
             {

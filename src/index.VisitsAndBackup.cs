@@ -350,11 +350,13 @@ namespace velvolio
                 {
                     prescriptionType.Text = "普通";
                     isHideZhusheka(1);
+                    drugTypeID = 1;
                 }
                 else if (record.prescriptionType == 2)
                 {
                     prescriptionType.Text = "中医";
                     isHideZhusheka(2);
+                    drugTypeID = 2;
                 }
                 comboBox1.Text = record.sickPerson.ageUnit;
                 txtPatientName.Text = record.sickPerson.patientName;

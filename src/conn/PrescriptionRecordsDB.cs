@@ -216,7 +216,7 @@ namespace velvolio.conn
         }
 
         /// <summary>
-        /// 修改药品金额 和 处方总金额.
+        /// 修改药品金额、其他费用 和 处方总金额.
         /// </summary>
         /// <param name="prescriptionRecords"></param>
         public  void updateMedicineFee(PrescriptionRecords prescriptionRecords)
@@ -228,10 +228,11 @@ namespace velvolio.conn
             cmd.Transaction = transaction;
             try
             {
-                string sqlString = "UPDATE prescriptionRecords SET medicineFee = ?, totalFee = ? where id =?";
+                string sqlString = "UPDATE prescriptionRecords SET medicineFee = ?, totalFee = ?, otherFee = ? where id =?";
                 cmd.Parameters.AddWithValue("1", prescriptionRecords.medicineFee);
                 cmd.Parameters.AddWithValue("2", prescriptionRecords.totalFee);
-                cmd.Parameters.AddWithValue("3", prescriptionRecords.id);
+                cmd.Parameters.AddWithValue("3", prescriptionRecords.otherFee);
+                cmd.Parameters.AddWithValue("4", prescriptionRecords.id);
 
                 cmd.CommandText = sqlString;
                 cmd.ExecuteNonQuery();
@@ -239,7 +240,7 @@ namespace velvolio.conn
                 sqliteHelper.CloseConnection();
 
                 // The full row is re-read so the queued update carries every column, not just the
-                // two fees that changed.
+                // three fees that changed.
                 PrescriptionRecords prescriptionRecords2 = findByID(prescriptionRecords.id);
                 //内网转外网
                 prescriptionRecords2.prescriptionRecordsID = prescriptionRecords2.id;

@@ -105,7 +105,7 @@ namespace velvolio.Tests
                 Set("recordComplain", "头痛两天");
                 Handle("Button20_Click");
             });
-            Assert.Equal("姓名不能为空！", clinic.TakeMessages().First());
+            Assert.Equal(new[] { "姓名不能为空！" }, clinic.TakeMessages());
 
             // A prescription emptied before a record-only save stores no medicine ids.
             clinic.Ui(() => Handle("Button9_Click"));
@@ -202,6 +202,7 @@ namespace velvolio.Tests
             AddMedicine("布洛芬缓释胶囊");
             AddMedicine("阿莫西林胶囊");
             string id = null;
+            string western = null;
             clinic.Ui(() =>
             {
                 Handle("PricingButton_Click");
@@ -223,11 +224,33 @@ namespace velvolio.Tests
                 Handle("Button11_Click");
                 Assert.Equal(Enumerable.Reverse(sorted), PriceLines());
                 Assert.Equal(new[] { "A1-1", "A2-1" }, sorted.Select(l => l.Split(' ')[2]).OrderBy(b => b));
+                western = Get<Control>("txtPatientName").Text;
 
-                Set("textBox19", Get<Control>("txtPatientName").Text);
+                // A herbal prescription's 代煎费 is stored as its other fee.
+                Handle("Button9_Click");
+                AllControls(clinic.Main).OfType<Button>().First(b => b.Text == "中药饮片").PerformClick();
+                Set("txtPatientName", "草药" + Guid.NewGuid().ToString("N").Substring(0, 6));
+                Set("Rptext", "");
+            });
+            AddMedicine("党参");
+            clinic.Ui(() => AllControls(clinic.Main).OfType<Button>().First(b => b.Text == "诊疗项目").PerformClick());
+            AddMedicine("代煎费");
+            string herbal = null;
+            clinic.Ui(() =>
+            {
+                Handle("PricingButton_Click");
+                herbal = Get<string>("prescriptionid");
+            });
+            Assert.Equal(2m, new SickPersonDB().findPrescriptionRecordsByID(herbal).otherFee);
+            clinic.Ui(() =>
+            {
+                // The western visit loaded after the herbal work is priced as western.
+                Set("textBox19", western);
                 ClinicFixture.Call(clinic.Main, "UserDiseaseTemplatetable_CellDoubleClick", Visits, new DataGridViewCellEventArgs(1, 0));
                 Assert.Equal(2, PriceLines().Count);
                 ClinicFixture.Call(clinic.Main, "UserDiseaseTemplatetable_CellClick", Visits, new DataGridViewCellEventArgs(1, 0));
+                Handle("PricingButton_Click");
+                Assert.Equal(2, PriceLines().Count);
                 Handle("Button19_Click");
             });
             Assert.Empty(new CalculatePriceDB().listByPrescriptionRecords(id, 1, 0));
