@@ -390,13 +390,14 @@ namespace velvolio
                 lvNamelistView.Visible = false;
                 lvDiagosis.Visible = false;
                 // The stored medicine ids are comma separated; items are appended to yclist, which
-                // is not cleared here.
+                // is cleared first, so it holds this visit's medicines only.
+                yclist.Clear();
                 string[] userMedicineHouseIDList = record.userMedicineHouseIDList.Split(new string[] { "," }, StringSplitOptions.None);
                 for (int i = 0; i < userMedicineHouseIDList.Length; i++)
                 {
                     UserMedicineHouse umh = userMedicineHouseDB.findByID(userMedicineHouseIDList[i]);
                     // For drug types 3 and 4 the current type is taken from the first entry
-                    // already in yclist, so that list has to be non-empty at this point.
+                    // already in yclist, this visit's first medicine, which has to come before it.
                     if (umh.drugTypeID == 3 || umh.drugTypeID == 4)
                     {
                         drugTypeID = yclist[0].drugTypeID;

@@ -233,6 +233,7 @@ namespace velvolio.Tests
                 Set("Rptext", "");
             });
             AddMedicine("党参");
+            AddMedicine("茯苓");
             clinic.Ui(() => AllControls(clinic.Main).OfType<Button>().First(b => b.Text == "诊疗项目").PerformClick());
             AddMedicine("代煎费");
             string herbal = null;
@@ -240,6 +241,20 @@ namespace velvolio.Tests
             {
                 Handle("PricingButton_Click");
                 herbal = Get<string>("prescriptionid");
+            });
+            Assert.Equal(2m, new SickPersonDB().findPrescriptionRecordsByID(herbal).otherFee);
+            clinic.Ui(() =>
+            {
+                // The herbal visit loaded right after the western one is priced as herbal.
+                string herbalName = Get<Control>("txtPatientName").Text;
+                Handle("Button9_Click");
+                foreach (string name in new[] { western, herbalName })
+                {
+                    Set("textBox19", name);
+                    ClinicFixture.Call(clinic.Main, "UserDiseaseTemplatetable_CellDoubleClick", Visits, new DataGridViewCellEventArgs(1, 0));
+                }
+                Handle("PricingButton_Click");
+                Assert.Equal(3, PriceLines().Count);
             });
             Assert.Equal(2m, new SickPersonDB().findPrescriptionRecordsByID(herbal).otherFee);
             clinic.Ui(() =>
